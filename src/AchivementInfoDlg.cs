@@ -74,7 +74,7 @@ public class AchivementInfoDlg : BaseMenu
 	void OnShareButtonDwon(GameObject button)
 	{
 		//分享达人成就
-		AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.ShareTalent].nCurCount ++;
+		AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Share10Times].nCurCount ++;
 		//隐藏自己
 		Show(false);
 		//显示分享对话框
@@ -100,7 +100,7 @@ public class AchivementInfoDlg : BaseMenu
 		m_clsInfoText.text = tagData.strRepersent;
 
 		//奖励数额
-		m_clsAwardText.text = Lgg.LggA[(int)Language.Prize] + tagData.nAwardCoins + Lgg.LggA[(int)Language.CoinHintString];
+		m_clsAwardText.text = Lgg.LggA[(int)Lgg.LggID.em_dlg_msg2] + tagData.nAwardCoins + Lgg.LggA[(int)Lgg.LggID.em_dlg_msg3];
 
 		//进度
 		if (tagData.eState == AchievementDataFile.AchievementState.Finished)
@@ -110,7 +110,7 @@ public class AchivementInfoDlg : BaseMenu
 			// A finished achievement shows max/max, for example 10/10, whatever its current count
 			// holds.
 			m_clsDetailText.text = 
-				Lgg.LggA[(int)Language.JinDu] + 
+				Lgg.LggA[(int)Lgg.LggID.gm_ach_process] + 
 				tagData.nMaxCount + 
 				"/" +
 				tagData.nMaxCount;
@@ -120,7 +120,7 @@ public class AchivementInfoDlg : BaseMenu
 			//进行中
 			m_StateSprite.spriteName = "UI_Chengjiu_PIC_Jinxingzhong";
 			m_clsDetailText.text = 
-				Lgg.LggA[(int)Language.JinDu] + 
+				Lgg.LggA[(int)Lgg.LggID.gm_ach_process] + 
 				tagData.nCurCount + 
 				"/" +
 				tagData.nMaxCount;

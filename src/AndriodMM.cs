@@ -35,7 +35,7 @@ public class AndriodMM : AndriodShopBase {
     public override void Init()
     {
         base.Init();
-        m_nPlatformID = (int)PLATFORM.MM;
+        m_nPlatformID = (int)NetComment.PlatformID.Andriod_MM;
 
         if (Application.platform == RuntimePlatform.Android)
         {

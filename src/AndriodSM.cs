@@ -27,7 +27,7 @@ public class AndriodSM : AndriodShopBase {
     public override void Init()
     {
         base.Init();
-        m_nPlatformID = (int)PLATFORM.MOBI;
+        m_nPlatformID = (int)NetComment.PlatformID.Andriod_SM;
         m_bIsInit = true;
     }
 

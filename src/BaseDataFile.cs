@@ -35,8 +35,8 @@ public partial class BaseDataFile : MonoBehaviour
 	/// <summary>
 	/// 数据设置结构体
 	/// </summary>
-	protected SettingData aa;
-	protected SettingData q;
+	protected TxtSetingFile.SettingData aa;
+	protected TxtSetingFile.SettingData q;
 	
 	protected FileInfo fileInfo;  // 需要操作的文件信息
 

@@ -37,7 +37,7 @@ public class GameEventBoard : MonoBehaviour {
     /// </summary>
     public bool EnableEmergencyEffect()
     {
-        if (m_aniBoard.GetCurState() != EUIAniState.SLEEP)
+        if (m_aniBoard.GetCurState() != UIAnimation.AnimState.SLEEP)
             return false;
 
         m_aniBoard.SetAnimationNameCount(1);
@@ -62,7 +62,7 @@ public class GameEventBoard : MonoBehaviour {
     /// </summary>
     public bool EnableItemtEffect(Coin.ItemType m_nType)
     {
-        if (m_aniBoard.GetCurState() != EUIAniState.SLEEP)
+        if (m_aniBoard.GetCurState() != UIAnimation.AnimState.SLEEP)
             return false;
 
         // These two frames and five rounds are the default; the coin and meteor cases replace them
@@ -198,7 +198,7 @@ public class GameEventBoard : MonoBehaviour {
     /// </summary>
     public bool EnableRandomEvent(RandomEventBase.EventType m_nType)
     {
-        if (m_aniBoard.GetCurState() != EUIAniState.SLEEP)
+        if (m_aniBoard.GetCurState() != UIAnimation.AnimState.SLEEP)
         {
             Debug.Log("m_aniBoard.GetCurState() == SLEEP");
             return false;

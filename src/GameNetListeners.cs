@@ -63,7 +63,7 @@ public class GameNetListeners : NetReciverBase
 		// overwritten before Update is never handled.
 		switch( m_nNetType )
 		{
-			case (int)eSocketStatus.GAME_USER_CHECK_IN:
+			case (int)NetComment.GAME_USER_CHECK_IN:
 			{
 				// Outside the Game1 scene, the check-in result is dropped because the type is
 				// cleared below anyway.
@@ -73,47 +73,47 @@ public class GameNetListeners : NetReciverBase
 				}
 				break;	
 			}
-			case (int)eSocketStatus.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST: 
+			case (int)NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST: 
 			{
 				m_challengePanel.OnRcvAckQueryLastWeekTop20RankList( m_tagAckQueryLastWeekTopRankList );					
 				break;
 			}
-			case (int)eSocketStatus.GAME_QUERY_THIS_WEEK_RANK_LIST:
+			case (int)NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST:
 			{
 				m_challengePanel.OnRcvAckQueryThisWeekRankList( m_tagAckQueryThisWeekRankList );
 				break;	
 			}	
 			// Challenge accept and challenge results are ignored here.
-			case (int)eSocketStatus.GAME_ACCEPT_CHALLENGE_RESULT:
+			case (int)NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
 			{
 				break;	
 			}	
-			case (int)eSocketStatus.GAME_CHALLENGE_RESULT:
+			case (int)NetComment.GAME_CHALLENGE_RESULT:
 			{			
 				break;	
 			}	
-			case (int)eSocketStatus.GAME_ACCEPT_CHALLENGE:
+			case (int)NetComment.GAME_ACCEPT_CHALLENGE:
 			{
 				m_challengePanel.OnRcvAckAcceptChallenge( m_tagAckAcceptChallenge );
 				break;	
 			}	
-			case (int)eSocketStatus.GAME_CHALLENGE:
+			case (int)NetComment.GAME_CHALLENGE:
 			{	
 				m_challengePanel.OnRcvAckChallenge( m_tagAckChallenge );
 				break;	
 			}	
-			case (int)eSocketStatus.GAME_QUERY_USER_LAST_WEEK_RANK:
+			case (int)NetComment.GAME_QUERY_USER_LAST_WEEK_RANK:
 			{
 				m_challengePanel.OnRcvTagAckQueryUserLastWeekRank( m_tagAckQueryUserLastWeekRank );
 				break;	
 			}	
-			case (int)eSocketStatus.GAME_QUERY_USER_THIS_WEEK_RANK:
+			case (int)NetComment.GAME_QUERY_USER_THIS_WEEK_RANK:
 			{
 				m_challengePanel.OnRcvAckQueryUserThisWeekRank( m_tagAckQueryUserThisWeekRank );
 				
 				break;	
 			}		
-			case (int)eSocketStatus.GAME_USER_LOGIN: // 登陆
+			case (int)NetComment.GAME_USER_LOGIN: // 登陆
 			{
 				// The challenge panel reads nResult from the stored login data. The sign-in panel
 				// reads m_nResult, which a check-in or recharge arriving afterwards could already
@@ -122,7 +122,7 @@ public class GameNetListeners : NetReciverBase
 				m_clsSignInPanle.OnRcvGameUserLogin( m_nResult );
 				break;	
 			}
-			case (int)eSocketStatus.GAME_ACCEPT_RECHARGE_RESULT:
+			case (int)NetComment.GAME_ACCEPT_RECHARGE_RESULT:
 			{				
 				// m_nErroCode keeps the code from the last recharge result. It starts at -1.
 				m_clsAppleShopAPI.OnBillServerRecodeResult( m_nResult, m_nErroCode );

@@ -230,10 +230,10 @@ public class GlobalStatistics : MonoBehaviour {
 
 		//检查成就项
 		AchievementDataFile.AchievementData_T tagData;
-		for(int i =0 ;i<(int)AchievementDataFile.AchievementType.Max_Num;i++)
+		for(int i =0 ;i<(int)AchievementDataFile.MAX_ACHIEVEMENT_COUNT;i++)
 		{
 			tagData = AchievementDataFile.GetData()[i] ;
-			if(tagData.eState == AchievementDataFile.AchievementState.UnFinish)  //没完成
+			if(tagData.eState == AchievementDataFile.AchievementState.Unfinished)  //没完成
 			{
 				if(tagData.nCurCount >= tagData.nMaxCount) //完成了
 				{
@@ -473,7 +473,7 @@ public class GlobalStatistics : MonoBehaviour {
 			// which achievements count up.
 			if(eAwardType  >=Coin.ItemType.Jewel_Green && eAwardType <=Coin.ItemType.Cactus_Red)
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.ItemMaster].nCurCount++ ;   //成就的更新：通关中获取10个道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetNpcItem150Times].nCurCount++ ;   //成就的更新：通关中获取10个道具奖
 			}
 		}
 		else  //出生或者可以出生的个数
@@ -482,44 +482,44 @@ public class GlobalStatistics : MonoBehaviour {
 			// family achievement picked by its sub-range.
 			if(eAwardType  >=Coin.ItemType.Jewel_Green && eAwardType <=Coin.ItemType.Cactus_Red)
 			{
-			AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.ShareKing].nCurCount++ ;   //成就的更新：累计获得100个任意奖励
-			AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.ThirtyMaster].nCurCount++ ;   //通关中获取100个30币箱道具奖
+			AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed500NPCs].nCurCount++ ;   //成就的更新：累计获得100个任意奖励
+			AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed1000NPCs].nCurCount++ ;   //通关中获取100个30币箱道具奖
 			
 			if(eAwardType >= Coin.ItemType.Jewel_Green &&eAwardType<= Coin.ItemType.Jewel_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.DoveKing].nCurCount++ ;   //通关中获取王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed10Cabbages].nCurCount++ ;   //通关中获取王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Rabbit_Ear_Green &&eAwardType<= Coin.ItemType.Rabbit_Ear_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.KermitKing].nCurCount++ ;   //通关中获取青蛙王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed50Clovers].nCurCount++ ;   //通关中获取青蛙王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Glasses_Green &&eAwardType<= Coin.ItemType.Glasses_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.BroccoliKing].nCurCount++ ;   //通关中获取西兰花王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed150Mushrooms].nCurCount++ ;   //通关中获取西兰花王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Tortoise_Shell_Green &&eAwardType<= Coin.ItemType.Tortoise_Shell_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.WhiteRadishKing].nCurCount++ ;   //通关中获取白萝卜王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed200Radishis].nCurCount++ ;   //通关中获取白萝卜王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Peach_Green &&eAwardType<= Coin.ItemType.Peach_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.PeachKing].nCurCount++ ;   //通关中获取桃子王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed250CalaLily].nCurCount++ ;   //通关中获取桃子王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Crown_Green &&eAwardType<= Coin.ItemType.Crown_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.CarnationKing].nCurCount++ ;   //通关中获取康乃馨王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed300Corpses].nCurCount++ ;   //通关中获取康乃馨王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Ananas_Green &&eAwardType<= Coin.ItemType.Ananas_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.PineappleKing].nCurCount++ ;   //通关中获取菠萝王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed200Ananas].nCurCount++ ;   //通关中获取菠萝王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Jasmine_Green &&eAwardType<= Coin.ItemType.Jasmine_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.JasmineKing].nCurCount++ ;   //通关中获取金蝉王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed250Jasmines].nCurCount++ ;   //通关中获取金蝉王者道具奖
 			}
 			else if(eAwardType >= Coin.ItemType.Cactus_Green &&eAwardType<= Coin.ItemType.Cactus_Red )
 			{
-				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.MuschroomKing].nCurCount++ ;   //通关中获取蘑菇王者道具奖
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Killed300Catuses].nCurCount++ ;   //通关中获取蘑菇王者道具奖
 				}
 			}
 		}
@@ -615,23 +615,23 @@ public class GlobalStatistics : MonoBehaviour {
 			Temp.nLightning_Coin++;
 			// The five special coins count toward their achievements only when collected, never
 			// when spawned.
-			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Lightning].nCurCount++ ;   //成就的更新：获取闪电币并过关
+			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetLinghtingCoin1Time].nCurCount++ ;   //成就的更新：获取闪电币并过关
 			break;
 		case Coin.ItemType.Venom_Coin:  //毒液币
 			Temp.nVenom_Coin++;
-			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Venom].nCurCount++ ;   //成就的更新：获取毒液币并过关
+			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetVenomCoin10Times].nCurCount++ ;   //成就的更新：获取毒液币并过关
 			break;
 		case Coin.ItemType.Fire_Coin:  //火焰币
 			Temp.nFire_Coin++;
-			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Flame].nCurCount++ ;   //成就的更新：获取火焰币并过关
+			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetFireCoin20Times].nCurCount++ ;   //成就的更新：获取火焰币并过关
 			break;
 		case Coin.ItemType.Death_Coin:  //守护币
 			Temp.nDeath_Coin++;
-			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Death].nCurCount++ ;   //成就的更新：获取守护币并过关
+			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetDeathCoin30Times].nCurCount++ ;   //成就的更新：获取守护币并过关
 			break;
 		case Coin.ItemType.Double_Coin:  //双倍币
 			Temp.nDouble_Coin++;
-			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Double].nCurCount++ ;   //成就的更新：获取双倍币并过关
+			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetDoubleCoin40Times].nCurCount++ ;   //成就的更新：获取双倍币并过关
 			break;
 		case Coin.ItemType.Two_Coin:  //加两个币
 			Temp.nTwo_Coin++;
@@ -956,7 +956,7 @@ public class GlobalStatistics : MonoBehaviour {
 	/// </summary>
 	public static void  SetCoinUsed(CoinItemType eType,bool bUse)
 	{
-		AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Exchange].nCurCount++ ;   //成就的更新：游戏中道具兑换
+		AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.IntensifyAllCoin].nCurCount++ ;   //成就的更新：游戏中道具兑换
 		switch(eType)
 		{
 		case CoinItemType.BaseCoin:   //金币

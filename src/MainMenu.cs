@@ -1,5 +1,4 @@
 using UnityEngine;
-using PublicInfo;
 /// <summary>
 /// Main menu screen: wires its three buttons, drives the register/login/play handshake in Update,
 /// and loads the next scene.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PublicInfo;
 
 /// <summary>
 /// One row of the personal challenge list; the manager fills the public fields and sets

@@ -1,6 +1,4 @@
 using UnityEngine;
-using PublicInfo;
-using DALVEREX;
 
 /// <summary>
 /// Fills the challenge rows from a weekly ranking reply, ordered by state.

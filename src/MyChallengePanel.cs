@@ -1,6 +1,4 @@
 using UnityEngine;
-using PublicInfo;
-using DALVEREX;
 
 /// <summary>
 /// Personal challenge panel with back and close buttons delegating to the parent ChallengePanel.

@@ -2,6 +2,11 @@ using System;
 using System.IO;
 using System.Text;
 
+public enum NET_HERBCODE
+{
+	HCODE_USER_LOGIN_SUCC							=		1,
+}
+
 public class NetComment : UnityEngine.MonoBehaviour
 {
 	public enum PlatformID

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PublicInfo;
 using System.Collections.Generic;
 
 /// <summary>

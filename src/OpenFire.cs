@@ -83,7 +83,7 @@ public class OpenFire : MonoBehaviour
 	public int Fire()
 	{
 		//发射一个，发射数+1
-		AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Cannoneer].nCurCount ++;
+		AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.FireCoin1000].nCurCount ++;
 
 		AudioEffect audioclip = (AudioEffect)Object.Instantiate(m_AudioClip, transform.position, 
 			transform.rotation);

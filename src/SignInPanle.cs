@@ -1,5 +1,4 @@
 using UnityEngine;
-using Brivario;
 
 public class SignInPanle : BaseMenu
 {

@@ -1118,7 +1118,7 @@ public class TCPClient : MonoBehaviour
         // read shifts every later field.
         switch (s_Header.wType)
         {     
-            case (int)NET_COMMANDID.ID_LOGIN_USER_QUERY_GAME_SERVER_POS:
+            case (int)NetComment.LOGIN_USER_QUERY_GAME_SERVER_POS:
                 // The login server reply is port, then a 32-char IP, then 128 opaque bytes. The
                 // bytes are kept in g_GameServerData and echoed back unchanged by SEND_GAME_LOGIN.
                 g_GameServerData.nPort = br.ReadInt32();
@@ -1134,7 +1134,7 @@ public class TCPClient : MonoBehaviour
                 ReadyConnectGameSever();
                 break;
           
-            case (int)NET_COMMANDID.ID_GAME_HEART_BEAT:
+            case (int)NetComment.GAME_HEART_BEAT:
                 {
                     tagReqHeartBeat pCMD = new tagReqHeartBeat(true);
                     pCMD.llTick = br.ReadInt64();
@@ -1142,7 +1142,7 @@ public class TCPClient : MonoBehaviour
                     m_clsNetReciver.RCV_GAME_HEART_BEAT(pCMD);
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_USER_LOGIN:
+            case (int)NetComment.GAME_USER_LOGIN:
                 {
                     tagAckUserLogin pCMD = new tagAckUserLogin(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1179,7 +1179,7 @@ public class TCPClient : MonoBehaviour
                 }
                
                 break;
-            case (int)NET_COMMANDID.ID_GAME_CHANGE_USER_INFO:
+            case (int)NetComment.GAME_CHANGE_USER_INFO:
                 {
                     tagAckChangeUserInfo pCMD = new tagAckChangeUserInfo(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1188,7 +1188,7 @@ public class TCPClient : MonoBehaviour
                 }
                
                 break;
-            case (int)NET_COMMANDID.ID_GAME_USER_CHECK_IN:
+            case (int)NetComment.GAME_USER_CHECK_IN:
                 {
                     tagAckUserCheckIn pCMD = new tagAckUserCheckIn(true);                  
 					pCMD.nResult = br.ReadInt32();
@@ -1200,7 +1200,7 @@ public class TCPClient : MonoBehaviour
 
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_QUERY_USER_THIS_WEEK_RANK:
+            case (int)NetComment.GAME_QUERY_USER_THIS_WEEK_RANK:
                 {
                     tagAckQueryUserThisWeekRank pCMD = new tagAckQueryUserThisWeekRank(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1212,7 +1212,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_QUERY_THIS_WEEK_RANK_LIST:
+            case (int)NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST:
                 {
                     tagAckQueryThisWeekRankList pCMD = new tagAckQueryThisWeekRankList(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1228,7 +1228,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_QUERY_USER_LAST_WEEK_RANK:
+            case (int)NetComment.GAME_QUERY_USER_LAST_WEEK_RANK:
                 {
                     tagAckQueryUserLastWeekRank pCMD = new tagAckQueryUserLastWeekRank(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1238,7 +1238,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_QUERY_LAST_WEEK_TOP_RANK_LIST:
+            case (int)NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST:
                 {
                     tagAckQueryLastWeekTopRankList pCMD = new tagAckQueryLastWeekTopRankList(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1252,7 +1252,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_QUERY_USER_CHALLENGE_PROFIT:
+            case (int)NetComment.GAME_QUERY_USER_CHALLENGE_PROFIT:
                 {
                     tagAckQueryUserChallengeProfit pCMD = new tagAckQueryUserChallengeProfit(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1263,7 +1263,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_CHALLENGE:
+            case (int)NetComment.GAME_CHALLENGE:
                 {
                     tagAckChallenge pCMD = new tagAckChallenge(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1273,7 +1273,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_CHALLENGE_RESULT:
+            case (int)NetComment.GAME_CHALLENGE_RESULT:
                 {
                     tagAckChallengeResult pCMD = new tagAckChallengeResult(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1283,7 +1283,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_ACCEPT_CHALLENGE:
+            case (int)NetComment.GAME_ACCEPT_CHALLENGE:
                 {
                     tagAckAcceptChallenge pCMD = new tagAckAcceptChallenge(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1293,7 +1293,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_ACCEPT_CHALLENGE_RESULT:
+            case (int)NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
                 {
                     tagAckAcceptChallengeResult pCMD = new tagAckAcceptChallengeResult(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1304,7 +1304,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NET_COMMANDID.ID_GAME_ACCEPT_RECHARGE_RESULT:
+            case (int)NetComment.GAME_ACCEPT_RECHARGE_RESULT:
                 {
                     tagAckRechargeResult pCMD = new tagAckRechargeResult(true);
                     pCMD.nResult = br.ReadInt32();
