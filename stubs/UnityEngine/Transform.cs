@@ -1,12 +1,13 @@
 // Stand-in for the Unity engine's Transform: the position of an object in the scene tree, relative
 // to its parent, with the moves and turns that the game's scripts make.
+using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { World, Self }
 
-    public class Transform : Component
+    public class Transform : Component, IEnumerable
     {
         internal Vector3 m_localPosition;
         internal Quaternion m_localRotation = Quaternion.identity;
@@ -89,6 +90,9 @@ namespace UnityEngine
             position = point + q * (position - point);
             rotation = q * rotation;
         }
+
+        /// <summary>The children, in order (as the engine's foreach over a transform).</summary>
+        public IEnumerator GetEnumerator() { return m_lstChildren.ToArray().GetEnumerator(); }
 
         /// <summary>A child by name, or by a path of names; inactive children too.</summary>
         public Transform FindChild(string name)
