@@ -162,6 +162,18 @@ public class GameHost
         else foreach (var root in Runtime.Roots) if (root.activeSelf) Print(root, 0);
     }
 
+    /// <summary>The number a UIScore shows: its digit sprites Number1.. (leading digit first).</summary>
+    static string Digits(GameObject go)
+    {
+        var text = new StringBuilder();
+        for (int i = 1; go.transform.FindChild("Number" + i) != null; i++)
+        {
+            var digit = go.transform.FindChild("Number" + i).GetComponent<UISprite>();
+            if (digit.enabled && digit.spriteName != "") text.Append(digit.spriteName[digit.spriteName.Length - 1]);
+        }
+        return text.ToString();
+    }
+
     /// <summary>Panels parked this far to the side (moved in when shown) are off the screen.</summary>
     const float OffScreen = 1000f;
 
@@ -180,7 +192,12 @@ public class GameHost
         var listener = go.GetComponent<UIEventListener>();
         if (listener != null && listener.onClick != null) line.Append(" [click]");
         if (go.GetComponent<Rigidbody>() != null) line.Append(" @" + go.transform.position);
+        var renderer = go.GetComponent<Renderer>();
+        if (renderer != null && !renderer.enabled) line.Append(" (off)");
+        var score = go.GetComponent<UIScore>();
+        if (score != null) line.Append(" score=" + Digits(go));
         m_out.WriteLine(line);
+        if (score != null) return;
         foreach (Transform child in go.transform)
         {
             if (child.gameObject.activeSelf) Print(child.gameObject, depth + 1);

@@ -15,6 +15,7 @@ public static partial class Scenes
         switch (index)
         {
             case 0: MainMenu(); break;
+            case 1: Game1(); break;
             case 4: Loading(); break;
             default:
                 output.WriteLine("scene " + index + " was asked for; the host has no such scene yet");
@@ -157,8 +158,7 @@ public static partial class Scenes
     static void HelpPanel()
     {
         const string root = Panel + "/HelpPanel";
-        var help = Add<UISpriteSkin>(root);
-        help.m_bResetPosX = true;
+        Add<UISpriteSkin>(root);
         Button(root + "/nextBtn", "UI_Next");
         Button(root + "/preBtn", "UI_Previous");
         Button(root + "/CloseButton", "UI_Close");
@@ -178,6 +178,6 @@ public static partial class Scenes
         {
             Tab(root + "/TableListPanel/table" + i, null);
         }
-        help.transform.localPosition = new Vector3(2000, 0, 0);
+        Park(root);
     }
 }

@@ -63,6 +63,19 @@ public sealed class HostSession
         return type.GetProperty(member, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     }
 
+    public object Call(string typeName, string method, params object[] args)
+    {
+        return FindType(typeName).GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+    }
+
+    /// <summary>A player's way into Game1: through the main menu's start button, which writes the save files.</summary>
+    public static HostSession AtGame1(string data = null, int loginPort = 0)
+    {
+        var host = new HostSession(data, loginPort);
+        host.Run("wait 7", "click StarGame_Button", "wait 3", "scene 1", "frames 2");
+        return host;
+    }
+
     public void SetStatic(string typeName, string member, object value)
     {
         FindType(typeName).GetField(member, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);

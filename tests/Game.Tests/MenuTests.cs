@@ -38,7 +38,7 @@ public class MenuTests
         File.WriteAllLines(Path.Combine(host.Data, "Setting.txt"), settings);
         var next = new HostSession(host.Data);
         next.Run("wait 7");
-        Assert.Contains("scene 1 was asked for", next.Run("click StarGame_Button", "wait 3"));
+        Assert.Contains("scene 1", next.Run("click StarGame_Button", "wait 3"));
     }
 
     [Fact]

@@ -1,0 +1,184 @@
+using UnityEngine;
+using static Kit;
+
+/// <summary>Scene 1, Game1: the HUD and its panels over the coin-pusher table.</summary>
+public static partial class Scenes
+{
+    static void Game1()
+    {
+        Global(true, GlobalClass.ScenceName.Game1);
+        Language();
+        Hud();
+        Table();
+        Network<GameNetListeners>();
+    }
+
+    /// <summary>Digit sprites "Number1".."NumberN": UIScore puts the leading digit in Number1.</summary>
+    static UIScore Score(string path, int digits, bool animate = false)
+    {
+        var score = Add<UIScore>(path);
+        score.m_nMaxScoreCount = digits;
+        score.m_bAnimScore = animate;
+        for (int i = 1; i <= digits; i++) Sprite(path + "/Number" + i, "");
+        return score;
+    }
+
+    /// <summary>An item template with the body, collider and renderer the table's scripts use.</summary>
+    static Coin Item(Coin.ItemType type)
+    {
+        GameObject go = Prefab("Item_" + type);
+        go.tag = "Item";
+        go.AddComponent<Rigidbody>();
+        go.AddComponent<Collider>();
+        go.AddComponent<Renderer>();
+        var coin = go.AddComponent<Coin>();
+        coin.m_eItemType = type;
+        return coin;
+    }
+
+    static Coin[] s_items;
+
+    /// <summary>One template per item type, made once per scene.</summary>
+    static Coin[] Items()
+    {
+        if (s_items == null || !s_items[0])
+        {
+            s_items = new Coin[(int)Coin.ItemType.LuckPool_100 + 1];
+            for (int i = 0; i < s_items.Length; i++) s_items[i] = Item((Coin.ItemType)i);
+        }
+        return s_items;
+    }
+
+    static void Hud()
+    {
+        var ui = Add<GameUI>(Panel);
+        Add<AudioEffectManager>(Panel);
+        ui.m_clsMyScore = Score(Panel + "/CoinPanel/MyScorePanel", 8);
+        ui.m_clsMyLevel = Score(Panel + "/LevelPanel/MyLevelPanel", 2);
+        ui.m_clsLevelPercent = Add<UISlider>(Panel + "/LevelPanel/LevelSlider");
+        Button(Panel + "/ShootButton", "UI_Shoot");
+        Button(Panel + "/PlusButton", "UI_Plus");
+        foreach (var name in new[] { "Present", "Intensify", "Shop", "Achievement", "Singin", "Rankings" })
+        {
+            Button(Panel + "/MenuPanel/" + name + "_Button", "UI_" + name);
+        }
+        Score(Panel + "/LuckPoolBoard/luckScorePanel", 8, true);
+        MessageBoard();
+
+        Board<IntensifyUnLockBoard>("UnLockBoard", "Veiw_Button");
+        Board<ConversionBoard>("ConversionBoard", "Conversion_Button");
+        Board<ShopRecharegeBoard>("RechargeBoard", "Recharge_Button");
+        Park(Panel + "/RechargeBoard");
+
+        // the panels of the menu buttons
+        Add<BaseMenu>(Panel + "/PresentPanel");
+        Add<BaseMenu>(Panel + "/IntensifyPanel");
+        Add<TableMananger>(Panel + "/IntensifyPanel/TableListPanel");
+        Add<BaseMenu>(Panel + "/ShoptPanel");
+        Add<BaseMenu>(Panel + "/AchievementPanel");
+        Add<BaseMenu>(Panel + "/Sign_In_Board");
+        Add<ChallengePanel>(Panel + "/ChallengePanel");
+        foreach (var name in new[] { "IsChallengePanel", "MyChallengePanel", "RankingPanel/UserRankingInfoPanel", "RankingPanel/OtherRankingInfoPanel/UIGrid", "RewardRankingPanel/OtherRankingInfoPanel/UIGrid" })
+        {
+            Obj(Panel + "/ChallengePanel/" + name);
+        }
+
+        // the power-up coins and the banners of the event board
+        var items = Add<ItemEventControler>(Panel + "/ItemEventControler");
+        items.m_UIRoot = Add<BaseMenu>(Panel + "/ItemEventControler/Board");
+        items.m_uiLogo = Sprite(Panel + "/ItemEventControler/Board/Logo", "");
+        items.m_uiNumber = Label(Panel + "/ItemEventControler/Board/Number");
+        Add<GameEventBoard>(Panel + "/EventBoard");
+        Add<UIAnimation>(Panel + "/EventBoard/Board_GB").m_AnimSprite = Sprite(Panel + "/EventBoard/Board_GB", "");
+        Add<UIAnimation>(Panel + "/EventBoard/BoardDetails").m_AnimSprite = Sprite(Panel + "/EventBoard/BoardDetails", "");
+        Sprite(Panel + "/EventBoard/BoardDetails/Board_Text", "");
+        Obj(Panel + "/RandomEventControler");
+    }
+
+    /// <summary>A menu that nothing hides at start waits off the screen; its Show moves it in.</summary>
+    static void Park(string path)
+    {
+        Obj(path).GetComponent<BaseMenu>().m_bResetPosX = true;
+        Obj(path).transform.localPosition = new Vector3(2000, 0, 0);
+    }
+
+    /// <summary>A notice board: its text and its one button.</summary>
+    static void Board<T>(string name, string button) where T : BaseMenu
+    {
+        Add<T>(Panel + "/" + name);
+        Label(Panel + "/" + name + "/Information_Lable");
+        Button(Panel + "/" + name + "/" + button, "UI_" + button);
+    }
+
+    static void Sounds()
+    {
+        foreach (var name in new[] { "OpenFire", "PocketIn" }) Add<AudioSource>("3DSound/Machine/" + name).gameObject.AddComponent<AudioEffect>();
+        foreach (var name in new[] { "LuckRound", "CoinRain", "DefendPowerUp", "DefendPowerDown" }) Add<AudioSource>("3DSound/Machine/" + name);
+    }
+
+    const string Table3D = "CollisionModles";
+
+    static void Table()
+    {
+        Sounds();
+        Coin[] items = Items();
+        Add<ScenceRecorder>("ItemsRoot").m_lstCoinItemTemplate = items;
+        Obj("ItemsRoot").GetComponent<ScenceRecorder>().m_AwardTexture = new Texture[items.Length];
+        Add<MachineRecorder>("MachineRecorder");
+
+        Score("ShowModles/AS_Mogufang_1/AS_Caijinchi_1/luckScorePanel", 8, true);
+
+        // the launcher swings and fires the active bullet design
+        const string launcher = Table3D + "/AIPitchingMachineRoot/AIPitchingMachine";
+        Add<PitchingMachineCtrl>(launcher);
+        var fire = Add<OpenFire>(launcher + "/FirePoint");
+        fire.FirePoint = fire.transform;
+        for (int i = 0; i < fire.Bullet.Length; i++) fire.Bullet[i] = items[0].rigidbody;
+        Obj(Panel).GetComponent<GameUI>().m_clsOpenFire = fire;
+
+        // the pusher and its five bonus lamps
+        var pusher = Add<PushMachine>(Table3D + "/PushMachine");
+        pusher.gameObject.AddComponent<Rigidbody>();
+        pusher.transform.position = new Vector3(0, 0, 1.4f);
+        Add<BounsLightCtrl>(Table3D + "/PushMachine/BounsLight");
+        for (int i = 1; i <= 5; i++)
+        {
+            Add<LightControl>(Table3D + "/PushMachine/BounsLight/Light" + i).gameObject.AddComponent<Renderer>();
+        }
+
+        // the pockets: left, centre and right pay, the return pocket puts items back on the table
+        foreach (var name in new[] { "AILeftPocke", "AICenterPocket", "AIRightPocke" })
+        {
+            var pocket = Add<PocketEvent>(Table3D + "/Pockets/" + name);
+            if (name == "AICenterPocket") pocket.m_nPower = 2;
+            pocket.gameObject.AddComponent<Collider>();
+            for (int i = 0; i < pocket.m_lstGetCoinEffect.Length; i++) pocket.m_lstGetCoinEffect[i] = Prefab("GetCoinEffect" + i);
+        }
+
+        Obj(Table3D + "/AICoinFistBronPoint").transform.position = new Vector3(-0.75f, 0.2f, 0.9f);
+        Add<NPCPuppetFactroy>(Table3D + "/NPCTimerEvent").m_lstNpcPuppet = new NpcPuppet[0];
+        Add<NPCEventRecorder>(Table3D + "/NPCTimerEvent");
+        Add<FinishingLineEvent>(Table3D + "/NPCTimerEvent/FinishingLine").gameObject.AddComponent<Renderer>();
+        var power = Add<DeathPower>(Table3D + "/DeathPower");
+        for (int i = 0; i < power.m_clsChildObject.Length; i++) 
+        {
+            power.m_clsChildObject[i] = Add<Rigidbody>(Table3D + "/DeathPower/Barrier" + i);
+            power.m_clsChildObject[i].gameObject.AddComponent<Collider>();
+        }
+
+        // the luck wheel: its award templates, the coin grid's first point and the coin rain
+        var wheel = Add<LuckRounderMachine>("ShowModles/AS_LuckRounderMatchine");
+        wheel.m_FirstBorinPoint = Obj(Table3D + "/AICoinFistBronPoint").transform;
+        // items 0-4 are the power-up coins, 8 the grid's coin, 9 the bonus
+        for (int i = 0; i < wheel.m_ItemAwardObj.Length; i++) wheel.m_ItemAwardObj[i] = items[0].gameObject;
+        for (int i = 0; i <= 4; i++) wheel.m_ItemAwardObj[i] = items[(int)Coin.ItemType.Lightning_Coin + i].gameObject;
+        wheel.m_ItemAwardObj[9] = items[(int)Coin.ItemType.Bonus].gameObject;
+        wheel.m_AwardBornPoint = new Transform[3];
+        for (int i = 0; i < 3; i++)
+        {
+            wheel.m_AwardBornPoint[i] = Obj(Table3D + "/AwardBornPoint" + i).transform;
+            wheel.m_AwardBornPoint[i].position = new Vector3(-0.5f + 0.5f * i, 0.5f, 0.6f);
+        }
+        Add<CoinRain>(Table3D + "/CoinPoolRainPoint/Moveroot").m_objCoin = items[0];
+    }
+}
