@@ -10,6 +10,9 @@ public static partial class Scenes
         Language();
         Hud();
         Table();
+        Panels();
+        Shop();
+        RandomEvents();
         Network<GameNetListeners>();
     }
 
@@ -66,16 +69,6 @@ public static partial class Scenes
         MessageBoard();
 
         Board<IntensifyUnLockBoard>("UnLockBoard", "Veiw_Button");
-        Board<ConversionBoard>("ConversionBoard", "Conversion_Button");
-        Board<ShopRecharegeBoard>("RechargeBoard", "Recharge_Button");
-        Park(Panel + "/RechargeBoard");
-
-        // the panels of the menu buttons
-        Add<BaseMenu>(Panel + "/PresentPanel");
-        Add<BaseMenu>(Panel + "/IntensifyPanel");
-        Add<TableMananger>(Panel + "/IntensifyPanel/TableListPanel");
-        Add<BaseMenu>(Panel + "/ShoptPanel");
-        Add<BaseMenu>(Panel + "/AchievementPanel");
         Add<BaseMenu>(Panel + "/Sign_In_Board");
         Add<ChallengePanel>(Panel + "/ChallengePanel");
         foreach (var name in new[] { "IsChallengePanel", "MyChallengePanel", "RankingPanel/UserRankingInfoPanel", "RankingPanel/OtherRankingInfoPanel/UIGrid", "RewardRankingPanel/OtherRankingInfoPanel/UIGrid" })
@@ -92,7 +85,6 @@ public static partial class Scenes
         Add<UIAnimation>(Panel + "/EventBoard/Board_GB").m_AnimSprite = Sprite(Panel + "/EventBoard/Board_GB", "");
         Add<UIAnimation>(Panel + "/EventBoard/BoardDetails").m_AnimSprite = Sprite(Panel + "/EventBoard/BoardDetails", "");
         Sprite(Panel + "/EventBoard/BoardDetails/Board_Text", "");
-        Obj(Panel + "/RandomEventControler");
     }
 
     /// <summary>A menu that nothing hides at start waits off the screen; its Show moves it in.</summary>
