@@ -13,6 +13,8 @@ public static partial class Scenes
         Panels();
         Shop();
         RandomEvents();
+        SignIn();
+        Challenges();
         Network<GameNetListeners>();
     }
 
@@ -69,12 +71,6 @@ public static partial class Scenes
         MessageBoard();
 
         Board<IntensifyUnLockBoard>("UnLockBoard", "Veiw_Button");
-        Add<BaseMenu>(Panel + "/Sign_In_Board");
-        Add<ChallengePanel>(Panel + "/ChallengePanel");
-        foreach (var name in new[] { "IsChallengePanel", "MyChallengePanel", "RankingPanel/UserRankingInfoPanel", "RankingPanel/OtherRankingInfoPanel/UIGrid", "RewardRankingPanel/OtherRankingInfoPanel/UIGrid" })
-        {
-            Obj(Panel + "/ChallengePanel/" + name);
-        }
 
         // the power-up coins and the banners of the event board
         var items = Add<ItemEventControler>(Panel + "/ItemEventControler");

@@ -62,10 +62,19 @@ namespace UnityEngine
             foreach (var child in t.m_lstChildren) Walk(child, list, includeInactive);
         }
 
-        static List<MonoBehaviour> ActiveScripts()
+        /// <summary>Scripts on active objects; for Start, each object's children come before it.</summary>
+        static List<MonoBehaviour> ActiveScripts(bool childrenFirst = false)
         {
             var list = new List<MonoBehaviour>();
-            foreach (var go in AllObjects(false))
+            var objects = new List<GameObject>();
+            foreach (var root in s_lstRoots.ToArray())
+            {
+                var tree = new List<GameObject>();
+                Walk(root.transform, tree, false);
+                if (childrenFirst) tree.Reverse();
+                objects.AddRange(tree);
+            }
+            foreach (var go in objects)
             {
                 foreach (var c in go.m_lstComponents)
                 {
@@ -278,9 +287,9 @@ namespace UnityEngine
                 for (int pass = 0; pass < 10; pass++)
                 {
                     bool any = false;
-                    foreach (var mb in ActiveScripts())
+                    foreach (var mb in ActiveScripts(true))
                     {
-                        if (!mb.m_bStarted && mb.enabled && mb.m_bAwoken)
+                        if (!mb.m_bStarted && mb.enabled && mb.m_bAwoken && mb && mb.gameObject.activeInHierarchy)
                         {
                             mb.m_bStarted = true;
                             any = true;
