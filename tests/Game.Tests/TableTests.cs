@@ -21,13 +21,14 @@ public class TableTests
     public void FiringWithNoCoinsShowsTheRechargeBoardAndTakesNothing()
     {
         var host = HostSession.AtGame1();
-        for (int i = 0; i < 100; i++) host.Run("click ShootButton");
+        // the first drop to zero reaches the pauper achievement, which pays 10
+        for (int i = 0; i < 110; i++) host.Run("click ShootButton");
         Assert.DoesNotContain("RechargeBoard", host.Run("show"));
         host.Run("click ShootButton");
         string screen = host.Run("show");
         Assert.Contains("MyScorePanel score=0", screen);
         Assert.Contains("RechargeBoard", screen);
-        Assert.Equal(100, Count(screen, "AICoin(Clone)"));
+        Assert.Equal(110, Count(screen, "AICoin(Clone)"));
     }
 
     [Fact]
