@@ -58,6 +58,7 @@ public class ShopTests
             Assert.Equal(new byte[] { 100, 0, 0, 0, 3, 0, 0, 0 }, head);
         }
         listener.Stop();
+        Assert.Empty((List<string>)host.Static("UnityEngine.Runtime", "Errors"));
     }
 
     [Fact]
@@ -71,5 +72,6 @@ public class ShopTests
         Assert.Contains("没有魔法金币又怎能和怪物大战？速度去买些吧！", host.Run("show RechargeBoard"));
         Assert.Contains("BuyCoin5", host.Run("click Recharge_Button", "show ShoptPanel"));
         Assert.DoesNotContain("RechargeBoard", host.Run("show"));
+        Assert.Empty((List<string>)host.Static("UnityEngine.Runtime", "Errors"));
     }
 }
