@@ -814,15 +814,42 @@ public class GlobalStatistics : MonoBehaviour {
 			bRes = DisposeData(ref Temp.nCrown_Red,nAddNum,bIsRead);
 			nCurNum = Temp.nCrown_Red ;
 			break;
-		case Coin.ItemType.Ananas_Green: bRes = DisposeData(ref Temp.nAnanas_Green,nAddNum,bIsRead); nCurNum = Temp.nAnanas_Green; break;
-		case Coin.ItemType.Ananas_Blue: bRes = DisposeData(ref Temp.nAnanas_Blue,nAddNum,bIsRead); nCurNum = Temp.nAnanas_Blue; break;
-		case Coin.ItemType.Ananas_Red: bRes = DisposeData(ref Temp.nAnanas_Red,nAddNum,bIsRead); nCurNum = Temp.nAnanas_Red; break;
-		case Coin.ItemType.Jasmine_Green: bRes = DisposeData(ref Temp.nJasmine_Green,nAddNum,bIsRead); nCurNum = Temp.nJasmine_Green; break;
-		case Coin.ItemType.Jasmine_Blue: bRes = DisposeData(ref Temp.nJasmine_Blue,nAddNum,bIsRead); nCurNum = Temp.nJasmine_Blue; break;
-		case Coin.ItemType.Jasmine_Red: bRes = DisposeData(ref Temp.nJasmine_Red,nAddNum,bIsRead); nCurNum = Temp.nJasmine_Red; break;
-		case Coin.ItemType.Cactus_Green: bRes = DisposeData(ref Temp.nCactus_Green,nAddNum,bIsRead); nCurNum = Temp.nCactus_Green; break;
-		case Coin.ItemType.Cactus_Blue: bRes = DisposeData(ref Temp.nCactus_Blue,nAddNum,bIsRead); nCurNum = Temp.nCactus_Blue; break;
-		case Coin.ItemType.Cactus_Red: bRes = DisposeData(ref Temp.nCactus_Red,nAddNum,bIsRead); nCurNum = Temp.nCactus_Red; break;
+		case Coin.ItemType.Ananas_Green:
+			bRes = DisposeData(ref Temp.nAnanas_Green,nAddNum,bIsRead);
+			nCurNum = Temp.nAnanas_Green ;
+			break;
+		case Coin.ItemType.Ananas_Blue:
+			bRes = DisposeData(ref Temp.nAnanas_Blue,nAddNum,bIsRead);
+			nCurNum = Temp.nAnanas_Blue ;
+			break;
+		case Coin.ItemType.Ananas_Red:
+			bRes = DisposeData(ref Temp.nAnanas_Red,nAddNum,bIsRead);
+			nCurNum = Temp.nAnanas_Red ;
+			break;
+		case Coin.ItemType.Jasmine_Green:
+			bRes = DisposeData(ref Temp.nJasmine_Green,nAddNum,bIsRead);
+			nCurNum = Temp.nJasmine_Green ;
+			break;
+		case Coin.ItemType.Jasmine_Blue:
+			bRes = DisposeData(ref Temp.nJasmine_Blue,nAddNum,bIsRead);
+			nCurNum = Temp.nJasmine_Blue ;
+			break;
+		case Coin.ItemType.Jasmine_Red:
+			bRes = DisposeData(ref Temp.nJasmine_Red,nAddNum,bIsRead);
+			nCurNum = Temp.nJasmine_Red ;
+			break;
+		case Coin.ItemType.Cactus_Green:
+			bRes = DisposeData(ref Temp.nCactus_Green,nAddNum,bIsRead);
+			nCurNum = Temp.nCactus_Green ;
+			break;
+		case Coin.ItemType.Cactus_Blue:
+			bRes = DisposeData(ref Temp.nCactus_Blue,nAddNum,bIsRead);
+			nCurNum = Temp.nCactus_Blue ;
+			break;
+		case Coin.ItemType.Cactus_Red:
+			bRes = DisposeData(ref Temp.nCactus_Red,nAddNum,bIsRead);
+			nCurNum = Temp.nCactus_Red ;
+			break;
 		case Coin.ItemType.Lightning_Coin:  //闪电币
 			bRes = DisposeData(ref Temp.nLightning_Coin,nAddNum,bIsRead);
 			nCurNum = Temp.nLightning_Coin ;
