@@ -77,10 +77,16 @@ public static partial class Scenes
         items.m_UIRoot = Add<BaseMenu>(Panel + "/ItemEventControler/Board");
         items.m_uiLogo = Sprite(Panel + "/ItemEventControler/Board/Logo", "");
         items.m_uiNumber = Label(Panel + "/ItemEventControler/Board/Number");
+        // the board's banner (up to nine frames) slides in from the left with its details
         Add<GameEventBoard>(Panel + "/EventBoard");
-        Add<UIAnimation>(Panel + "/EventBoard/Board_GB").m_AnimSprite = Sprite(Panel + "/EventBoard/Board_GB", "");
-        Add<UIAnimation>(Panel + "/EventBoard/BoardDetails").m_AnimSprite = Sprite(Panel + "/EventBoard/BoardDetails", "");
+        var board = Add<UIAnimation>(Panel + "/EventBoard/Board_GB");
+        board.m_AnimSprite = Sprite(Panel + "/EventBoard/Board_GB", "");
+        board.MAX_ANIM_CLIP = 9;
+        board.m_clsChildAnim = Add<UIAnimation>(Panel + "/EventBoard/BoardDetails");
+        board.m_clsChildAnim.m_AnimSprite = Sprite(Panel + "/EventBoard/BoardDetails", "");
+        board.transform.position = board.m_clsChildAnim.transform.position = new Vector3(-700, 0, 0);
         Sprite(Panel + "/EventBoard/BoardDetails/Board_Text", "");
+        EmergencyPanel();
     }
 
     /// <summary>A menu that nothing hides at start waits off the screen; its Show moves it in.</summary>
@@ -100,7 +106,7 @@ public static partial class Scenes
 
     static void Sounds()
     {
-        foreach (var name in new[] { "OpenFire", "PocketIn" }) Add<AudioSource>("3DSound/Machine/" + name).gameObject.AddComponent<AudioEffect>();
+        foreach (var name in new[] { "OpenFire", "PocketIn" }) Sound("3DSound/Machine/" + name);
         foreach (var name in new[] { "LuckRound", "CoinRain", "DefendPowerUp", "DefendPowerDown" }) Add<AudioSource>("3DSound/Machine/" + name);
     }
 
@@ -147,12 +153,16 @@ public static partial class Scenes
         Add<NPCPuppetFactroy>(Table3D + "/NPCTimerEvent").m_lstNpcPuppet = new NpcPuppet[0];
         Add<NPCEventRecorder>(Table3D + "/NPCTimerEvent");
         Add<FinishingLineEvent>(Table3D + "/NPCTimerEvent/FinishingLine").gameObject.AddComponent<Renderer>();
+        Puppets();
+        // the guardian barrier waits under the table (y = -0.37) until a death coin raises it
         var power = Add<DeathPower>(Table3D + "/DeathPower");
+        power.gameObject.AddComponent<Rigidbody>();
         for (int i = 0; i < power.m_clsChildObject.Length; i++) 
         {
             power.m_clsChildObject[i] = Add<Rigidbody>(Table3D + "/DeathPower/Barrier" + i);
             power.m_clsChildObject[i].gameObject.AddComponent<Collider>();
         }
+        power.transform.position = new Vector3(0, -0.37f, -0.2f);
 
         // the luck wheel: its award templates, the coin grid's first point and the coin rain
         var wheel = Add<LuckRounderMachine>("ShowModles/AS_LuckRounderMatchine");
@@ -167,6 +177,16 @@ public static partial class Scenes
             wheel.m_AwardBornPoint[i] = Obj(Table3D + "/AwardBornPoint" + i).transform;
             wheel.m_AwardBornPoint[i].position = new Vector3(-0.5f + 0.5f * i, 0.5f, 0.6f);
         }
-        Add<CoinRain>(Table3D + "/CoinPoolRainPoint/Moveroot").m_objCoin = items[0];
+        var rain = Add<CoinRain>(Table3D + "/CoinPoolRainPoint/Moveroot");
+        rain.m_objCoin = items[0];
+        rain.transform.position = new Vector3(-0.75f, 1, 0.6f);
+        Add<MyMath>("MyMath");
+        Monsters(items);
+
+        // the table board shakes when the pig head lands; its pads lift the coins on them
+        var table = Add<EarthdinManager>(Table3D + "/TableBoard");
+        table.gameObject.AddComponent<Rigidbody>();
+        table.gameObject.AddComponent<Collider>();
+        for (int i = 1; i <= 3; i++) Add<Earthdin>(Table3D + "/TableBoard/Earthdin" + i).gameObject.AddComponent<Collider>();
     }
 }

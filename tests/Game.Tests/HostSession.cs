@@ -69,9 +69,10 @@ public sealed class HostSession
     }
 
     /// <summary>A player's way into Game1: through the main menu's start button, which writes the save files.</summary>
-    public static HostSession AtGame1(string data = null, int loginPort = 0)
+    public static HostSession AtGame1(string data = null, int loginPort = 0, Random draws = null)
     {
         var host = new HostSession(data, loginPort);
+        if (draws != null) host.SetStatic("UnityEngine.Random", "Generator", draws);
         host.Run("wait 7", "click StarGame_Button", "wait 3", "scene 1", "frames 2");
         return host;
     }
@@ -79,6 +80,28 @@ public sealed class HostSession
     public void SetStatic(string typeName, string member, object value)
     {
         FindType(typeName).GetField(member, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+    }
+
+    /// <summary>Calls a method of a script on the active object at PATH, as another script would.</summary>
+    public object Send(string path, string script, string method, params object[] args)
+    {
+        object go = Call("GameHost", "Find", path);
+        object target = go.GetType().GetMethod("GetComponent").MakeGenericMethod(FindType(script)).Invoke(go, null);
+        MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+        ParameterInfo[] parameters = m.GetParameters();
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (parameters[i].ParameterType.IsEnum) args[i] = Enum.ToObject(parameters[i].ParameterType, args[i]);
+        }
+        return m.Invoke(target, args);
+    }
+
+    /// <summary>A field of a component on the active object at PATH, as text (for example a body's velocity).</summary>
+    public string Field(string path, string component, string field)
+    {
+        object go = Call("GameHost", "Find", path);
+        object target = go.GetType().GetMethod("GetComponent").MakeGenericMethod(FindType(component)).Invoke(go, null);
+        return target.GetType().GetField(field).GetValue(target).ToString();
     }
 
     Type FindType(string name)
@@ -96,4 +119,29 @@ public sealed class HostSession
         string path = Path.Combine(Data, name);
         return System.IO.File.Exists(path) ? System.IO.File.ReadAllText(path) : null;
     }
+}
+
+/// <summary>
+/// Fixed draws for UnityEngine.Random: each range gives its lowest value, except the draws out of 100
+/// (random event, mushroom) which give Percent, and out of 1000 (luck wheel) which take the queued values.
+/// </summary>
+public sealed class Draws : Random
+{
+    public int Percent;
+    public readonly System.Collections.Generic.Queue<int> Wheel = new System.Collections.Generic.Queue<int>();
+
+    public Draws(int percent = 0, params int[] wheel)
+    {
+        Percent = percent;
+        foreach (int n in wheel) Wheel.Enqueue(n);
+    }
+
+    public override int Next(int minValue, int maxValue)
+    {
+        if (maxValue == 100) return Percent;
+        if (maxValue == 1000 && Wheel.Count > 0) return Wheel.Dequeue();
+        return minValue;
+    }
+
+    public override double NextDouble() { return 0; }
 }
