@@ -66,6 +66,7 @@ public class GameHost
                 case "type": Find(args[1]).GetComponent<UIInput>().text = Join(args, 2, args.Count); Runtime.Frame(); break;
                 case "trigger":
                 case "collide": Runtime.Contact(Find(args[1]), Find(args[2]), args[0] == "trigger"); Runtime.Frame(); break;
+                case "stay": Runtime.Contact(Find(args[1]), Find(args[2]), true, true); Runtime.Frame(); break;
                 case "move":
                     Find(Join(args, 1, args.Count - 3)).transform.position = new Vector3(Number(args[args.Count - 3]), Number(args[args.Count - 2]), Number(args[args.Count - 1]));
                     Runtime.Frame();

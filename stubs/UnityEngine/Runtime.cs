@@ -357,16 +357,17 @@ namespace UnityEngine
             s_lstRoots.Clear();
         }
 
-        /// <summary>Delivers a physics contact (the engine's part): OnTriggerEnter or OnCollisionEnter on both objects.</summary>
-        public static void Contact(GameObject target, GameObject other, bool trigger)
+        /// <summary>Delivers a physics contact (the engine's part): OnTriggerEnter (or OnTriggerStay) or OnCollisionEnter on both objects.</summary>
+        public static void Contact(GameObject target, GameObject other, bool trigger, bool stay = false)
         {
             s_bInFrame = true;
             try
             {
                 if (trigger)
                 {
-                    Message(target, "OnTriggerEnter", other.collider);
-                    Message(other, "OnTriggerEnter", target.collider);
+                    string message = stay ? "OnTriggerStay" : "OnTriggerEnter";
+                    Message(target, message, other.collider);
+                    Message(other, message, target.collider);
                 }
                 else
                 {
