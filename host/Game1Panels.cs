@@ -136,24 +136,6 @@ public static partial class Scenes
             npc.m_eNPCType = type;
             npc.m_objUpgradeButtonBG = Sprite(path + "/UpgradeBG", "UI_Zhaohuan_BG").gameObject;
         }
-        NpcStand();
-    }
-
-    /// <summary>
-    /// The stand whose spawn list a summoned monster joins. The monsters themselves are the table's
-    /// part; until the table has a stand, one keeps the spawn list here with placeholder templates, its
-    /// turning (Start, Update) off.
-    /// </summary>
-    static void NpcStand()
-    {
-        const string path = Table3D + "/NpcSubstrate";
-        if (Obj(path).GetComponent<NpcSubstrateCtrl>()) return;
-        var stand = Add<NpcSubstrateCtrl>(path);
-        stand.enabled = false;
-        stand.BaseNpcObject = new GameObject[6];
-        for (int i = 0; i < 6; i++) stand.BaseNpcObject[i] = Prefab("Npc" + i);
-        stand.AdvNpcObject = new GameObject[3];
-        for (int i = 0; i < 3; i++) stand.AdvNpcObject[i] = Prefab("Npc_" + (GlobalStatistics.SummonNPCType)i);
     }
 
     static void AchievementPanel()

@@ -91,6 +91,12 @@ public class GameHost
         {
             m_out.WriteLine("? " + e.Message);
         }
+        catch (Exception e)
+        {
+            // as the engine does: a script's exception is logged and the game goes on
+            Runtime.Errors.Add(e.ToString());
+            Console.Error.WriteLine("EXCEPTION " + e);
+        }
         if (Runtime.QuitRequested && !Quit)
         {
             Runtime.Quit();

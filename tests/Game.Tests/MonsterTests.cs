@@ -191,7 +191,9 @@ public class MonsterTests
         Assert.Contains("MyLevelPanel score=2", screen);
         Assert.Contains("LevelSlider slider=0.05", screen);
         Assert.Contains("等级提升至[FFD700]2[-]级", screen);
-        Assert.Contains("Veiw_Button [click]", screen);
-        Assert.DoesNotContain("UnLockBoard", host.Run("wait 3", "show"));
+        screen = host.Run("click Veiw_Button", "show");
+        Assert.DoesNotContain("UnLockBoard", screen);
+        Assert.Contains("IntensifyPanel", screen);
+        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
     }
 }

@@ -157,7 +157,7 @@ public class PanelTests
         // a lightning coin and a green cabbage on the table (Game1.txt)
         File.WriteAllLines(Path.Combine(first.Data, "Game1.txt"), new[] { "2", "28", "Lightning", "Item", "0", "0.2", "0.5", "0", "0", "0", "1", "Jewel", "Item", "0.2", "0.2", "0.5", "0", "0", "0" });
         var host = HostSession.AtGame1(first.Data);
-        host.Run("click ShootButton", "click ShootButton", "trigger AICenterPocket Jewel", "trigger AICenterPocket Lightning");
+        host.Run("click ShootButton", "click ShootButton", "trigger AICenterPocket ItemsRoot/Jewel", "trigger AICenterPocket ItemsRoot/Lightning");
         Assert.Contains("达成了[FFD700]闪电侠[-]成就，获得了[FFD700]5[-]金币", host.Run("show AchievementBoard"));
         Assert.Contains("score=103", host.Run("show MyScorePanel"));
         host.Run("click AchievementBoard/Close_Button", "frames 3");
