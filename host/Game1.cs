@@ -72,7 +72,13 @@ public static partial class Scenes
 
         Board<IntensifyUnLockBoard>("UnLockBoard", "Veiw_Button");
 
-        // the power-up coins and the banners of the event board
+        EventBoard();
+        EmergencyPanel();
+    }
+
+    /// <summary>The power-up coins and the banners of the event board.</summary>
+    static void EventBoard()
+    {
         var items = Add<ItemEventControler>(Panel + "/ItemEventControler");
         items.m_UIRoot = Add<BaseMenu>(Panel + "/ItemEventControler/Board");
         items.m_uiLogo = Sprite(Panel + "/ItemEventControler/Board/Logo", "");
@@ -86,7 +92,6 @@ public static partial class Scenes
         board.m_clsChildAnim.m_AnimSprite = Sprite(Panel + "/EventBoard/BoardDetails", "");
         board.transform.position = board.m_clsChildAnim.transform.position = new Vector3(-700, 0, 0);
         Sprite(Panel + "/EventBoard/BoardDetails/Board_Text", "");
-        EmergencyPanel();
     }
 
     /// <summary>A menu that nothing hides at start waits off the screen; its Show moves it in.</summary>
@@ -112,13 +117,18 @@ public static partial class Scenes
 
     const string Table3D = "CollisionModles";
 
-    static void Table()
+    /// <summary>The table; Game1 keeps its coins and machine in its save files.</summary>
+    static void Table(bool game1 = true)
     {
         Sounds();
         Coin[] items = Items();
-        Add<ScenceRecorder>("ItemsRoot").m_lstCoinItemTemplate = items;
-        Obj("ItemsRoot").GetComponent<ScenceRecorder>().m_AwardTexture = new Texture[items.Length];
-        Add<MachineRecorder>("MachineRecorder");
+        if (game1)
+        {
+            Add<ScenceRecorder>("ItemsRoot").m_lstCoinItemTemplate = items;
+            Obj("ItemsRoot").GetComponent<ScenceRecorder>().m_AwardTexture = new Texture[items.Length];
+            Add<MachineRecorder>("MachineRecorder");
+        }
+        Obj("ItemsRoot");
 
         Score("ShowModles/AS_Mogufang_1/AS_Caijinchi_1/luckScorePanel", 8, true);
 
@@ -128,7 +138,7 @@ public static partial class Scenes
         var fire = Add<OpenFire>(launcher + "/FirePoint");
         fire.FirePoint = fire.transform;
         for (int i = 0; i < fire.Bullet.Length; i++) fire.Bullet[i] = items[0].rigidbody;
-        Obj(Panel).GetComponent<GameUI>().m_clsOpenFire = fire;
+        if (game1) Obj(Panel).GetComponent<GameUI>().m_clsOpenFire = fire;
 
         // the pusher and its five bonus lamps
         var pusher = Add<PushMachine>(Table3D + "/PushMachine");
@@ -150,10 +160,13 @@ public static partial class Scenes
         }
 
         Obj(Table3D + "/AICoinFistBronPoint").transform.position = new Vector3(-0.75f, 0.2f, 0.9f);
-        Add<NPCPuppetFactroy>(Table3D + "/NPCTimerEvent").m_lstNpcPuppet = new NpcPuppet[0];
-        Add<NPCEventRecorder>(Table3D + "/NPCTimerEvent");
-        Add<FinishingLineEvent>(Table3D + "/NPCTimerEvent/FinishingLine").gameObject.AddComponent<Renderer>();
-        Puppets();
+        if (game1)
+        {
+            Add<NPCPuppetFactroy>(Table3D + "/NPCTimerEvent").m_lstNpcPuppet = new NpcPuppet[0];
+            Add<NPCEventRecorder>(Table3D + "/NPCTimerEvent");
+            Add<FinishingLineEvent>(Table3D + "/NPCTimerEvent/FinishingLine").gameObject.AddComponent<Renderer>();
+            Puppets();
+        }
         // the guardian barrier waits under the table (y = -0.37) until a death coin raises it
         var power = Add<DeathPower>(Table3D + "/DeathPower");
         power.gameObject.AddComponent<Rigidbody>();

@@ -96,17 +96,18 @@ namespace UnityEngine
         internal static void Awaken(GameObject go)
         {
             if (s_bBuilding || !go.activeInHierarchy) return;
+            // as for Start, children wake before their parent
+            foreach (var child in go.transform.m_lstChildren.ToArray())
+            {
+                if (child.gameObject.m_bActiveSelf) Awaken(child.gameObject);
+            }
             foreach (var c in go.m_lstComponents.ToArray())
             {
-                if (c is MonoBehaviour mb && !mb.m_bAwoken && mb)
+                if (c is MonoBehaviour mb && !mb.m_bAwoken && mb && go.activeInHierarchy)
                 {
                     mb.m_bAwoken = true;
                     Invoke(mb, "Awake", NoArgument, false);
                 }
-            }
-            foreach (var child in go.transform.m_lstChildren.ToArray())
-            {
-                if (child.gameObject.m_bActiveSelf) Awaken(child.gameObject);
             }
         }
 
