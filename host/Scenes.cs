@@ -16,6 +16,7 @@ public static partial class Scenes
         {
             case 0: MainMenu(); break;
             case 1: Game1(); break;
+            case 3: UserGuide(); break;
             case 4: Loading(); break;
             default:
                 output.WriteLine("scene " + index + " was asked for; the host has no such scene yet");

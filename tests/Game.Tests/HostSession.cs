@@ -68,12 +68,17 @@ public sealed class HostSession
         return FindType(typeName).GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
     }
 
-    /// <summary>A player's way into Game1: through the main menu's start button, which writes the save files.</summary>
+    /// <summary>
+    /// A player's way into Game1 once the tutorial is done: through the main menu's start button, which
+    /// writes the save files; the loading scene takes a frame, Game1 is built at the end of the next.
+    /// </summary>
     public static HostSession AtGame1(string data = null, int loginPort = 0, Random draws = null)
     {
         var host = new HostSession(data, loginPort);
         if (draws != null) host.SetStatic("UnityEngine.Random", "Generator", draws);
-        host.Run("wait 7", "click StarGame_Button", "wait 3", "scene 1", "frames 2");
+        host.Run("wait 7");
+        host.SetStatic("TxtSetingFile", "g_bShowUserGuide", false);
+        host.Run("click StarGame_Button", "frames 3");
         return host;
     }
 

@@ -29,7 +29,7 @@ public class MenuTests
     public void StartSavesTheFilesAndAsksForTheTutorialThenGame1OnceTheGuideIsDone()
     {
         var host = AtMainMenu();
-        Assert.Contains("scene 3 was asked for", host.Run("click StarGame_Button", "wait 3"));
+        Assert.Contains("scene 3", host.Run("click StarGame_Button", "wait 3"));
         Assert.NotNull(host.File("PlayerData.txt"));
         Assert.NotNull(host.File("Setting.txt"));
 
