@@ -19,12 +19,14 @@ public static partial class Scenes
         Shop();
         SignIn();
         Challenges();
+        // GameEventBoard looks up the random event queue; its first event comes after minutes
         RandomEvents();
         // the boards that only Game1's scripts hide at start wait off the screen
         foreach (string board in new[] { "UnLockBoard", "ConversionBoard", "AchievementBoard" }) Park(Panel + "/" + board);
 
         // the steps in the order of their texts (LggA[8..23] by panel): welcome, fire, kill,
-        // present button, present panel, wheel, upgrade button, upgrade panel, farewell
+        // present button, present panel, wheel, upgrade button, upgrade panel, farewell; no step
+        // uses GuideNextEvent, whose event nothing sets (one left at NoEvent would go on every frame)
         Add<UserGuideProcess>(Guide).m_lstGuidPanle = new BaseMenu[]
         {
             Next(Step<SkipGuide>(1, "dialogue", "  tishiLable", "skipBtn")),
@@ -47,13 +49,16 @@ public static partial class Scenes
         Sprite(path + "/paoPao", "UI_PaoPao");
         foreach (string name in children)
         {
-            if (name.Contains("ialogue") || name.Contains("Lable")) Label(path + "/" + name);
+            if (name.StartsWith("dialogue") || name.EndsWith("Lable")) Label(path + "/" + name);
             else Button(path + "/" + name, "UI_" + name);
         }
         return step;
     }
 
-    /// <summary>A step that goes on after COUNT taps on its own shoot button (the lower half of the screen), each firing a coin.</summary>
+    /// <summary>
+    /// A step that goes on after COUNT taps on its own shoot button (the lower half of the screen), each
+    /// firing a coin; the HUD's shoot button fires too (GameUI, for free here) but does not count.
+    /// </summary>
     static GuidShootNpcPanel Shoot(int n, int count, params string[] labels)
     {
         var step = Step<GuidShootNpcPanel>(n, labels);
