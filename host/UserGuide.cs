@@ -19,8 +19,8 @@ public static partial class Scenes
         Shop();
         SignIn();
         Challenges();
-        // GameEventBoard looks up the random event queue; its first event comes after minutes
-        RandomEvents();
+        // GameEventBoard looks up the random event queue's object
+        Obj(Panel + "/RandomEventControler");
         // the boards that only Game1's scripts hide at start wait off the screen
         foreach (string board in new[] { "UnLockBoard", "ConversionBoard", "AchievementBoard" }) Park(Panel + "/" + board);
 
