@@ -409,7 +409,7 @@ public class TCPClient : MonoBehaviour
             lock (streamToServer)
             {
                 AsyncCallback callback = new System.AsyncCallback(ReadComplete);
-                streamToServer.BeginRead(buffer, 0, BufferSize, callback, null);
+                streamToServer.BeginRead(buffer, 0, BufferSize, callback, client);
             } 
         }
        
@@ -435,7 +435,7 @@ public class TCPClient : MonoBehaviour
     /// </summary>
     private void ReadComplete(System.IAsyncResult ar)
     {
-        if (!client.Connected)
+        if (ar.AsyncState != client || !client.Connected) // a read of an earlier connection
         {
             return;
         }
@@ -473,16 +473,16 @@ public class TCPClient : MonoBehaviour
             lock (streamToServer)
             {
                 AsyncCallback callback = new System.AsyncCallback(ReadComplete);
-                streamToServer.BeginRead(buffer, 0, BufferSize, callback, null);           
+                ((TcpClient)ar.AsyncState).GetStream().BeginRead(buffer, 0, BufferSize, callback, ar.AsyncState);           
             }
         }
         catch (Exception ex)
         {
-            if (streamToServer != null)
+            if (ar.AsyncState == client)
             {
                 streamToServer.Dispose();
+                client.Close();
             }
-            client.Close();
 
             UnityEngine.Debug.Log("ReadComplete() Exception:" + ex.Message);
         }
@@ -1074,6 +1074,7 @@ public class TCPClient : MonoBehaviour
         else
         {
             br = NetComment.BeginToObject(buffer);
+            br.BaseStream.Position = m_nReadLength; // the next message of this read
         }
         // The header is read first so its wLength can be compared with the bytes received. wLength
         // counts the whole message as it arrived, header included, since it is compared directly

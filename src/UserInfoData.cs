@@ -105,8 +105,7 @@ public class UserInfoData : BaseMenu {
         if (!isInitLgg)
         {
             InitControl();
-            // The flag is never set, so labels are localized again on each show.
-            isInitLgg = false;
+            isInitLgg = true;
         }
         fillContent();
 
