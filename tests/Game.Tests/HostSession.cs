@@ -20,6 +20,9 @@ public sealed class HostSession
         }
     }
 
+    // the game's socket callbacks run on the thread pool: keep threads at hand so replies are read promptly
+    static HostSession() { System.Threading.ThreadPool.SetMinThreads(32, 32); }
+
     readonly Context m_context = new Context();
     readonly StringWriter m_out = new StringWriter();
     readonly object m_host;

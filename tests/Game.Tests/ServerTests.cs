@@ -1,0 +1,82 @@
+using System;
+using System.Threading;
+using Xunit;
+
+// J6 and J27 from the host against the stand-in servers, driven as a player.
+public class ServerTests : IDisposable
+{
+    readonly StandInServer m_server = new StandInServer();
+
+    public ServerTests() { m_server.Start(); }
+
+    public void Dispose() { m_server.Stop(); }
+
+    /// <summary>Runs a frame at a time, giving the replies real time, until SHOW prints TEXT (5 s at most).</summary>
+    static string Until(HostSession host, string show, string text)
+    {
+        string screen = "";
+        for (int i = 0; i < 250 && !screen.Contains(text); i++)
+        {
+            Thread.Sleep(20);
+            screen = host.Run("frames 1", show);
+        }
+        return screen;
+    }
+
+    HostSession AccountTab(string device)
+    {
+        var host = new HostSession(loginPort: m_server.Port, bill: "127.0.0.1:" + m_server.BillPort);
+        host.SetStatic("UnityEngine.SystemInfo", "deviceUniqueIdentifier", device);
+        host.Run("wait 7", "click Setting_Button", "click UserInfoTab");
+        return host;
+    }
+
+    [Fact]
+    public void AccountLogsInShowsTheUserAndSavesANewNicknameOrShowsItsRefusal()
+    {
+        var host = AccountTab("device-a");
+        string panel = Until(host, "show S_UserInfoPanel", "m_accountNumber \"device-a\"");
+        foreach (string shown in new[] { "Input input=\"device-a\"", "m_accountNumber \"device-a\"", "m_currentLevel \"LV1\"", "m_goldCoin \"100\"", "m_saveBtn [click]" })
+        {
+            Assert.Contains(shown, panel);
+        }
+        host.Run("type S_UserInfoPanel/Input Bob", "click m_saveBtn");
+        Assert.Contains("修改昵称成功！", Until(host, "show BoardMsgPos", "修改昵称成功！"));
+        Assert.Contains("Bob", host.File("PlayerData.txt"));
+        Assert.Contains("input=\"Bob\"", host.Run("click SettingPanel/CloseButton", "click Setting_Button", "click UserInfoTab", "show S_UserInfoPanel"));
+
+        var other = AccountTab("device-b");
+        Until(other, "show S_UserInfoPanel", "m_accountNumber \"device-b\"");
+        other.Run("type S_UserInfoPanel/Input Bob", "click m_saveBtn");
+        Assert.Contains("修改昵称失败！", Until(other, "show BoardMsgPos", "修改昵称失败！"));
+        Assert.DoesNotContain("Bob", other.File("PlayerData.txt") ?? "");
+    }
+
+    [Fact]
+    public void ConnectionBoardTimesOutToReconnectAndLogsInOnceTheServerRuns()
+    {
+        int port = m_server.Port;
+        m_server.Stop();
+        var host = new HostSession(loginPort: port);
+        string board = host.Run("wait 7", "click Setting_Button", "click UserInfoTab", "wait 1", "show Net_Conect_Board");
+        Assert.Contains("ConnectAnimSprite <UI_Connecting>", board);
+        Assert.DoesNotContain("ReConnect_Button", board);
+        Assert.Contains("ReConnect_Button [click]", host.Run("wait 10", "show Net_Conect_Board"));
+        Assert.Contains("网络连接失败", host.Run("show NetStateInfo"));
+
+        Assert.Contains("no active object", host.Run("click Close_Button", "show Net_Conect_Board"));
+        Assert.Equal("DisConnect", host.Static("TCPClient", "m_NetSate").ToString());
+
+        host.Run("click SettingPanel/CloseButton", "click Setting_Button", "click UserInfoTab", "wait 11");
+        Assert.Contains("ReConnect_Button", host.Run("show Net_Conect_Board"));
+        var server = new StandInServer(port);
+        server.Start();
+        try
+        {
+            host.Run("click ReConnect_Button");
+            Assert.Contains("no active object", Until(host, "show Net_Conect_Board", "no active object"));
+            Assert.Equal("GameLogined", host.Static("TCPClient", "m_NetSate").ToString());
+        }
+        finally { server.Stop(); }
+    }
+}
