@@ -113,7 +113,7 @@ public class StandInServer
         DateTime week = Today.AddDays(-(((int)Today.DayOfWeek + 6) % 7));
         foreach (User each in m_users.Where(each => each.Week != week))
         {
-            each.LastKills = each.Week == week.AddDays(-7) ? each.Kills : 0;
+            each.LastKills = each.Week == week.AddDays(-7) ? each.Kills : -1;
             each.Kills = 0;
             each.Week = week;
             each.AwardPaid = false;
@@ -133,7 +133,7 @@ public class StandInServer
             case NetComment.GAME_USER_LOGIN:
                 string machine = NetComment.NetCharToString(NetComment.ReadChars(r, COMM.BM_BUFLEN_UUID * 2));
                 user = m_users.Find(u => u.Machine == machine);
-                if (user == null) m_users.Add(user = new User { Id = m_users.Count + 1, Machine = machine, Nick = machine, Week = week });
+                if (user == null) m_users.Add(user = new User { Id = m_users.Count + 1, Machine = machine, Nick = machine, Week = week, LastKills = -1 });
                 w.Write((int)NET_HERBCODE.HCODE_USER_LOGIN_SUCC);
                 Text(w, user.Nick, 64);
                 w.Write(user.Id);
@@ -265,7 +265,7 @@ public class StandInServer
 
     List<User> ThisWeek() { return m_users.OrderByDescending(u => u.Kills).ThenBy(u => u.Id).ToList(); }
 
-    List<User> LastWeek() { return m_users.Where(u => u.LastKills > 0).OrderByDescending(u => u.LastKills).ThenBy(u => u.Id).ToList(); }
+    List<User> LastWeek() { return m_users.Where(u => u.LastKills >= 0).OrderByDescending(u => u.LastKills).ThenBy(u => u.Id).ToList(); }
 
     /// <summary>Last week's top 20 share an award by rank.</summary>
     static void LastWeekEntry(BinaryWriter w, int rank, User user, bool award)
