@@ -28,7 +28,7 @@ public class GameHost
         // replies arrive in real time while the frames run faster: give them time while connected
         Runtime.AfterFrame = () =>
         {
-            if (TCPClient.client != null && TCPClient.client.Connected) System.Threading.Thread.Sleep(3);
+            if (TCPClient.client != null && TCPClient.client.Connected) System.Threading.Thread.Sleep(10);
         };
     }
 

@@ -36,6 +36,9 @@ public class StandInServer
     public bool BillAnswersPaid { get; set; }
     /// <summary>The server's clock, for the day of a check-in and the week of the ranks.</summary>
     public Func<DateTime> Clock = () => DateTime.Now;
+
+    /// <summary>Milliseconds before each login or game reply, as over a network.</summary>
+    const int Latency = 30;
     public int Port { get { return ((IPEndPoint)m_game.LocalEndpoint).Port; } }
     public int BillPort { get { return ((IPEndPoint)m_billListener.LocalEndpoint).Port; } }
 
@@ -102,6 +105,8 @@ public class StandInServer
             lock (m_users) Answer(head.wType, request, writer);
             byte[] bytes = reply.ToArray();
             BitConverter.TryWriteBytes(bytes.AsSpan(0, 2), (ushort)bytes.Length);
+            // a network's delay: the client handles one reply a frame and clears it after handling
+            Thread.Sleep(Latency);
             if (bytes.Length > BMHEADER.SizeOf()) stream.Write(bytes, 0, bytes.Length);
         }
     }

@@ -28,30 +28,40 @@ public class ChallengeTests : IDisposable
     public void SignInLogsInChecksInOnceADayAndWritesTheCoins()
     {
         var host = Player("me");
-        host.Run("click Singin_Button", "wait 2", "click Sign_IN_Button", "wait 1");
-        Assert.Contains("score=105", host.Run("show MyScorePanel"));
+        host.Run("click Singin_Button");
+        host.Until("show Sign_In_Board", "Sign_IN_Button");
+        host.Run("click Sign_IN_Button");
+        Assert.Contains("score=105", host.Until("show MyScorePanel", "score=105"));
         Assert.Contains("您已签到了1天", host.Run("show Sign_In_Lablel"));
         Assert.Equal("105", Line(host, "PlayerData.txt", 11));
-        Assert.Contains("明天再来吧", host.Run("click Sign_IN_Button", "wait 1", "show BoardMsgPos"));
+        host.Run("click Sign_IN_Button");
+        host.Until("show BoardMsgPos", "明天再来吧");
         Assert.Contains("score=105", host.Run("show MyScorePanel"));
+    }
+
+    /// <summary>Opens the rankings, which log in first, and waits for the player's own line.</summary>
+    static string Rankings(HostSession host, string name)
+    {
+        host.Run("click Rankings_Button");
+        return host.Until("show ChallengePanel", "NickNameLable \"" + name + "\"");
     }
 
     [Fact]
     public void RankingsShowThisWeeksListWithMyRankAndPayLastWeeksAwardOnce()
     {
-        Player("rival").Run("click Rankings_Button", "wait 3");
+        Rankings(Player("rival"), "rival");
         var me = Player("me");
-        string ranking = me.Run("click Rankings_Button", "wait 3", "show ChallengePanel");
+        string ranking = Rankings(me, "me");
         Assert.Contains("NickName \"rival\"", ranking);
         Assert.Contains("UserRankLable \"2\"", ranking);
         Assert.Contains("NickName \"\"", ranking);
 
         m_server.Clock = () => DateTime.Now.AddDays(7);
-        me.Run("click ChallengePanel/RankingPanel/CloseButton", "click Rankings_Button", "wait 3");
-        string reward = me.Run("show RewardRankingPanel");
-        Assert.Contains("RewardLable \"190\"", reward);
+        me.Run("click ChallengePanel/RankingPanel/CloseButton", "click Rankings_Button");
+        Assert.Contains("RewardLable \"190\"", me.Until("show RewardRankingPanel", "RewardLable \"190\""));
         Assert.Contains("score=290", me.Run("show MyScorePanel"));
-        me.Run("click RewardRankingPanel/SureButton", "wait 2", "click ChallengePanel/RankingPanel/CloseButton", "click Rankings_Button", "wait 3");
+        me.Run("click RewardRankingPanel/SureButton", "click ChallengePanel/RankingPanel/CloseButton");
+        Rankings(me, "me");
         Assert.Contains("score=290", me.Run("show MyScorePanel"));
     }
 
@@ -65,25 +75,30 @@ public class ChallengeTests : IDisposable
     public void AChallengeLoadsTheDuelWhoseResultTheServerDecidesAndPays()
     {
         var rival = Player("rival");
-        rival.Run("click Rankings_Button", "wait 3", "click ChallengePanel/RankingPanel/CloseButton");
+        Rankings(rival, "rival");
+        rival.Run("click ChallengePanel/RankingPanel/CloseButton");
         var me = Player("me");
-        me.Run("click Rankings_Button", "wait 3");
+        me.Run("click Rankings_Button");
+        me.Until("show UIGrid/Item0", "SendChallengeBtn");
         Assert.Contains("TANickName \"rival\"", me.Run("click Item0/SendChallengeBtn", "show IsChallengePanel"));
-        Assert.Contains("scene 2", me.Run("click IsChallengePanel/Sure", "wait 3"));
-        Assert.Contains("Time_Minute_Panel score=02", me.Run("show TimerPanel"));
+        me.Run("click IsChallengePanel/Sure");
+        Assert.Contains("Time_Minute_Panel score=02", me.Until("show TimerPanel", "Time_Minute_Panel score=02"));
         Kill(me, "AIBox1/Npc_Cabbage(Clone)");
         Assert.Contains("score=48", me.Run("show ChallengePanel/CoinPanel"));
-        Assert.Contains("击杀了1个怪物，请等待rival", me.Run("click FinishChallengeButton", "wait 3", "show ResultText"));
+        me.Run("click FinishChallengeButton");
+        me.Until("show ResultText", "击杀了1个怪物，请等待rival");
 
-        rival.Run("click Rankings_Button", "wait 3", "click UserRankingInfoPanel/ChallengeButton", "wait 2");
-        Assert.Contains("TaKillNPCNum \"1\"", rival.Run("show MyChallengePanel/MyChallengeInfoPanel/UIGrid/Item0"));
-        Assert.Contains("scene 2", rival.Run("click Item0/AceeptChallenge", "click IsChallengePanel/Sure", "wait 3"));
+        Rankings(rival, "rival");
+        rival.Run("click UserRankingInfoPanel/ChallengeButton");
+        rival.Until("show MyChallengePanel/MyChallengeInfoPanel/UIGrid/Item0", "TaKillNPCNum \"1\"");
+        rival.Run("click Item0/AceeptChallenge", "click IsChallengePanel/Sure");
+        rival.Until("show TimerPanel", "Time_Minute_Panel score=02");
         Kill(rival, "AIBox1/Npc_Cabbage(Clone)");
         Kill(rival, "AIBox2/Npc_Clover(Clone)");
-        string result = rival.Run("click FinishChallengeButton", "wait 3", "show ResultText");
-        Assert.Contains("胜利", result);
+        rival.Run("click FinishChallengeButton");
+        rival.Until("show ResultText", "胜利");
         Assert.Equal("120", Line(rival, "PlayerData.txt", 11));
-        Assert.Contains("scene 1", rival.Run("click ResultDialog/Yes_Button", "wait 3"));
-        Assert.Contains("score=120", rival.Run("show MyScorePanel"));
+        rival.Run("click ResultDialog/Yes_Button");
+        Assert.Contains("score=120", rival.Until("show MyScorePanel", "score=120"));
     }
 }

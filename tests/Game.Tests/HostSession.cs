@@ -57,6 +57,18 @@ public sealed class HostSession
         return m_out.ToString();
     }
 
+    /// <summary>Runs a frame at a time, giving a server's replies real time, until SHOW prints TEXT (5 s at most).</summary>
+    public string Until(string show, string text)
+    {
+        string screen = "";
+        for (int i = 0; i < 250 && !screen.Contains(text); i++)
+        {
+            System.Threading.Thread.Sleep(20);
+            screen = Run("frames 1", show);
+        }
+        return screen;
+    }
+
     /// <summary>Reads or sets a static member of the game or of the stand-ins, inside this session.</summary>
     public object Static(string typeName, string member)
     {

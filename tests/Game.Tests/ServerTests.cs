@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using Xunit;
 
 // J6 and J27 from the host against the stand-in servers, driven as a player.
@@ -10,18 +9,6 @@ public class ServerTests : IDisposable
     public ServerTests() { m_server.Start(); }
 
     public void Dispose() { m_server.Stop(); }
-
-    /// <summary>Runs a frame at a time, giving the replies real time, until SHOW prints TEXT (5 s at most).</summary>
-    static string Until(HostSession host, string show, string text)
-    {
-        string screen = "";
-        for (int i = 0; i < 250 && !screen.Contains(text); i++)
-        {
-            Thread.Sleep(20);
-            screen = host.Run("frames 1", show);
-        }
-        return screen;
-    }
 
     HostSession AccountTab(string device)
     {
@@ -35,20 +22,20 @@ public class ServerTests : IDisposable
     public void AccountLogsInShowsTheUserAndSavesANewNicknameOrShowsItsRefusal()
     {
         var host = AccountTab("device-a");
-        string panel = Until(host, "show S_UserInfoPanel", "m_accountNumber \"device-a\"");
+        string panel = host.Until("show S_UserInfoPanel", "m_accountNumber \"device-a\"");
         foreach (string shown in new[] { "Input input=\"device-a\"", "m_accountNumber \"device-a\"", "m_currentLevel \"LV1\"", "m_goldCoin \"100\"", "m_saveBtn [click]" })
         {
             Assert.Contains(shown, panel);
         }
         host.Run("type S_UserInfoPanel/Input Bob", "click m_saveBtn");
-        Assert.Contains("修改昵称成功！", Until(host, "show BoardMsgPos", "修改昵称成功！"));
+        Assert.Contains("修改昵称成功！", host.Until("show BoardMsgPos", "修改昵称成功！"));
         Assert.Contains("Bob", host.File("PlayerData.txt"));
         Assert.Contains("input=\"Bob\"", host.Run("click SettingPanel/CloseButton", "click Setting_Button", "click UserInfoTab", "show S_UserInfoPanel"));
 
         var other = AccountTab("device-b");
-        Until(other, "show S_UserInfoPanel", "m_accountNumber \"device-b\"");
+        other.Until("show S_UserInfoPanel", "m_accountNumber \"device-b\"");
         other.Run("type S_UserInfoPanel/Input Bob", "click m_saveBtn");
-        Assert.Contains("修改昵称失败！", Until(other, "show BoardMsgPos", "修改昵称失败！"));
+        Assert.Contains("修改昵称失败！", other.Until("show BoardMsgPos", "修改昵称失败！"));
         Assert.DoesNotContain("Bob", other.File("PlayerData.txt") ?? "");
     }
 
@@ -74,7 +61,7 @@ public class ServerTests : IDisposable
         try
         {
             host.Run("click ReConnect_Button");
-            Assert.Contains("no active object", Until(host, "show Net_Conect_Board", "no active object"));
+            Assert.Contains("no active object", host.Until("show Net_Conect_Board", "no active object"));
             Assert.Equal("GameLogined", host.Static("TCPClient", "m_NetSate").ToString());
         }
         finally { server.Stop(); }
