@@ -16,10 +16,7 @@ public class ChallengeTests : IDisposable
     {
         var host = new HostSession(null, m_server.Port, "127.0.0.1:" + m_server.BillPort);
         host.SetStatic("UnityEngine.SystemInfo", "deviceUniqueIdentifier", machine);
-        host.Run("wait 7");
-        host.SetStatic("TxtSetingFile", "g_bShowUserGuide", false);
-        host.Run("click StarGame_Button", "frames 3");
-        return host;
+        return host.ToGame1();
     }
 
     static string Line(HostSession host, string file, int index) { return File.ReadAllLines(Path.Combine(host.Data, file))[index]; }

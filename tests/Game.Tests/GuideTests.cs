@@ -74,7 +74,7 @@ public class GuideTests
 
         Assert.Contains("scene 4\nscene 1", host.Run("click Panel9", "wait 3").Replace("\r", ""));
         Assert.Contains("score=100", host.Run("show MyScorePanel"));
-        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
         GuideIsDoneForGood(host);
     }
 

@@ -91,11 +91,20 @@ public sealed class HostSession
     {
         var host = new HostSession(data, loginPort);
         if (draws != null) host.SetStatic("UnityEngine.Random", "Generator", draws);
-        host.Run("wait 7");
-        host.SetStatic("TxtSetingFile", "g_bShowUserGuide", false);
-        host.Run("click StarGame_Button", "frames 3");
-        return host;
+        return host.ToGame1();
     }
+
+    /// <summary>From the splash to Game1, as AtGame1 does, for a session set up by its caller.</summary>
+    public HostSession ToGame1()
+    {
+        Run("wait 7");
+        SetStatic("TxtSetingFile", "g_bShowUserGuide", false);
+        Run("click StarGame_Button", "frames 3");
+        return this;
+    }
+
+    /// <summary>The script exceptions the engine stand-in has logged in this session.</summary>
+    public System.Collections.IList Errors { get { return (System.Collections.IList)Static("UnityEngine.Runtime", "Errors"); } }
 
     public void SetStatic(string typeName, string member, object value)
     {

@@ -74,7 +74,7 @@ public class MenuTests
         string panel = host.Run("click Setting_Button", "click UserInfoTab", "wait 3", "show S_UserInfoPanel");
         Assert.Contains("\"账号:\"", panel);
         Assert.Contains("m_goldCoin \"100\"", panel);
-        Assert.Empty((List<string>)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]

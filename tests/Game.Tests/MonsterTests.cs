@@ -30,7 +30,7 @@ public class MonsterTests
         Assert.Equal(26, Count(host.Run("wait 6.2", "show ItemsRoot"), "Item_Base_Coin(Clone)"));
         Assert.Contains("绿甘蓝  0/1", host.Run("key M", "gui"));
         Assert.Contains("Npc_Cabbage(Clone)", host.Run("trigger NpcBornPoint AIBox1", "show AIBox1"));
-        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -76,7 +76,7 @@ public class MonsterTests
         Assert.Contains("奖励金币数：4", stats);
         Assert.Contains("闪电币  0/1", stats);
         Assert.Contains("彩金50  0/1", stats);
-        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -151,7 +151,7 @@ public class MonsterTests
         Assert.Contains("Logo <UI_Tishi_Shuangbei>", host.Run("wait 1", "show ItemEventControler"));
         host.Run("click ShootButton", "trigger AILeftPocke AICoin(Clone)");
         Assert.Contains("score=101", host.Run("show MyScorePanel"));
-        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -175,7 +175,7 @@ public class MonsterTests
         Assert.Contains("Board_GB <UI_JinjiShijian_Beiban>", screen);
         Assert.DoesNotContain("Puppet_Anana", screen);
         Assert.DoesNotContain("EmergencyPanle", screen);
-        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -194,6 +194,6 @@ public class MonsterTests
         screen = host.Run("click Veiw_Button", "show");
         Assert.DoesNotContain("UnLockBoard", screen);
         Assert.Contains("IntensifyPanel", screen);
-        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 }

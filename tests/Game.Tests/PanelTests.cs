@@ -18,11 +18,6 @@ public class PanelTests
         return HostSession.AtGame1(first.Data);
     }
 
-    static void NoErrors(HostSession host)
-    {
-        Assert.Empty((List<string>)host.Static("UnityEngine.Runtime", "Errors"));
-    }
-
     [Fact]
     public void APresentTakesOneOfEachItemForItsCoinsAndIsRefusedWithoutThem()
     {
@@ -38,7 +33,7 @@ public class PanelTests
         Assert.DoesNotContain("Conversion_Button", panel);
         Assert.Contains("score=107", host.Run("show MyScorePanel"));
         Assert.Contains("金币 +7", host.Run("show BoardMsgPos"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -53,7 +48,7 @@ public class PanelTests
         host.Run("trigger AICenterPocket AICoin(Clone)", "click ShootButton", "click ShootButton");
         Assert.Contains("没有魔法金币？您可以到礼物页面使用道具兑换金币哟！", host.Run("show ConversionBoard"));
         Assert.Contains("Cabbage", host.Run("click Conversion_Button", "show PresentPanel"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -78,7 +73,7 @@ public class PanelTests
         next.Run("click Intensify_Button", "click CoinList/BaseCoin/BuyButton");
         Assert.Equal("BaseCoin", next.Static("GlobalStatistics", "m_eActiveCoinItemType").ToString());
         Assert.Contains("UI_Xuanze_normal", next.Run("show CoinList/Strawberry"));
-        NoErrors(next);
+        Assert.Empty(next.Errors);
     }
 
     [Fact]
@@ -103,7 +98,7 @@ public class PanelTests
         string[] items = File.ReadAllLines(Path.Combine(host.Data, "PlayerItemData.txt"));
         Assert.Equal("2", items[76]);
         Assert.Equal("True", items[80]);
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -178,7 +173,7 @@ public class PanelTests
         Assert.DoesNotContain("shandian", unfinished);
         Assert.Contains("Slot04 [click]\n    Logo\n      Background <UI_cj_judu_gray>", unfinished.Replace("\r", ""));
         Assert.Contains("Slot24 [click]\n    Logo\n      Background\n", unfinished.Replace("\r", ""));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -194,7 +189,7 @@ public class PanelTests
         string[] settings = File.ReadAllLines(Path.Combine(host.Data, "Setting.txt"));
         Assert.Equal("0.4", settings[0]);
         Assert.Equal("0", settings[1]);
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -210,6 +205,6 @@ public class PanelTests
         Assert.Empty((List<string>)host.Static("UnityEngine.Application", "OpenedURLs"));
         object shares = ((Array)host.Static("AchievementDataFile", "m_tagAchievementData")).GetValue(11);
         Assert.Equal(1, shares.GetType().GetField("nCurCount").GetValue(shares));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 }

@@ -18,11 +18,6 @@ public class RandomEventTests
         return "";
     }
 
-    static void NoErrors(HostSession host)
-    {
-        Assert.Empty((System.Collections.IList)host.Static("UnityEngine.Runtime", "Errors"));
-    }
-
     [Fact]
     public void AnEventIsAnnouncedWithACountdownAndItsLightningDestroysTheItemsItStrikes()
     {
@@ -39,7 +34,7 @@ public class RandomEventTests
         Assert.Contains("Number \"4\"", host.Run("wait 1.2", "show RandomEventControler"));
         Assert.Contains("回收金币数：1", host.Run("key M", "gui"));
         Assert.DoesNotContain("Board", host.Run("wait 5", "show RandomEventControler"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -61,7 +56,7 @@ public class RandomEventTests
         Assert.Contains("Board_GB <RandomEvent/UI_Tishi_XiaoniaoTianjin_Beiban>", screen);
         Assert.Equal(27, Count(host.Run("show ItemsRoot"), "Item_Base_Coin(Clone)"));
         Assert.Equal(28, Count(host.Run("wait 1.2", "show ItemsRoot"), "Item_Base_Coin(Clone)"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -76,7 +71,7 @@ public class RandomEventTests
         Assert.Contains("Item_Base_Coin(Clone) @(-0.6, 0.1, 0.4)", host.Run("show ItemsRoot"));
         Assert.Matches(@"^\(-?0\.0, 4\.0, -?0\.0\)$", host.Field("Item_Base_Coin(Clone)", "UnityEngine.Rigidbody", "velocity"));
         Assert.DoesNotContain("Tornado(Clone)", host.Run("wait 6", "show RandomEvent"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -88,7 +83,7 @@ public class RandomEventTests
         host.Run("move Item_Base_Coin(Clone) -0.4 0.1 0.4", "trigger Fan Item_Base_Coin(Clone)");
         Assert.Equal("(0.1, 0.0, 0.0)", host.Field("Item_Base_Coin(Clone)", "UnityEngine.Rigidbody", "velocity"));
         Assert.DoesNotContain("CloverFans(Clone)", host.Run("wait 6", "show RandomEvent"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -101,7 +96,7 @@ public class RandomEventTests
         host.Run("collide Earthdin1 Item_Base_Coin(Clone)");
         Assert.Equal("(0.0, 1.0, 0.0)", host.Field("Item_Base_Coin(Clone)", "UnityEngine.Rigidbody", "velocity"));
         Assert.Contains("TableBoard @(0.0, 0.0, 0.0)", host.Run("frames 2", "show TableBoard"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -117,6 +112,6 @@ public class RandomEventTests
         Assert.DoesNotContain("Xiaoniao", screen);
         Assert.Contains("Board_GB <RandomEvent/UI_Tishi_XiaoniaoTianjin_Beiban>", host.Run("wait 1", "show EventBoard"));
         Assert.Contains("Bird(Clone)", host.Run("wait 1.5", "show RandomEvent"));
-        NoErrors(host);
+        Assert.Empty(host.Errors);
     }
 }

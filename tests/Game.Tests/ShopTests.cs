@@ -35,7 +35,7 @@ public class ShopTests
         Assert.Contains("pay(BID00000273)", (List<string>)host.Static("UnityEngine.AndroidStore", "Calls"));
         Assert.Contains("\"not paid\"", host.Run("show BoardMsgPos"));
         Assert.Contains("score=100", host.Run("show MyScorePanel"));
-        Assert.Empty((List<string>)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -58,7 +58,7 @@ public class ShopTests
             Assert.Equal(new byte[] { 100, 0, 0, 0, 3, 0, 0, 0 }, head);
         }
         listener.Stop();
-        Assert.Empty((List<string>)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
@@ -72,6 +72,6 @@ public class ShopTests
         Assert.Contains("没有魔法金币又怎能和怪物大战？速度去买些吧！", host.Run("show RechargeBoard"));
         Assert.Contains("BuyCoin5", host.Run("click Recharge_Button", "show ShoptPanel"));
         Assert.DoesNotContain("RechargeBoard", host.Run("show"));
-        Assert.Empty((List<string>)host.Static("UnityEngine.Runtime", "Errors"));
+        Assert.Empty(host.Errors);
     }
 }
