@@ -15,7 +15,8 @@ public static partial class Scenes
         RandomEvents();
         SignIn();
         Challenges();
-        Network<GameNetListeners>();
+        // the listener hands the bill server's answer to AppleShopAPI on its own object
+        Network<GameNetListeners>(MainCamera);
     }
 
     /// <summary>Digit sprites "Number1".."NumberN": UIScore puts the leading digit in Number1.</summary>
@@ -195,6 +196,17 @@ public static partial class Scenes
         rain.transform.position = new Vector3(-0.75f, 1, 0.6f);
         Add<MyMath>("MyMath");
         Monsters(items);
+
+        // the return pocket puts an item back on the table at the anchor of the band it fell in
+        var back = Add<ReturnPocket>(Table3D + "/Pockets/AIReturnPocket");
+        back.gameObject.AddComponent<Collider>();
+        back.m_clsAttackResultDetection = Obj(Table3D + "/AttackResultDetection").GetComponent<AttackResultDetection>();
+        back.CoinBronPoint = new Transform[5];
+        for (int i = 0; i < 5; i++)
+        {
+            back.CoinBronPoint[i] = Obj(Table3D + "/CoinBronPoint" + i).transform;
+            back.CoinBronPoint[i].position = new Vector3(-1 + 0.5f * i, 0.2f, 0.9f);
+        }
 
         // the table board shakes when the pig head lands; its pads lift the coins on them
         var table = Add<EarthdinManager>(Table3D + "/TableBoard");

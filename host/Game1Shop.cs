@@ -4,6 +4,8 @@ using static Kit;
 /// <summary>Game1's shop, the store scripts on the main camera, and the recharge board that sends players to the shop.</summary>
 public static partial class Scenes
 {
+    const string MainCamera = "BaseRoot/CameraPos/Main Camera";
+
     static void Shop()
     {
         Board<ShopRecharegeBoard>("RechargeBoard", "Recharge_Button");
@@ -22,10 +24,9 @@ public static partial class Scenes
         for (int i = 1; i <= 5; i++) Upgrade<ShopBuyCoinDialog>(shop + "/ScollViewPanel/BuyCoin" + i, i, 0, 0, list);
 
         // the store scripts; the Android store answers them here
-        const string camera = "BaseRoot/CameraPos/Main Camera";
-        Add<AndriodSM>(camera);
-        Add<AndriodMM>(camera);
-        Add<AndriodGoogleAPI>(camera);
-        Add<AppleShopAPI>(camera);
+        Add<AndriodSM>(MainCamera);
+        Add<AndriodMM>(MainCamera);
+        Add<AndriodGoogleAPI>(MainCamera);
+        Add<AppleShopAPI>(MainCamera);
     }
 }

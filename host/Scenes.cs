@@ -81,11 +81,11 @@ public static partial class Scenes
         Add<ShowMessageText>(Panel + "/BoardMsgPos").ObjMsgText = template.transform;
     }
 
-    /// <summary>TCPClient with the scene's listener, and the connection board it shows.</summary>
-    static void Network<TListener>() where TListener : NetReciverBase
+    /// <summary>TCPClient with the scene's listener (on its own object unless one is named), and the connection board it shows.</summary>
+    static void Network<TListener>(string listener = "TCPClient") where TListener : NetReciverBase
     {
         var client = Add<TCPClient>("TCPClient");
-        client.m_clsNetReciver = Add<TListener>("TCPClient");
+        client.m_clsNetReciver = Add<TListener>(listener);
         const string board = Panel + "/Net_Conect_Board";
         Add<NetConectBoard>(board).m_clsNetStateInfo = Label(board + "/NetStateInfo");
         Add<BaseMenu>(board + "/DialogPanle");

@@ -129,7 +129,7 @@ public class GlobalClass : MonoBehaviour
 				m_clsGameUI = GameObject.Find( "UI Root (2D)/UIRoot/UIPanel").GetComponent<GameUI>();
 				
 				m_clsJackpotScorePanel = GameObject.Find( "UI Root (2D)/UIRoot/UIPanel/LuckPoolBoard/luckScorePanel" ).GetComponent< UIScore >();
-				m_clsJackpotScorePanel.SetScoreText( 12345678 );
+				m_clsJackpotScorePanel.SetScoreText( PlayerData.g_tagPlayerData.m_nPoolCoins );
 				
 				m_clsScenceRecorder = GameObject.Find( "ItemsRoot").GetComponent<ScenceRecorder>();
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
 
 // J23 from the host: the shop with the Android SM store, which answers unpaid unless a test says paid, and the recharge board.
@@ -39,25 +37,22 @@ public class ShopTests
     }
 
     [Fact]
-    public void APaidAnswerAddsThePackAndReportsTheBillWithTheSmPlatform()
+    public void APaidAnswerAddsThePackAndReportsTheBillWithTheSmPlatformWhoseAnswerIsTaken()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var host = AtGame1("127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+        var server = new StandInServer();
+        server.Start();
+        server.BillAnswersPaid = true;
+        var host = AtGame1("127.0.0.1:" + server.BillPort);
         host.SetStatic("UnityEngine.AndroidStore", "AnswerPaid", true);
         Buy(host, "BuyCoin1");
         Assert.Contains("score=160", host.Run("show MyScorePanel"));
         Assert.Contains("金币+60\"", host.Run("show BoardMsgPos"));
 
-        host.Run("frames 5");
-        using (TcpClient bill = listener.AcceptTcpClient())
-        {
-            byte[] head = new byte[8];
-            bill.GetStream().ReadTimeout = 5000;
-            Assert.Equal(8, bill.GetStream().Read(head, 0, 8));
-            Assert.Equal(new byte[] { 100, 0, 0, 0, 3, 0, 0, 0 }, head);
-        }
-        listener.Stop();
+        host.Run("key N");
+        Assert.Contains("Received: {GAME_ACCEPT_RECHARGE_RESULT} = 1", host.Until("gui", "GAME_ACCEPT_RECHARGE_RESULT"));
+        host.Run("frames 2");
+        server.Stop();
+        Assert.Equal(3, server.Bills[0].PlatformID);
         Assert.Empty(host.Errors);
     }
 

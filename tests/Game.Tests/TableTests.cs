@@ -42,9 +42,25 @@ public class TableTests
         Assert.Contains("score=100", host.Run("show MyScorePanel"));
 
         Assert.Contains("luckScorePanel score=500", host.Run("show AS_Caijinchi_1"));
+        Assert.Contains("luckScorePanel score=500", host.Run("show LuckPoolBoard"));
         for (int i = 1; i <= 3; i++) host.Run("move Item_Base_Coin(Clone) 0 -3 0");
         Assert.Contains("score=501", host.Run("show AS_Caijinchi_1"));
         Assert.Contains("score=501", host.Run("show LuckPoolBoard"));
+    }
+
+    [Fact]
+    public void TheReturnPocketPutsAnItemBackAtTheAnchorOfItsBandAndLeavesAPocketedCoin()
+    {
+        var host = HostSession.AtGame1();
+        host.Run("click ShootButton", "click ShootButton", "click ShootButton");
+        host.Run("move AICoin(Clone) 0.6 -0.5 1.2", "trigger AIReturnPocket AICoin(Clone)");
+        host.Run("move AICoin(Clone)#2 2 -0.5 1.2", "trigger AIReturnPocket AICoin(Clone)#2");
+        host.Run("trigger AICenterPocket AICoin(Clone)#3", "move AICoin(Clone)#3 0.6 -0.5 1.2", "trigger AIReturnPocket AICoin(Clone)#3");
+        string table = host.Run("show ItemsRoot");
+        Assert.Contains("AICoin(Clone) @(0.5, 0.2, 0.9)", table);
+        Assert.Contains("AICoin(Clone) @(-1.0, 0.2, 0.9)", table);
+        Assert.Contains("AICoin(Clone) @(0.6, -0.5, 1.2)", table);
+        Assert.Equal("(0.0, 0.0, 0.0)", host.Field("AICoin(Clone)", "UnityEngine.Rigidbody", "velocity"));
     }
 
     [Fact]
