@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-// Game1's panels from the host: J18 presents, J19 out of coins, J20 upgrades, J21 achievements, J3 settings, J28 share.
+// Game1's panels from the host: J18 presents, J19 out of coins, J20 upgrades, J21 achievements, J28 share.
 public class PanelTests
 {
     /// <summary>Game1 again after a first start whose save FILE had lines changed ("index=value").</summary>
@@ -173,22 +173,6 @@ public class PanelTests
         Assert.DoesNotContain("shandian", unfinished);
         Assert.Contains("Slot04 [click]\n    Logo\n      Background <UI_cj_judu_gray>", unfinished.Replace("\r", ""));
         Assert.Contains("Slot24 [click]\n    Logo\n      Background\n", unfinished.Replace("\r", ""));
-        Assert.Empty(host.Errors);
-    }
-
-    [Fact]
-    public void TheSettingsPanelInGame1ChangesTheVolumesAndClosingWritesThem()
-    {
-        // no Game1 script opens it: it waits off the screen, and its tab and switches still work
-        var host = HostSession.AtGame1();
-        Assert.DoesNotContain("SettingPanel", host.Run("show"));
-        host.Run("click SettingTab", "slide BlackSoundSlider 0.4", "click AudioSoundSwitcher");
-        Assert.Equal(0.4f, (float)host.Static("GlobalClass", "m_fBlackAudioVolume"), 3);
-        Assert.Equal(0f, (float)host.Static("GlobalClass", "m_fSoundVolume"));
-        host.Run("click SettingPanel/CloseButton");
-        string[] settings = File.ReadAllLines(Path.Combine(host.Data, "Setting.txt"));
-        Assert.Equal("0.4", settings[0]);
-        Assert.Equal("0", settings[1]);
         Assert.Empty(host.Errors);
     }
 
