@@ -151,7 +151,8 @@ public partial class BaseDataFile : MonoBehaviour
 	public virtual bool CreateFile()
 	{
 		StreamWriter writer = null;
-		if (!fileInfo.Exists)
+		// An empty file is one that a first run made and never wrote: it is made again.
+		if (!fileInfo.Exists || fileInfo.Length == 0)
 		{
 			try
 			{
@@ -276,7 +277,8 @@ public partial class BaseDataFile : MonoBehaviour
 	/// </summary>
 	protected virtual bool CreateBinaryFile()
 	{
-		if (!fileInfo.Exists)
+		// An empty file is one that a first run made and never wrote: it is made again.
+		if (!fileInfo.Exists || fileInfo.Length == 0)
 		{
 			//创建文件流
 			try

@@ -116,7 +116,7 @@ public class NPCEventRecorder : BaseDataFile
         if (m_lstFileData.Count > 0)
         {
             //Read
-            m_fRemainingTime = int.Parse(m_lstFileData[0].ToString());
+            m_fRemainingTime = float.Parse(m_lstFileData[0].ToString());
             int idex = 1;
             // Zero or a negative time means no event was pending, so no puppet is created.
             if (m_fRemainingTime > 0)

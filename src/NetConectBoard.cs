@@ -13,6 +13,7 @@ public class NetConectBoard : BaseMenu
     TCPClient.NET_STATE m_eCurState;
     bool m_bIsTimeOut = false;
     float m_fNetTimeOut = MAX_CONNECT_TIME_OUT_TIME;
+    int m_nCountedFrame = -1;
 
     BaseMenu m_clsReconnectDlg;
     NetReciverBase m_clsNetReciver;
@@ -70,12 +71,15 @@ public class NetConectBoard : BaseMenu
         NGUITools.SetActive(m_clsConnectAnimSprite, true);
     }
     /// <summary>
-    /// Counts the timer down by the frame time on every call, so it must be called only from one
-    /// per-frame place.
+    /// Counts the timer down by the frame time once a frame, however often OnGUI calls it.
     /// </summary>
     public bool IsTimeOut()
     {
-        m_fNetTimeOut -= Time.deltaTime;
+        if (m_nCountedFrame != Time.frameCount)
+        {
+            m_nCountedFrame = Time.frameCount;
+            m_fNetTimeOut -= Time.deltaTime;
+        }
         // When time runs out the reconnect dialog appears, the spinner stops and the receiver is
         // told of the timeout.
         if (m_fNetTimeOut < 0)

@@ -354,6 +354,7 @@ public class TCPClient : MonoBehaviour
     {
         try
         {            
+            CloseNetwork();
             client = new TcpClient();
             UnityEngine.Debug.Log(strIP + " " + nPort);
             Message += strIP + " " + nPort + "\n";
@@ -368,10 +369,12 @@ public class TCPClient : MonoBehaviour
 
         }
 
-        // Both buffers are reallocated per connection, so nothing from a previous socket survives.
-        // However, s_bIsShotNetPag and s_nStartIndex are static and are not reset here.
+        // Both buffers and the split-packet state start afresh per connection, so nothing from a
+        // previous socket survives.
         buffer = new byte[BufferSize];
         s_Oldbuffer = new byte[BufferSize];
+        s_bIsShotNetPag = false;
+        s_nStartIndex = 0;
 
         // This maps each "target" state to its "connected" state. Update uses the new state on the
         // next frame to start reading and sending.
@@ -455,7 +458,8 @@ public class TCPClient : MonoBehaviour
             }
            
             // A zero-byte read means the peer closed the connection. Throwing routes that case
-            // into the catch below, which disposes the stream and closes the client.
+            // into the catch below, which disposes the stream, closes the client and marks the
+            // connection lost.
             if (bytesRead == 0)
             {
                 throw new Exception("读取到0字节");
@@ -469,7 +473,8 @@ public class TCPClient : MonoBehaviour
             Array.Clear(buffer, 0, buffer.Length);  
 
             // The next read is queued only after a successful parse. Any exception ends the read
-            // loop until a reconnect calls NetUpdate again.
+            // loop; the state drops to DisConnect, so the next screen that needs the server logs in
+            // again.
             lock (streamToServer)
             {
                 AsyncCallback callback = new System.AsyncCallback(ReadComplete);
@@ -482,6 +487,9 @@ public class TCPClient : MonoBehaviour
             {
                 streamToServer.Dispose();
                 client.Close();
+                // Lost, not closed here (closing clears m_bIsStart); the login server's part is
+                // already done once it has answered (LoginDisconnect).
+                if (m_bIsStart && m_NetSate != NET_STATE.LoginDisconnect) m_NetSate = NET_STATE.DisConnect;
             }
 
             UnityEngine.Debug.Log("ReadComplete() Exception:" + ex.Message);
@@ -1027,15 +1035,16 @@ public class TCPClient : MonoBehaviour
 
     /// <summary>
     /// Parses one received chunk. A reply whose header length is larger than the chunk is collected
-    /// in s_Oldbuffer over later reads and parsed only once complete. Returns true only when the
-    /// chunk held exactly one message. Throws on a bad length; ReadComplete catches that and closes
-    /// the connection.
+    /// in s_Oldbuffer over later reads and parsed only once complete; what follows it in its last
+    /// read is parsed next. Returns true only when the chunk held exactly one message. Throws on a
+    /// bad length; ReadComplete catches that and closes the connection.
     /// </summary>
     private bool ReadNetDate(int bytesRead, bool bFirst)
     {
         m_nMessageCount++;
         bool bReadOne = false;
         BinaryReader br = null;
+        int nNextRead = 0;
 
         Message += "缓冲中的封包大小:" + bytesRead + "\n";
 
@@ -1043,16 +1052,20 @@ public class TCPClient : MonoBehaviour
         // first chunk.
         if (s_bIsShotNetPag == true)
         {
-            // A chunk that would overrun the announced length or s_Oldbuffer is rejected. The
-            // split state is reset before the throw, so the next connection does not resume a
-            // stale packet.
-            if (s_nStartIndex + bytesRead > s_Header.wLength || s_nStartIndex + bytesRead > s_Oldbuffer.Length)
+            // Bytes beyond the announced length start the next message: they move to the front
+            // of the buffer and are parsed once this packet is handled.
+            nNextRead = Math.Max(0, s_nStartIndex + bytesRead - s_Header.wLength);
+            bytesRead -= nNextRead;
+            // A chunk that would overrun s_Oldbuffer is rejected. The split state is reset before
+            // the throw, so the next connection does not resume a stale packet.
+            if (s_nStartIndex + bytesRead > s_Oldbuffer.Length)
             {
                 s_bIsShotNetPag = false;
                 s_nStartIndex = 0;
                 throw new Exception("封包长度错误:" + s_Header.wLength);
             }
             System.Buffer.BlockCopy(buffer, 0, s_Oldbuffer, s_nStartIndex, bytesRead);
+            System.Buffer.BlockCopy(buffer, bytesRead, buffer, 0, nNextRead);
             s_nStartIndex += bytesRead;
             // Only an exact match completes the packet. Until then, each chunk is appended at
             // s_nStartIndex and the method returns false without dispatching.
@@ -1091,19 +1104,20 @@ public class TCPClient : MonoBehaviour
         }
 
         bool bAdvanced = false;
-        if (bytesRead == s_Header.wLength)
+        // The message starts m_nReadLength bytes into the read, after the ones already handled.
+        if (bytesRead - m_nReadLength == s_Header.wLength)
         {
             bReadOne = true;
         }
-        else if (bytesRead < s_Header.wLength)
+        else if (bytesRead - m_nReadLength < s_Header.wLength)
         {
             if (!s_bIsShotNetPag)
             {
                 s_nStartIndex = 0;
                 s_bIsShotNetPag = true;
             }
-            System.Buffer.BlockCopy(buffer, 0, s_Oldbuffer, 0, bytesRead);        	
-            s_nStartIndex += bytesRead;
+            System.Buffer.BlockCopy(buffer, m_nReadLength, s_Oldbuffer, 0, bytesRead - m_nReadLength);        	
+            s_nStartIndex += bytesRead - m_nReadLength;
 
             Message += "不完整的数据包:  类型" + s_Header.wType + "消息包长：" + s_Header.wLength + "缓冲中的封包大小:" + bytesRead + "\n";	
             return false;
@@ -1163,14 +1177,14 @@ public class TCPClient : MonoBehaviour
 					{
 						PlayerData.m_tagLoginUserData.m_strUserName = PlayerData.m_tagLoginUserData.m_strMachineName;
 						PlayerData.m_tagLoginUserData.m_strPassWord = "123123";
-						PlayerData.m_tagLoginUserData.m_nUserId = pCMD.nUserID;
-						PlayerData.m_tagLoginUserData.m_strNickName = NetComment.NetCharToString(pCMD.szNickname);
-						// This checks the id just received from the server. A reply id of -1 asks
-						// the Update loop to write the player file on the main thread.
+						// A new player (no id yet, -1) gets an id: the Update loop writes the
+						// player file on the main thread.
 						if (PlayerData.m_tagLoginUserData.m_nUserId == -1)
 						{
 							m_bWriteFile = true;
 						}
+						PlayerData.m_tagLoginUserData.m_nUserId = pCMD.nUserID;
+						PlayerData.m_tagLoginUserData.m_strNickName = NetComment.NetCharToString(pCMD.szNickname);
 						
 					}
 					
@@ -1319,11 +1333,15 @@ public class TCPClient : MonoBehaviour
                 break;
         }
 
-        // Recursion happens only on the "more bytes than consumed" path. A split packet or an
-        // exact single message never recurses.
+        // Recursion happens only on the "more bytes than consumed" path, or after a split packet
+        // whose last read went on with the next message. An exact single message never recurses.
         if (bReadOne == false && bAdvanced)
         {
             ReadNetDate(bytesRead, false);
+        }
+        else if (nNextRead > 0)
+        {
+            ReadNetDate(nNextRead, false);
         }
 
         return bReadOne;

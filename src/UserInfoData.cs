@@ -153,8 +153,8 @@ public class UserInfoData : BaseMenu {
 
     void save(GameObject button)
     {
-        // An unchanged nickname sends no request.
-        if (m_nickName.text == PlayerData.m_tagLoginUserData.m_strNickName)
+        // An unchanged nickname sends no request; one longer than 12 characters is shown cut to 12.
+        if (m_nickName.text == PlayerData.m_tagLoginUserData.m_strNickName.Substring(0, System.Math.Min(12, PlayerData.m_tagLoginUserData.m_strNickName.Length)))
             return;
         NewNickName = m_nickName.text;
         TCPClient.SEND_GAME_CHANGE_USER_INFO(NewNickName, PlayerData.m_tagLoginUserData.m_nUserId);
@@ -177,9 +177,11 @@ public class UserInfoData : BaseMenu {
                 break;
             case -1:
                 m_clsMessage.ShowMessage("修改昵称失败！");
+                NGUITools.SetActive(m_saveBtn, true);
                 break;
             case -2:
                 m_clsMessage.ShowMessage("失去和data服务的链接，请稍候再试。");
+                NGUITools.SetActive(m_saveBtn, true);
                 break;
         }
     }

@@ -40,6 +40,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float time;
+        public static int frameCount;
         public static float timeScale = 1f;
         public static float deltaTime { get { return Runtime.FrameTime * timeScale; } }
     }

@@ -282,6 +282,7 @@ namespace UnityEngine
         {
             s_bInFrame = true;
             Time.time += Time.deltaTime;
+            Time.frameCount++;
             Input.BeginFrame();
             try
             {

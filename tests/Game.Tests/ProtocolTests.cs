@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -77,5 +80,35 @@ public class ProtocolTests : IDisposable
             m_client.SEND_QUERY_USER_CHALLENGE_PROFIT(1);
         });
         Assert.Equal(new[] { "outcome 1 20", "outcome 3 10", "outcome 2 0", "profit 30" }, got.GetRange(4, 4));
+    }
+
+    [Fact]
+    public void AReplySplitOverReadsIsJoinedWithTheRepliesBeforeAndAfterIt()
+    {
+        // a peer that sends three check-in replies (16 bytes each) cut as 16+10, 6+4 and 12
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        TCPClient.NET_LOGOUT();
+        m_client.ServerClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        using TcpClient peer = listener.AcceptTcpClient();
+        listener.Stop();
+        var replies = new MemoryStream();
+        var writer = new BinaryWriter(replies);
+        for (int award = 5; award <= 7; award++)
+        {
+            NetComment.WriteHead(writer, new BMHEADER(16, NetComment.GAME_USER_CHECK_IN));
+            writer.Write(1);
+            writer.Write(award);
+        }
+        byte[] bytes = replies.ToArray();
+        m_client.NetUpdate();
+        int sent = 0;
+        foreach (int[] part in new[] { new[] { 26, 1 }, new[] { 10, 2 }, new[] { 12, 3 } })
+        {
+            peer.GetStream().Write(bytes, sent, part[0]);
+            sent += part[0];
+            SpinWait.SpinUntil(() => m_replies.Got.Count >= part[1], 5000);
+        }
+        Assert.Equal(new[] { "check-in 1 5", "check-in 1 6", "check-in 1 7" }, m_replies.Got);
     }
 }

@@ -52,4 +52,28 @@ public class SaveFilesTests
         Assert.Equal("127.0.0.1", TCPClient.g_strIP);
         Assert.Equal(4455, TCPClient.g_nPort);
     }
+
+    [Fact]
+    public void AFileThatAFirstRunMadeAndNeverWroteIsMadeAgain()
+    {
+        string dir = Directory.CreateTempSubdirectory("coins-files").FullName;
+        Application.persistentDataPath = dir;
+        File.WriteAllText(Path.Combine(dir, "PlayerData.txt"), "");
+        new GameObject("GlobalClass").AddComponent<GlobalClass>();
+        PlayerData.g_tagPlayerData.m_nMyCoins = 321;
+        GlobalClass.SaveAllFiles();
+        Assert.Equal("321", File.ReadAllLines(Path.Combine(dir, "PlayerData.txt"))[11]);
+
+        // a binary save file, the same way
+        File.WriteAllText(Path.Combine(dir, "BaseDataFile.txt"), "");
+        var file = new GameObject("BaseDataFile").AddComponent<BaseDataFile>();
+        file.Init("BaseDataFile", false);
+        file.ReadFile();
+        PlayerData.g_tagPlayerData.nCurLevel = 7;
+        file.WriteFile();
+        PlayerData.g_tagPlayerData.nCurLevel = 0;
+        file.Init("BaseDataFile", false);
+        file.ReadFile();
+        Assert.Equal(7, PlayerData.g_tagPlayerData.nCurLevel);
+    }
 }
