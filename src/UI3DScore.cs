@@ -114,8 +114,9 @@ public class UI3DScore : MonoBehaviour
         else
         {
           
-            // Decreases jump straight to the new value; only increases are stepped.
-            if (nNumber < m_nCurScore)
+            // Decreases, and any change without the animation, jump straight to the new value;
+            // only animated increases are stepped.
+            if (nNumber < m_nCurScore || !m_bAnimScore)
             {
                 SetScoreText(nNumber);
             }
@@ -134,19 +135,19 @@ public class UI3DScore : MonoBehaviour
             return;
         }
 
-        // The 100 test runs last, so the step is 100 for a gap of 100 or more, 10 for 10..99, else
-        // 1. A gap of 2500 takes 25 frames, never overshooting.
+        // The step is the largest power of ten at or below the gap, capped at 10000, so it never
+        // overshoots: a gap of 2500 takes two steps of 1000, then five of 100.
         int nDelta = m_nTargetScore - m_nCurScore;
         int nStep = 1;
         if (nDelta / 10000 > 0)
         {
             nStep = 10000;
         }
-        if (nDelta / 1000 > 0)
+        else if (nDelta / 1000 > 0)
         {
             nStep = 1000;
         }
-        if (nDelta / 100 > 0)
+        else if (nDelta / 100 > 0)
         {
             nStep = 100;
         }
@@ -328,7 +329,6 @@ public class UI3DScore : MonoBehaviour
         {
             i = m_bNumber % AnimCount;
             m_bNumber /= AnimCount;
-            AnimCount = AnimCount * 10;
             if (t <= nMaxCount || ShowZero == true)
             {
                 m_lstScoreSprite[t].enabled = true;

@@ -84,8 +84,9 @@ public class UIScore : MonoBehaviour
         }
         else
         {
-            // A lower target is shown at once; only increases roll upward step by step.
-            if (nNumber < m_nCurScore)
+            // A lower target, or any target without the animation, is shown at once; only animated
+            // increases roll upward step by step.
+            if (nNumber < m_nCurScore || !m_bAnimScore)
             {
                 SetScoreText(nNumber);
             }
@@ -105,11 +106,11 @@ public class UIScore : MonoBehaviour
         {
             nf = 10000;
         }
-        if (nNumber / 1000 > 0)
+        else if (nNumber / 1000 > 0)
         {
             nf = 1000;
         }
-        if (nNumber / 100 > 0)
+        else if (nNumber / 100 > 0)
         {
             nf = 100;
         }
@@ -257,7 +258,6 @@ public class UIScore : MonoBehaviour
         {
             nReminder = nNumber % nBase;
             nNumber = nNumber / nBase; 
-            nBase *= 10;
             if (nIndex < nCount || ShowZero)
             {
                 m_lstScoreSprite[nIndex].enabled = true;
