@@ -57,7 +57,7 @@ public class AchievementLogoButton : MonoBehaviour
 		Init();
 		
 		// An empty logo name stands for a filler slot from the list filters; the sprite and button
-		// are then disabled so the slot shows nothing.
+		// are then disabled so the slot shows nothing and takes no click.
 		if (strLogoName.Length > 0)
 		{
 			m_clsLogo.enabled = true;
@@ -77,6 +77,10 @@ public class AchievementLogoButton : MonoBehaviour
 	void OnButtonDown(GameObject button)
 	{
 		Debug.Log("OnButtonDown：" + m_nIndex);
+		if (!m_clsLogo.enabled)
+		{
+			return;
+		}
 		// Sends the achievement index, not the slot position, up the hierarchy; the panel receives
 		// it in ReceiveDetailAchvInfo.
 		gameObject.SendMessageUpwards("ReceiveDetailAchvInfo", m_nIndex);

@@ -169,6 +169,8 @@ public class PanelTests
         string finished = host.Run("show Achievenment_All");
         Assert.Contains("Slot01 [click]\n    Logo\n      Background <UI_cj_shandian_gold>", finished.Replace("\r", ""));
         Assert.DoesNotContain("_gray", finished);
+        // an empty slot of the filtered list opens no details
+        Assert.Contains("no active object", host.Run("click Slot02", "show Achivement_Info_Dlg"));
         string unfinished = host.Run("click UnfinishedTab", "show Achievenment_All");
         Assert.DoesNotContain("shandian", unfinished);
         Assert.Contains("Slot04 [click]\n    Logo\n      Background <UI_cj_judu_gray>", unfinished.Replace("\r", ""));
