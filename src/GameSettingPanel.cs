@@ -208,6 +208,7 @@ public class GameSettingPanel : BaseMenu
             {
                 m_AudioSoundSwitcher.Check(true);
                 SetAudioSoundSwitcherState(m_AudioSoundSwitcher.IsCheck());
+                m_clsAudioEffectManager.UpdateAllSoundVolume(GlobalClass.m_fSoundVolume);
             }
         }
     }

@@ -160,10 +160,9 @@ public class IntensifyUnLockBoard : BaseMenu
     }
     public void OnPlayerLevelChange(int nLevel)
     {
-        this.m_nLevel = nLevel;
-
-        if(m_nLevel < MAX_UNLOCK_COUNT)
+        if(nLevel < MAX_UNLOCK_COUNT)
         {
+            this.m_nLevel = nLevel;
             Show(true);
             // Each level-up restarts the three-second display.
             m_fWaitingTime = MAX_SHOW_DLG_TIME;//启动倒计时

@@ -652,6 +652,7 @@ public class Lgg : MonoBehaviour {
 		{
 			return;
 		}
+		s_bInit = true;
 
 		UnityEngine.Debug.Log("enter awake...");
 		// The language code is the second line of the settings asset; the first line is ignored.

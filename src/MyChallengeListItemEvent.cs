@@ -79,6 +79,8 @@ public class MyChallengeListItemEvent : BaseMenu {
             MeKillNPCNum.text = m_nMyKillNPCNum.ToString();
             TaKillNPCNum.text = m_nRivalKillNPCNum.ToString();
             NickName.text = m_strRivalNickName.ToString();
+            MeKill.text = Lgg.LggA[(int)Lgg.LggID.chll_mychll_my_kill];
+            TaKill.text = Lgg.LggA[(int)Lgg.LggID.chll_mychll_his_kill];
 
             switch (m_nChallengeState)
             {

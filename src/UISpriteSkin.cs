@@ -104,15 +104,15 @@ public class UISpriteSkin : BaseMenu
         {
             if (Input.touchCount > 0)
             {
-                // Only the latest move direction counts; any nonzero leftward move is a left
-                // swipe.
+                // Only the latest sideways move counts; any nonzero leftward move is a left swipe,
+                // any rightward one a right swipe.
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
                     if (Input.GetTouch(0).deltaPosition.x < -0.000000000000000000000000000000000000000000001f)
                     {
                         m_touchDir = Dir.Left;
                     }
-                    else
+                    else if (Input.GetTouch(0).deltaPosition.x > 0.000000000000000000000000000000000000000000001f)
                     {
                         m_touchDir = Dir.Right;
                     }

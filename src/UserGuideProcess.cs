@@ -24,7 +24,7 @@ public class UserGuideProcess : MonoBehaviour
 
 	        l = GameObject.Find(panlePath+"Panel1/dialogue").GetComponent<UILabel>();
 	        l.text = Lgg.LggA[9];
-	        l.transform.localPosition = new Vector3(-136.548f, 257.943f, -80981);
+	        l.transform.localPosition = new Vector3(-136.548f, 257.943f, -1);
 	        l.lineWidth = 300;
 
 	        l = GameObject.Find(panlePath + "Panel2/dialogue").GetComponent<UILabel>();
