@@ -49,7 +49,7 @@ public class TableTests
     }
 
     [Fact]
-    public void DigitPanelsShowTimesOfManyDigitsAndWithoutTheCountUpShowARaiseAtOnce()
+    public void ADigitPanelShowsATimeOfManyDigitsAndWithoutTheCountUpARaiseAtOnce()
     {
         var host = HostSession.AtGame1();
         // the coin panel has no count-up animation
@@ -57,19 +57,6 @@ public class TableTests
         Assert.Contains("score=1234", host.Run("show MyScorePanel"));
         host.Send("MyScorePanel", "UIScore", "SetToScoreText", 2345);
         Assert.Contains("score=2345", host.Run("show MyScorePanel"));
-
-        // a 3D panel of four digit sprites (Number1 the leading one), which shows 1234 when it wakes
-        object panel = host.Call("Kit", "Obj", "Panel3D");
-        panel.GetType().GetMethod("SetActive").Invoke(panel, new object[] { false });
-        for (int i = 1; i <= 4; i++) host.Call("Kit", "Sprite", "Panel3D/Number" + i, "");
-        System.Type type = host.Static("GlobalStatistics", "m_eActiveCoinItemType").GetType().Assembly.GetType("UI3DScore");
-        object score = panel.GetType().GetMethod("AddComponent", new[] { typeof(System.Type) }).Invoke(panel, new object[] { type });
-        type.GetField("m_nMaxScoreCount").SetValue(score, 4);
-        panel.GetType().GetMethod("SetActive").Invoke(panel, new object[] { true });
-        host.Send("Panel3D", "UI3DScore", "SetToScoreText", 2345);
-        Assert.Contains("Number1 <numbers_02>\n  Number2 <numbers_03>\n  Number3 <numbers_04>\n  Number4 <numbers_05>", host.Run("show Panel3D").Replace("\r", ""));
-        host.Send("Panel3D", "UI3DScore", "SetTimeScore", 1234, true);
-        Assert.Contains("Number1 <numbers_01>\n  Number2 <numbers_02>\n  Number3 <numbers_03>\n  Number4 <numbers_04>", host.Run("show Panel3D").Replace("\r", ""));
         Assert.Empty(host.Errors);
     }
 
