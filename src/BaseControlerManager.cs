@@ -67,8 +67,9 @@ public class BaseControlerManager : RandomEventBase
                 }
             }
             m_nIndex++;
-            // Stops once the quota is used up, so later slots are left empty.
-            if (m_nMaxBornNumber <= 0)
+            // Stops once the quota is used up, so later slots are left empty, or once the slots
+            // run out before the quota.
+            if (m_nMaxBornNumber <= 0 || m_nIndex >= m_lstTransforms.Length)
             {
                 m_bActive = false;
                 m_nIndex = 0;

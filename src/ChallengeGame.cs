@@ -75,12 +75,10 @@ public class ChallengeGame : BaseMenu
         m_clsMessage = GameObject.Find("UI Root (2D)/UIRoot/UIPanel/BoardMsgPos").GetComponent<ShowMessageText>();
 
 
-        // Shows the static score before it is reset below, so a leftover score from a previous
-        // game can appear until the next update.
-        SetPlayerCoins(m_nChallengeTotalScore);
-
         s_nKillMonsters = 0;
         m_nChallengeTotalScore = 50;    
+
+        SetPlayerCoins(m_nChallengeTotalScore);
 	}
 
     public void GameOver()
@@ -257,7 +255,11 @@ public class ChallengeGame : BaseMenu
 
     void OnFinishGame(GameObject button)
     {
-        GameOver();
+        // Once the result is sent the game is over, so a later press sends nothing again.
+        if (m_eState < CHALLENGE_NET_STATE.SendResul)
+        {
+            GameOver();
+        }
     }
 
     public static int UpdateChallengeTotalScore(int nAddScore)

@@ -3,8 +3,8 @@ using UnityEngine;
 public class ChallengeNetListeners : NetReciverBase 
 {
 	/// <summary>
-	/// Starts at -3. Each press of key 1 sends the current value and then steps it up, cycling the
-	/// handler through result codes.
+	/// Starts at -3. Each press of key 1 in the debug mode that F1 switches on sends the current
+	/// value and then steps it up, cycling the handler through result codes.
 	/// </summary>
 	private int m_nResult = -3;
 	
@@ -27,7 +27,7 @@ public class ChallengeNetListeners : NetReciverBase
 	// Update is called once per frame
 	void Update () 
 	{
-		if ( Input.GetKeyDown(KeyCode.Alpha1) )
+		if ( GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha1) )
 		{
 			m_clsChallengeGame.OnRevChallengeAccepteResult( m_nResult );
 			m_nResult++;

@@ -100,7 +100,7 @@ public class ItemEventControler : BaseMenu
                     // Subtracting one second instead of resetting keeps the leftover time, so
                     // ticks do not drift.
                     m_fDeltatime -= 1f;
-                    UpdateNumberData(m_lstItemQueue[0]);
+                    UpdateNumberData(m_eCurItemType);
                 }
                 break;
             case ItemPorcess.Counter_Process:
@@ -268,7 +268,7 @@ public class ItemEventControler : BaseMenu
     public void OnMagiceBulletFire()
     {
         // Each bullet fired uses up one charge of the current counter effect.
-        UpdateNumberData(m_lstItemQueue[0]);
+        UpdateNumberData(m_eCurItemType);
     }
     void EnableDoublePocket(bool bEnable)
     {

@@ -86,28 +86,29 @@ public class LuckRounderMachine : MonoBehaviour
     {
         LuckRounderAnimationUpdate();
 
-        if (Input.GetKeyDown(KeyCode.T))
+        // Debug shortcuts: they act only in the debug mode that F1 switches on.
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.T))
         {
             InityConiMarix(true);
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha1))
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha1))
         {
             m_clsCoinRain.AddCoin(100);
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha2))
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha2))
         {
             m_clsCoinRain.AddCoin(500);
             CreateAward(9);
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha3))
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha3))
         {
             CreateAward(10);
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha4))
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha4))
         {
             CreateAward(5);
             CreateAward(s_nIndex);
@@ -118,7 +119,7 @@ public class LuckRounderMachine : MonoBehaviour
             }
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha5))
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha5))
         {
             CreateAward(s_nIndex);
             s_nIndex++;

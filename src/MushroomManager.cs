@@ -17,7 +17,7 @@ public class MushroomManager :RandomEventBase
 	void Update () {
         UpdateFireMaxtrixPos();
         //测试代码      
-        if (Input.GetKeyDown(KeyCode.Alpha3))
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha3))
         {
             Active(true);
         }

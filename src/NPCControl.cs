@@ -298,6 +298,9 @@ public class NPCControl : MonoBehaviour {
 	//法师之怒，魔法攻击
 	public void OnMagicHurt(Coin.MagiceHurtData tagData)
 	{
+		// As for coin hits, a dead or disappearing monster takes no poison tick or fire.
+		if( m_nNPCState >= Npc_State.IsDeath ) return;
+
 		// A negative value plays no effect and deals no damage. Zero still plays the particle.
 		if (tagData.fMagicHurt >= 0)
 		{

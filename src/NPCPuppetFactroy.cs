@@ -52,9 +52,9 @@ public class NPCPuppetFactroy : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Key 1 spawns a puppet outside the state machine, and key 2 toggles whether the finish
-        // line is visible.
-        if (Input.GetKeyDown(KeyCode.Alpha1))
+        // In the debug mode that F1 switches on, key 1 spawns a puppet outside the state machine;
+        // key 2 toggles whether the finish line is visible.
+        if (GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha1))
         {
             CreateOneNpcByRandom();
         }
@@ -157,6 +157,8 @@ public class NPCPuppetFactroy : MonoBehaviour
 
         m_nAwarkCoin = EmergencyEventControler.m_lstEventDetailInfo[nDataIndex].nAwardCoin;
         m_clsNpcPuppet.SetCurLimiteTime(nLimiteTime);
+        // The restored puppet is the running event, so no coins are counted toward another one.
+        m_eState = FactroyWorkState.EventProcess;
 
         m_clsFinishingLineEvent.gameObject.renderer.active = true;//active setting
     }

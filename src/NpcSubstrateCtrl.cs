@@ -74,7 +74,7 @@ public class NpcSubstrateCtrl : MonoBehaviour {
 	{
 		if( GlobalClass.GetCurScence() == GlobalClass.ScenceName.UserGuide )
 		{
-			transform.rotation											= Quaternion.Euler(transform.rotation.x, 35.0f, transform.rotation.z);
+			transform.rotation											= Quaternion.Euler(transform.eulerAngles.x, 35.0f, transform.eulerAngles.z);
 		}
 		else
 		{

@@ -125,7 +125,7 @@ public class PlayerData : MonoBehaviour
         else
         {
             // Finds the first level whose threshold is still above the current experience. If
-            // experience is above every threshold, nothing changes.
+            // experience is above every threshold, the level stays as it is.
             for (int i = 0; i < MAX_LEVEL; i++)
             {
                 if (g_tagPlayerData.nCurExperience < g_ListLeveExeperience[i])
@@ -136,6 +136,7 @@ public class PlayerData : MonoBehaviour
                     break;
                 }
             }
+            g_tagPlayerData.fLevePercent = CalculateLevelPercent();
         }
 
         return bLevelUp;

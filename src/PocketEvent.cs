@@ -259,32 +259,32 @@ public class PocketEvent : MonoBehaviour
 			
 		case Coin.ItemType.Two_Coin:
 			//直接加分
-			GlobalClass.UpdateTotalScore(2); 
+			UpdateFixedScore(2); 
 			break;
 			
 		case Coin.ItemType.Four_Coin:
 			//直接加分
-			GlobalClass.UpdateTotalScore(4); 
+			UpdateFixedScore(4); 
 			break;
 			
 		case Coin.ItemType.Six_Coin:
 			//直接加分
-			GlobalClass.UpdateTotalScore(6); 
+			UpdateFixedScore(6); 
 			break;
 			
 		case Coin.ItemType.Twelve_Coin:
 			//直接加分
-			GlobalClass.UpdateTotalScore(12);
+			UpdateFixedScore(12);
 			break;
 
 		case Coin.ItemType.Twenty_Coin_Box:
 			//直接加分
-			GlobalClass.UpdateTotalScore(20);
+			UpdateFixedScore(20);
 			break;
 
 		case Coin.ItemType.Thirty_Coin_Box:
 			//直接加分
-			GlobalClass.UpdateTotalScore(30);
+			UpdateFixedScore(30);
 			break;
 			
 		case Coin.ItemType.Bonus:
@@ -296,6 +296,19 @@ public class PocketEvent : MonoBehaviour
 			
 		case Coin.ItemType.LuckPool_100:
 			break;
+		}
+	}
+
+	// A fixed-value coin scores the challenge in the challenge scene, the player's coins elsewhere.
+	private void UpdateFixedScore(int nScore)
+	{
+		if (GlobalClass.GetCurScence() == GlobalClass.ScenceName.ChallengesGame)
+		{
+			ChallengeGame.UpdateChallengeTotalScore(nScore);
+		}
+		else
+		{
+			GlobalClass.UpdateTotalScore(nScore);
 		}
 	}
 

@@ -67,23 +67,24 @@ public class PushMachine : MonoBehaviour
 		}
 		
 		
-		if ( Input.GetKeyDown(KeyCode.Alpha1))
+		// Debug shortcuts: they act only in the debug mode that F1 switches on.
+		if ( GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha1))
 		{
 			SetPushLeve(1);
 		}
-		if ( Input.GetKeyDown(KeyCode.Alpha2))
+		if ( GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha2))
 		{
 			SetPushLeve(2);
 		}
-		if ( Input.GetKeyDown(KeyCode.Alpha3))
+		if ( GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha3))
 		{
 			SetPushLeve(3);
 		}
-		if ( Input.GetKeyDown(KeyCode.Alpha4))
+		if ( GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha4))
 		{
 			SetPushLeve(4);
 		}
-		if ( Input.GetKeyDown(KeyCode.Alpha5))
+		if ( GlobalClass.g_bShowDebugInfo && Input.GetKeyDown(KeyCode.Alpha5))
 		{
 			SetPushLeve(5);
 		}

@@ -44,8 +44,9 @@ public class TimeBornControlerMgr : BaseControlerManager
             }
 
             m_nIndex++;
-            // Resetting everything here makes the next activation start clean from point 0.
-            if (m_nMaxBornNumber <= 0)
+            // Resetting everything here makes the next activation start clean from point 0; the
+            // last point ends it too when the quota is larger than the points.
+            if (m_nMaxBornNumber <= 0 || m_nIndex >= m_lstTransforms.Length)
             {
                 m_bActive = false;
                 m_nIndex = 0;

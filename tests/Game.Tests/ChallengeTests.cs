@@ -95,7 +95,23 @@ public class ChallengeTests : IDisposable
         rival.Run("click FinishChallengeButton");
         rival.Until("show ResultText", "胜利");
         Assert.Equal("120", Line(rival, "PlayerData.txt", 11));
+        // the result is sent once: a second press of the finish button sends nothing
+        Assert.Contains("胜利", rival.Run("click FinishChallengeButton", "wait 1", "show ResultText"));
         rival.Run("click ResultDialog/Yes_Button");
         Assert.Contains("score=120", rival.Until("show MyScorePanel", "score=120"));
+    }
+
+    [Fact]
+    public void InTheDuelAFixedValueCoinScoresAndKey1PaysNothing()
+    {
+        var host = new HostSession();
+        host.Run("wait 8", "scene 2", "frames 3");
+        // no such coin reaches the duel's table here, so the pocket is handed one (Two_Coin = 33)
+        host.Send("AICenterPocket", "PocketEvent", "CaculateAward", 33, null);
+        Assert.Contains("score=52", host.Run("show ChallengePanel/CoinPanel"));
+        // outside the debug mode key 1 feeds no result codes (-3 to 1, a win) to the result handler
+        for (int i = 0; i < 5; i++) host.Run("key Alpha1");
+        object player = host.Static("PlayerData", "g_tagPlayerData");
+        Assert.Equal(100, player.GetType().GetField("m_nMyCoins").GetValue(player));
     }
 }

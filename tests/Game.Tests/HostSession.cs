@@ -133,6 +133,14 @@ public sealed class HostSession
         return target.GetType().GetField(field).GetValue(target).ToString();
     }
 
+    /// <summary>Sets a field of a component on the active object at PATH, as the inspector would.</summary>
+    public void SetField(string path, string component, string field, object value)
+    {
+        object go = Call("GameHost", "Find", path);
+        object target = go.GetType().GetMethod("GetComponent").MakeGenericMethod(FindType(component)).Invoke(go, null);
+        target.GetType().GetField(field).SetValue(target, value);
+    }
+
     Type FindType(string name)
     {
         foreach (Assembly assembly in m_context.Assemblies)

@@ -155,6 +155,50 @@ public class MonsterTests
     }
 
     [Fact]
+    public void EffectsStartedOutsideTheQueueCountDownAndEnd()
+    {
+        var host = HostSession.AtGame1();
+        // started with no queue entry: double coins for 2 s, then lightning for 2 shots
+        host.Send("ItemEventControler", "ItemEventControler", "InitItemEffect", 32, 2);
+        Assert.Contains("Number \"2\"", host.Run("show ItemEventControler"));
+        Assert.DoesNotContain("Number", host.Run("wait 2.5", "show ItemEventControler"));
+        host.Send("ItemEventControler", "ItemEventControler", "InitItemEffect", 28, 2);
+        Assert.Contains("Number \"1\"", host.Run("click ShootButton", "show ItemEventControler"));
+        Assert.DoesNotContain("Number", host.Run("click ShootButton", "frames 1", "show ItemEventControler"));
+        Assert.Empty(host.Errors);
+    }
+
+    [Fact]
+    public void APoisonTickOnADyingMonsterGivesNoSecondExperience()
+    {
+        var host = HostSession.AtGame1();
+        host.Run("quit");
+        // one venom bullet: the first hit poisons (a tick every 2 s), the second kills just before a tick
+        File.WriteAllText(Path.Combine(host.Data, "GameMachine.txt"), "0\n0\n1\n1\n29\n");
+        host = HostSession.AtGame1(host.Data);
+        Hit(host, "AIBox1/Npc_Cabbage(Clone)");
+        host.Run("wait 1.8");
+        Hit(host, "AIBox1/Npc_Cabbage(Clone)");
+        Assert.Contains("LevelSlider slider=0.26", host.Run("wait 1.2", "show LevelPanel"));
+        Assert.Empty(host.Errors);
+    }
+
+    [Fact]
+    public void DebugKeysSpawnNothingOutsideTheDebugMode()
+    {
+        var host = HostSession.AtGame1();
+        foreach (string key in new[] { "T", "Alpha1", "Alpha2", "Alpha3", "Alpha4", "Alpha5" }) host.Run("key " + key);
+        Assert.Equal(5, Count(host.Run("show PushMachine"), "(off)"));
+        string screen = host.Run("wait 2", "show");
+        Assert.Equal(24, Count(screen, "Item_Base_Coin(Clone)"));
+        Assert.DoesNotContain("Puppet_", screen);
+        Assert.Contains("奖励金币数：24", host.Run("key M", "gui"));
+        // F1 switches the debug mode on, where key 1 still pours the coin rain
+        host.Run("key M", "key F1", "key Alpha1");
+        Assert.True(Count(host.Run("wait 2", "show ItemsRoot"), "Item_Base_Coin(Clone)") > 24);
+    }
+
+    [Fact]
     public void AfterTheDrawnShotsAPuppetRunsAgainstTheClockAndSurvivesARestart()
     {
         var host = HostSession.AtGame1(null, 0, new Draws());
@@ -175,6 +219,18 @@ public class MonsterTests
         Assert.Contains("Board_GB <UI_JinjiShijian_Beiban>", screen);
         Assert.DoesNotContain("Puppet_Anana", screen);
         Assert.DoesNotContain("EmergencyPanle", screen);
+        Assert.Empty(host.Errors);
+    }
+
+    [Fact]
+    public void ARestoredPuppetIsTheRunningEventSoShotsRaiseNoSecond()
+    {
+        var host = HostSession.AtGame1(null, 0, new Draws());
+        for (int i = 0; i < 40; i++) host.Run("click ShootButton");
+        host.Run("frames 2", "key Escape");
+        host = HostSession.AtGame1(host.Data, 0, new Draws());
+        for (int i = 0; i < 40; i++) host.Run("click ShootButton");
+        Assert.Equal(1, Count(host.Run("frames 2", "show NPCTimerEvent"), "Puppet_Anana(Clone)"));
         Assert.Empty(host.Errors);
     }
 

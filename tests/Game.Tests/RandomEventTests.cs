@@ -100,6 +100,23 @@ public class RandomEventTests
     }
 
     [Fact]
+    public void ASpawnerWhoseQuotaExceedsItsPointsFillsEachPointOnce()
+    {
+        var host = HostSession.AtGame1(null, 0, new Draws());
+        foreach (string spawner in new[] { "RandomEvent/Tornado", "RandomEvent/Brid" })
+        {
+            host.SetField(spawner, "BaseControlerManager", "MIN_NUMBER", 4);
+            host.SetField(spawner, "BaseControlerManager", "MAX_NUMBER", 4);
+            host.Send(spawner, "BaseControlerManager", "Active", true);
+        }
+        string events = host.Run("wait 1", "show RandomEvent");
+        // one wind per tornado, one first hook per bird
+        Assert.Equal(2, Count(events, "Wind @"));
+        Assert.Equal(3, Count(events, "Hook1"));
+        Assert.Empty(host.Errors);
+    }
+
+    [Fact]
     public void ASecondEventWaitsUntilTheFirstHasRun()
     {
         var host = HostSession.AtGame1(null, 0, new Draws());
