@@ -114,8 +114,7 @@ public sealed class HostSession
     /// <summary>Calls a method of a script on the active object at PATH, as another script would.</summary>
     public object Send(string path, string script, string method, params object[] args)
     {
-        object go = Call("GameHost", "Find", path);
-        object target = go.GetType().GetMethod("GetComponent").MakeGenericMethod(FindType(script)).Invoke(go, null);
+        object target = Component(path, script);
         MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
         ParameterInfo[] parameters = m.GetParameters();
         for (int i = 0; i < args.Length; i++)
@@ -128,17 +127,21 @@ public sealed class HostSession
     /// <summary>A field of a component on the active object at PATH, as text (for example a body's velocity).</summary>
     public string Field(string path, string component, string field)
     {
-        object go = Call("GameHost", "Find", path);
-        object target = go.GetType().GetMethod("GetComponent").MakeGenericMethod(FindType(component)).Invoke(go, null);
+        object target = Component(path, component);
         return target.GetType().GetField(field).GetValue(target).ToString();
     }
 
     /// <summary>Sets a field of a component on the active object at PATH, as the inspector would.</summary>
     public void SetField(string path, string component, string field, object value)
     {
-        object go = Call("GameHost", "Find", path);
-        object target = go.GetType().GetMethod("GetComponent").MakeGenericMethod(FindType(component)).Invoke(go, null);
+        object target = Component(path, component);
         target.GetType().GetField(field).SetValue(target, value);
+    }
+
+    object Component(string path, string component)
+    {
+        object go = Call("GameHost", "Find", path);
+        return go.GetType().GetMethod("GetComponent").MakeGenericMethod(FindType(component)).Invoke(go, null);
     }
 
     Type FindType(string name)
