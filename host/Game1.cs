@@ -135,7 +135,7 @@ public static partial class Scenes
 
         // the launcher swings and fires the active bullet design
         const string launcher = Table3D + "/AIPitchingMachineRoot/AIPitchingMachine";
-        Add<PitchingMachineCtrl>(launcher);
+        Add<PitchingMachineCtrl>(launcher).gameObject.AddComponent<Renderer>();
         var fire = Add<OpenFire>(launcher + "/FirePoint");
         fire.FirePoint = fire.transform;
         for (int i = 0; i < fire.Bullet.Length; i++) fire.Bullet[i] = items[0].rigidbody;

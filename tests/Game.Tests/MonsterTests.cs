@@ -196,6 +196,10 @@ public class MonsterTests
         // F1 switches the debug mode on, where key 1 still pours the coin rain
         host.Run("key M", "key F1", "key Alpha1");
         Assert.True(Count(host.Run("wait 2", "show ItemsRoot"), "Item_Base_Coin(Clone)") > 24);
+        // the launcher waits at its start pose, and 15 frames of D move it 0.1 to the right
+        for (int i = 0; i < 15; i++) host.Run("key D");
+        Assert.Contains("AICoin(Clone) @(0.1, 1.2, -2.1)", host.Run("click ShootButton", "frames 1", "show ItemsRoot"));
+        Assert.Empty(host.Errors);
     }
 
     [Fact]
