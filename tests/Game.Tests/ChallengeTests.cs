@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-// J22 sign-in, J24 rankings, J25 challenges and J26 the duel, from the host against the stand-in servers.
+// Sign-in, rankings, challenges and the duel, from the host against the stand-in servers.
 public class ChallengeTests : IDisposable
 {
     readonly StandInServer m_server = new StandInServer();

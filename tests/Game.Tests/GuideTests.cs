@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// J30 from the host: the tutorial a new player's start button leads to, its steps and its skip button.
+// The tutorial that a new player's start button leads to, from the host: its steps and its skip button.
 public class GuideTests
 {
     static HostSession AtTutorial()

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-// J1-J5 and J28 from the host: the splash, the loading scene and the main menu, driven as a player.
+// The splash, the loading scene and the main menu (settings, help, language, share) from the host, driven as a player.
 public class MenuTests
 {
     static HostSession AtMainMenu()

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Game1 from the host: J10 levels, J12 monsters, J13 luck wheel, J14 power-up coins, J16 emergency event.
+// Game1 from the host: levels, monsters, luck wheel, power-up coins, emergency event, debug mode.
 public class MonsterTests
 {
     static int Count(string text, string what) { return Regex.Matches(text, Regex.Escape(what)).Count; }

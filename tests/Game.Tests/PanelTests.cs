@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-// Game1's panels from the host: J18 presents, J19 out of coins, J20 upgrades, J21 achievements, J28 share.
+// Game1's panels from the host: presents, out of coins, upgrades, achievements, share.
 public class PanelTests
 {
     /// <summary>Game1 again after a first start whose save FILE had lines changed ("index=value").</summary>

@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Game1's random events from the host (J15): with fixed draws the first one comes after 180 s and
+// Game1's random events from the host: with fixed draws the first one comes after 180 s and
 // the draw out of 100 picks its type (0 lightning, 30 tornado, 50 mushrooms, 70 clover fans, 85 birds, 95 pig head).
 public class RandomEventTests
 {

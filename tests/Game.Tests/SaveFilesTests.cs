@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J17, the files: GlobalClass reads the five save files at start and writes them on save.
+// Save and restore, the files: GlobalClass reads the five save files at start and writes them on save.
 public class SaveFilesTests
 {
     [Fact]

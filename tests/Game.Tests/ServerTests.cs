@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// J6 and J27 from the host against the stand-in servers, driven as a player.
+// The account tab and the connection board from the host against the stand-in servers, driven as a player.
 public class ServerTests : IDisposable
 {
     readonly StandInServer m_server = new StandInServer();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J23 from the host: the shop with the Android SM store, which answers unpaid unless a test says paid, and the recharge board.
+// The shop from the host, with the Android SM store, which answers unpaid unless a test says paid, and the recharge board.
 public class ShopTests
 {
     static HostSession AtGame1(string bill = null)

@@ -2,7 +2,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Game1's table from the host: J7 fire, J8 pockets, J9 jackpot, J11 pusher, J17 save and restore, J29 overlays.
+// Game1's table from the host: fire, pockets, jackpot, pusher, save and restore, overlays.
 public class TableTests
 {
     static int Count(string text, string what) { return Regex.Matches(text, Regex.Escape(what)).Count; }
