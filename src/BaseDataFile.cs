@@ -3,7 +3,7 @@ using System.Collections;
 using System.IO;
 using System;
 
-public partial class BaseDataFile : MonoBehaviour
+public class BaseDataFile : MonoBehaviour
 {
 	/// <summary>
 	/// 是否为文本文件
@@ -35,8 +35,8 @@ public partial class BaseDataFile : MonoBehaviour
 	/// <summary>
 	/// 数据设置结构体
 	/// </summary>
-	protected TxtSetingFile.SettingData aa;
-	protected TxtSetingFile.SettingData q;
+	protected TxtSetingFile.SettingData m_objLoadTarget;
+	protected TxtSetingFile.SettingData m_objLoadSource;
 	
 	protected FileInfo fileInfo;  // 需要操作的文件信息
 
@@ -141,7 +141,7 @@ public partial class BaseDataFile : MonoBehaviour
 			PlayerData.g_tagPlayerData.nCurExperience = int.Parse(m_lstFileData[0].ToString());
 			PlayerData.g_tagPlayerData.nCurLevel = int.Parse(m_lstFileData[1].ToString());
 			PlayerData.g_tagPlayerData.nNexLevelExperience = int.Parse(m_lstFileData[2].ToString());
-			aa = q;
+			m_objLoadTarget = m_objLoadSource;
 		}
 	}
 

@@ -61,7 +61,7 @@ public class TxtPlayerDataFile : BaseDataFile
 			PlayerData.m_tagLoginUserData.m_nTotalSignInCount = int.Parse(m_lstFileData[10].ToString());
 			PlayerData.g_tagPlayerData.m_nMyCoins = int.Parse(m_lstFileData[11].ToString());
 			PlayerData.g_tagPlayerData.m_nPoolCoins = int.Parse(m_lstFileData[12].ToString());
-			aa = q;
+			m_objLoadTarget = m_objLoadSource;
 		}
 	}
 }

@@ -231,7 +231,7 @@ public class TxtPlayerItemDataFile : BaseDataFile
             GlobalStatistics.m_tagBornAwardItemData.nBonus                  = int.Parse(m_lstFileData[63].ToString());   //---nBonus
             GlobalStatistics.m_tagBornAwardItemData.nBonus50                = int.Parse(m_lstFileData[64].ToString());   //---nBonus50
             GlobalStatistics.m_tagBornAwardItemData.nBonus100               = int.Parse(m_lstFileData[65].ToString());   //---nBonus100
-            aa = q;
+            m_objLoadTarget = m_objLoadSource;
             // bool.Parse ignores case, so both "True" and "true" load. Any other text, including
             // "0" or "1", throws.
             GlobalStatistics.m_tagExchangeCoinItemData.bStrawberry          = bool.Parse(m_lstFileData[66].ToString());  //---bStrawberry
