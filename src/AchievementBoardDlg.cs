@@ -100,13 +100,13 @@ public class AchievementBoardDlg : BaseMenu
     {
 		Debug.Log("Achievement::Init");
 		
-		Debug.Log("Achievement::Init" + Lgg.LggA[113]);
+		Debug.Log("Achievement::Init" + Lgg.LggA[(int)Lgg.LggID.gm_ach_msg1]);
 		
 		// The three localized parts replace the default sections on each call; the text is built
 		// as part0 + name + part1 + coins + part2, so all three must stay in that order.
-		m_strInfoTextSection[0] = Lgg.LggA[113];
-		m_strInfoTextSection[1] = Lgg.LggA[114];
-		m_strInfoTextSection[2] = Lgg.LggA[115];
+		m_strInfoTextSection[0] = Lgg.LggA[(int)Lgg.LggID.gm_ach_msg1];
+		m_strInfoTextSection[1] = Lgg.LggA[(int)Lgg.LggID.gm_ach_msg2];
+		m_strInfoTextSection[2] = Lgg.LggA[(int)Lgg.LggID.gm_ach_msg3];
 		
         // The enum value is used directly as the index into AchievementDataFile.GetData(), so enum
         // order must match the data order.
@@ -119,7 +119,7 @@ public class AchievementBoardDlg : BaseMenu
 		m_clsIcon.spriteName = AchievementDataFile.GetIconName(m_nCurIndex);
         m_clsIcon.MakePixelPerfect();
 
-        m_clsMessage.ShowMessage("+" + nAddCoins + Lgg.LggA[116]);
+        m_clsMessage.ShowMessage("+" + nAddCoins + Lgg.LggA[(int)Lgg.LggID.gm_ach_msg4]);
 
 		// Coins are added here, not on close, so dismissing the dialog does not cancel the reward.
 		GlobalClass.UpdateTotalScore(nAddCoins);

@@ -165,17 +165,17 @@ public class ChallengeGame : BaseMenu
         switch (nResult)
 		{
 			case 1: // 赢了
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[36] + 
-				s_nKillMonsters + Lgg.LggA[37] + PlayerData.g_challengeInfo.m_strChallengeAccpperUserName + Lgg.LggA[38]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg1] + 
+				s_nKillMonsters + Lgg.LggA[(int)Lgg.LggID.chll_result_msg2] + PlayerData.g_challengeInfo.m_strChallengeAccpperUserName + Lgg.LggA[(int)Lgg.LggID.chll_result_msg3]);
 				break;
 			case -1:	// 挑战者与被挑战者的ID与数据库存储的不一致
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[39]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg4]);
 				break;
 			case -2:	// 挑战者超时发送
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[40]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg5]);
 				break;
 			case -3:	// 没有找到对手的ID
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[41]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg6]);
 				break;
 			default:
 				break;
@@ -199,18 +199,18 @@ public class ChallengeGame : BaseMenu
 				GlobalClass.UpdateTotalScore(m_nCurAwardGoldCoin);
 				GlobalClass.GetPlayerFile().WriteFile();
 
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[36] + s_nKillMonsters + Lgg.LggA[37] + 
-				PlayerData.g_challengeInfo.m_strChallengeAccpperUserName + Lgg.LggA[38]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg1] + s_nKillMonsters + Lgg.LggA[(int)Lgg.LggID.chll_result_msg2] + 
+				PlayerData.g_challengeInfo.m_strChallengeAccpperUserName + Lgg.LggA[(int)Lgg.LggID.chll_result_msg3]);
 
 				// This overwrites the text set just above, so only the coin-award message is
 				// shown.
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[36] + 
-				s_nKillMonsters + Lgg.LggA[42] + m_nCurAwardGoldCoin + Lgg.LggA[43]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg1] + 
+				s_nKillMonsters + Lgg.LggA[(int)Lgg.LggID.chll_result_msg7] + m_nCurAwardGoldCoin + Lgg.LggA[(int)Lgg.LggID.chll_result_msg8]);
 				break;
 			case 2:
 				// 失败
 				m_nCurAwardGoldCoin = 0;
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[36] + s_nKillMonsters + Lgg.LggA[44]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg1] + s_nKillMonsters + Lgg.LggA[(int)Lgg.LggID.chll_result_msg9]);
 				break;
 			case 3:
 				// 平局
@@ -219,21 +219,21 @@ public class ChallengeGame : BaseMenu
 				GlobalClass.UpdateTotalScore(m_nCurAwardGoldCoin);
 				GlobalClass.GetPlayerFile().WriteFile();
 
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[36] + 
-				s_nKillMonsters + Lgg.LggA[45] + m_nCurAwardGoldCoin + Lgg.LggA[43]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg1] + 
+				s_nKillMonsters + Lgg.LggA[(int)Lgg.LggID.chll_result_msg10] + m_nCurAwardGoldCoin + Lgg.LggA[(int)Lgg.LggID.chll_result_msg8]);
 				break;
 			
 			case -1:
 				// 挑战者与被挑战者的ID与数据库存储的不一致
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[46]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg11]);
 				break;
 			case -2:
 				// 挑战者超时发送
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[47]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg12]);
 				break;
 			case -3:
 				// 设置挑战信息的挑战的ID与查询到的记录数据库数据不匹配
-				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[48]);
+				m_clsChallengeResultDialog.SetText("    " + Lgg.LggA[(int)Lgg.LggID.chll_result_msg13]);
 				break;
 			default:
 				break;

@@ -74,15 +74,15 @@ public class ChallengePanel : BaseMenu
     {
         if (Input.GetKeyDown(KeyCode.Alpha1))
         {
-            m_clsMessage.ShowMessage(Lgg.LggA[27]);
+            m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_unknow_err]);
         }
         if (Input.GetKeyDown(KeyCode.Alpha2))
         {
-            m_clsMessage.ShowMessage(Lgg.LggA[34]);
+            m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_err_time_1]);
         }
         if (Input.GetKeyDown(KeyCode.Alpha3))
         {
-            m_clsMessage.ShowMessage(Lgg.LggA[29]);
+            m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_disconnect]);
         }
     }
 
@@ -207,7 +207,7 @@ public class ChallengePanel : BaseMenu
                 if (list.rank.nAwardGoldCoin > 0)
                 {
                     GlobalClass.UpdateTotalScore(list.rank.nAwardGoldCoin, false);
-                    m_clsMessage.ShowMessage(Lgg.LggA[26] + list.rank.nAwardGoldCoin);                    
+                    m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_get_coin] + list.rank.nAwardGoldCoin);                    
                 }
 
                 m_rewardRankItemListManager.setUserInfo(list.rank.nRank.ToString(), list.rank.nAwardGoldCoin.ToString(), list.rank.nKillMonsters.ToString());
@@ -223,13 +223,13 @@ public class ChallengePanel : BaseMenu
                     break;
                 }
             case -1:
-                m_clsMessage.ShowMessage(Lgg.LggA[27]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_unknow_err]);
                 break;
             case -2:
-                m_clsMessage.ShowMessage(Lgg.LggA[29]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_disconnect]);
                 break;
             case -3:
-                m_clsMessage.ShowMessage(Lgg.LggA[30]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_no_list_data]);
                 break;
 
             default:
@@ -250,13 +250,13 @@ public class ChallengePanel : BaseMenu
                 m_rewardRankItemListManager.updateData(list);
                 break;
             case -1:
-                m_clsMessage.ShowMessage(Lgg.LggA[27]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_unknow_err]);
                 break;
             case -2:
-                m_clsMessage.ShowMessage(Lgg.LggA[29]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_disconnect]);
                 break;
             case -3:
-                m_clsMessage.ShowMessage(Lgg.LggA[30]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_no_list_data]);
                 break;
 
             default:
@@ -290,13 +290,13 @@ public class ChallengePanel : BaseMenu
                 
                 break;
             case -1:
-                m_clsMessage.ShowMessage(Lgg.LggA[27]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_unknow_err]);
                 break;
             case -2:
-                m_clsMessage.ShowMessage(Lgg.LggA[29]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_disconnect]);
                 break;
             case -3:
-                m_clsMessage.ShowMessage(Lgg.LggA[30]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_no_list_data]);
                 break;
 
             default:
@@ -320,13 +320,13 @@ public class ChallengePanel : BaseMenu
                 m_clsUserRankingInfoPanel.SetUserInfo(nData);
                 break;
             case -1:
-                m_clsMessage.ShowMessage(Lgg.LggA[27]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_unknow_err]);
                 break;
             case -2:
-                m_clsMessage.ShowMessage(Lgg.LggA[29]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_disconnect]);
                 break;
             case -3:
-                m_clsMessage.ShowMessage(Lgg.LggA[30]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_no_list_data]);
                 break;
 
             default:
@@ -394,24 +394,24 @@ public class ChallengePanel : BaseMenu
                 break;
 
             case -1:
-                m_clsMessage.ShowMessage(Lgg.LggA[27]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_unknow_err]);
                 break;
 
             case -2:
-                m_clsMessage.ShowMessage(Lgg.LggA[31]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_err_just_one_time]);
                 break;
             case -3:
                 m_clsMessage.ShowMessage("今天您已挑战了20次，还是休息一下吧。");
                 break;
             case -4:
-                m_clsMessage.ShowMessage(Lgg.LggA[32]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_err_rest]);
                 break;
             case -5:
-                m_clsMessage.ShowMessage(Lgg.LggA[33]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_err_is_owner]);
                 break;
 
             case -6:
-                m_clsMessage.ShowMessage(Lgg.LggA[34]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_err_time_1]);
                 break;
 
             default:
@@ -437,15 +437,15 @@ public class ChallengePanel : BaseMenu
                 break;
 
             case -1:
-                m_clsMessage.ShowMessage(Lgg.LggA[27]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_unknow_err]);
                 break;
 
             case -2:
-                m_clsMessage.ShowMessage(Lgg.LggA[28]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_err_chll]);
                 break;
 
             case -3:
-            	m_clsMessage.ShowMessage(Lgg.LggA[35]);
+            	m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_chll_net_msg_err_time_2]);
                 break;
 
             default:

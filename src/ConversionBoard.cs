@@ -59,7 +59,7 @@ public class ConversionBoard : BaseMenu
     {
         base.OnInitLanguageUIData();
 
-        m_clsInfoText.text = "    " + Lgg.LggA[94];   // 给文本赋值
+        m_clsInfoText.text = "    " + Lgg.LggA[(int)Lgg.LggID.gm_presen_hint_msg];   // 给文本赋值
         Lgg.setImageButton(m_clsUIImageButton);
     }
 

@@ -143,8 +143,8 @@ public class ConversionDialog : BaseMenu
 
         // Text indexes are offset by m_nID, so each dialog instance needs its own m_nID set; with
         // the default -1 they point one entry below each base.
-        m_strDlgText = Lgg.LggA[95+m_nID];
-        m_clsPersonInfoLable.text = Lgg.LggA[104 + m_nID];
+        m_strDlgText = Lgg.LggA[(int)Lgg.LggID.gm_person_cabbage+m_nID];
+        m_clsPersonInfoLable.text = Lgg.LggA[(int)Lgg.LggID.gm_person_info_cabbage + m_nID];
         Lgg.setImageButton(ConversionButton.GetComponent<UIImageButton>());
 
         if (m_clsGrayButton)

@@ -103,19 +103,19 @@ public class EmergencyEventControler : BaseMenu
 
         // Indices 50..58 must follow the row order of m_lstEventDetailInfo, not the enum order.
         // Reordering the table without changing these lines gives the plants the wrong names.
-        m_lstEventDetailInfo[0].strNPCPuppetName = Lgg.LggA[50];
-        m_lstEventDetailInfo[1].strNPCPuppetName = Lgg.LggA[51];
-        m_lstEventDetailInfo[2].strNPCPuppetName = Lgg.LggA[52];
-        m_lstEventDetailInfo[3].strNPCPuppetName = Lgg.LggA[53];
-        m_lstEventDetailInfo[4].strNPCPuppetName = Lgg.LggA[54];
-        m_lstEventDetailInfo[5].strNPCPuppetName = Lgg.LggA[55];
-        m_lstEventDetailInfo[6].strNPCPuppetName = Lgg.LggA[56];
-        m_lstEventDetailInfo[7].strNPCPuppetName = Lgg.LggA[57];
-        m_lstEventDetailInfo[8].strNPCPuppetName = Lgg.LggA[58];
+        m_lstEventDetailInfo[0].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_cabbage];
+        m_lstEventDetailInfo[1].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_clover];
+        m_lstEventDetailInfo[2].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_mushroom];
+        m_lstEventDetailInfo[3].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_radish];
+        m_lstEventDetailInfo[4].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_callalily];
+        m_lstEventDetailInfo[5].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_corpse];
+        m_lstEventDetailInfo[6].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_anana];
+        m_lstEventDetailInfo[7].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_jasmine];
+        m_lstEventDetailInfo[8].strNPCPuppetName = Lgg.LggA[(int)Lgg.LggID.npc_type_cactus];
 
-        m_strMissionText = Lgg.LggA[59];
-        m_strAwardText1 = Lgg.LggA[60];
-        m_strAwardText2 = Lgg.LggA[61];
+        m_strMissionText = Lgg.LggA[(int)Lgg.LggID.em_dlg_msg1];
+        m_strAwardText1 = Lgg.LggA[(int)Lgg.LggID.em_dlg_msg2];
+        m_strAwardText2 = Lgg.LggA[(int)Lgg.LggID.em_dlg_msg3];
 
         Lgg.setImageButton(m_clsGBButton);
     }

@@ -219,110 +219,110 @@ public class IntensifyCoinDialog : IntensifyDialog {
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[221]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_phoenix]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[231]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_phoenix]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Strawberry:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[222]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_strawberry]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[232]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_strawberry]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Football:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[223]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_paws]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[233]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_paws]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Jiong:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[224]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_pig_head]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[234]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_pig_head]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.FivePointedStar:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[225]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_five_star]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[235]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_five_star]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Sunflower:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[226]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_sunflower]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[236]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_sunflower]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Skeleton:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[227]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_mushroom]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[237]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_mushroom]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Love:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[228]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_caring]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[238]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_caring]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Sun:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[229]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_orange]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[239]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_orange]);
 			}
 		}break;
 		case GlobalStatistics.CoinItemType.Clover:
 		{
 			if(m_eButtonState == ButtonState.Buy )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[230]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_buy_msg_clover]);
 			}
 			else if(m_eButtonState == ButtonState.Use )
 			{
-				m_clsMessage.ShowMessage(Lgg.LggA[240]);
+				m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_coin_use_msg_clover]);
 			}
 		}break;
 		}
@@ -337,14 +337,14 @@ public class IntensifyCoinDialog : IntensifyDialog {
 	{
 		// Texts are found by offset from m_nID; with m_nID 2 the title is 193, the info is 203 and
 		// the dialog text is 213.
-		m_strItemTitleLable.text = Lgg.LggA[191 + m_nID];
-		m_strItemInfoLable.text = Lgg.LggA[201 + m_nID];
-		m_strDlgText = Lgg.LggA[211 + m_nID];
+		m_strItemTitleLable.text = Lgg.LggA[(int)Lgg.LggID.gm_int_coin_title_phoenix + m_nID];
+		m_strItemInfoLable.text = Lgg.LggA[(int)Lgg.LggID.gm_int_coin_info_phoenix + m_nID];
+		m_strDlgText = Lgg.LggA[(int)Lgg.LggID.gm_int_coin_dlg_msg_phoenix + m_nID];
 
 		Lgg.setImageButton(BuyButton.GetComponent<UIImageButton>());
 		Lgg.setSprite(m_ButtonGay.GetComponent<UISprite>());
 
-		m_strLockInfoText[1] = Lgg.LggA[190];
+		m_strLockInfoText[1] = Lgg.LggA[(int)Lgg.LggID.gm_intensify_lock];
 		{
 			m_uiLockInfoText.text = m_strLockInfoText[0] + m_nLevelLock + m_strLockInfoText[1];
 		}

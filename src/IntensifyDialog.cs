@@ -145,7 +145,7 @@ public class IntensifyDialog : BaseMenu
 
     public override void OnInitLanguageUIData()
     {
-        m_strLockInfoText[1] = Lgg.LggA[190];
+        m_strLockInfoText[1] = Lgg.LggA[(int)Lgg.LggID.gm_intensify_lock];
         base.OnInitLanguageUIData();
     }
 

@@ -110,19 +110,19 @@ public class IntensifyItemDialog : IntensifyDialog
         switch (m_eItemType)
         {
             case Coin.ItemType.Venom_Coin:
-                m_clsMessage.ShowMessage(Lgg.LggA[256]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_item_result_venom]);
                 break;
             case Coin.ItemType.Lightning_Coin:
-                m_clsMessage.ShowMessage(Lgg.LggA[257]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_item_result_lightning]);
                 break;
             case Coin.ItemType.Fire_Coin:
-                m_clsMessage.ShowMessage(Lgg.LggA[258]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_item_result_flaming]);
                 break;
             case Coin.ItemType.Death_Coin:
-                m_clsMessage.ShowMessage(Lgg.LggA[259]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_item_result_guardian]);
                 break;
             case Coin.ItemType.Double_Coin:
-                m_clsMessage.ShowMessage(Lgg.LggA[260]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_item_result_double]);
                 break;
         }
     }
@@ -139,10 +139,10 @@ public class IntensifyItemDialog : IntensifyDialog
 
         // Title, info and dialog text are picked by m_nID from three blocks of five strings that
         // start at 241, 246 and 251.
-        string tex = Lgg.LggA[241 + m_nID]; m_strItemTitleLable.text = tex;
+        string tex = Lgg.LggA[(int)Lgg.LggID.gm_int_item_title_venom + m_nID]; m_strItemTitleLable.text = tex;
         m_LableTitleText.text = tex; m_strTitleText = tex;
-        m_strItemInfoLable.text = Lgg.LggA[246 + m_nID];
-        m_strDlgText = Lgg.LggA[251 + m_nID];
+        m_strItemInfoLable.text = Lgg.LggA[(int)Lgg.LggID.gm_int_item_info_venom + m_nID];
+        m_strDlgText = Lgg.LggA[(int)Lgg.LggID.gm_int_item_dlg_venom + m_nID];
         Lgg.setImageButton(BuyButton.GetComponent<UIImageButton>());
         Lgg.setSprite(m_clsBGUISprite);
     }

@@ -53,13 +53,13 @@ public class IntensifyNpcDialog : IntensifyDialog
         switch (this.m_eNPCType)
         {
             case GlobalStatistics.SummonNPCType.Sika:
-                this.m_clsMessage.ShowMessage(Lgg.LggA[270]);
+                this.m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_npc_buy_anana]);
                 break;
             case GlobalStatistics.SummonNPCType.Buffalo:
-                this.m_clsMessage.ShowMessage(Lgg.LggA[271]);
+                this.m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_npc_buy_jasmine]);
                 break;
             case GlobalStatistics.SummonNPCType.Rhinoceros:
-                this.m_clsMessage.ShowMessage(Lgg.LggA[272]);
+                this.m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_int_npc_buy_cactus]);
                 break;
         }
     }
@@ -74,9 +74,9 @@ public class IntensifyNpcDialog : IntensifyDialog
     {
         base.OnInitLanguageUIData();
         // Texts are picked by m_nID from blocks of three strings starting at 261, 264 and 267.
-        this.m_strItemTitleLable.text = Lgg.LggA[261 + this.m_nID];
-        this.m_strItemInfoLable.text = Lgg.LggA[264 + this.m_nID];
-        this.m_strDlgText = Lgg.LggA[267 + this.m_nID];
+        this.m_strItemTitleLable.text = Lgg.LggA[(int)Lgg.LggID.gm_int_npc_title_anana + this.m_nID];
+        this.m_strItemInfoLable.text = Lgg.LggA[(int)Lgg.LggID.gm_int_npc_info_anana + this.m_nID];
+        this.m_strDlgText = Lgg.LggA[(int)Lgg.LggID.gm_int_npc_dlg_anana + this.m_nID];
         Lgg.setImageButton(this.BuyButton.GetComponent<UIImageButton>());
         Lgg.setSprite(this.m_objUpgradeButtonBG.GetComponent<UISprite>());
     }

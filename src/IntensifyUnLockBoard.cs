@@ -126,37 +126,37 @@ public class IntensifyUnLockBoard : BaseMenu
         base.OnInitLanguageUIData();
         Lgg.setImageButton(this.m_clsViewButton);
 
-        this.m_strInfoTextSection[0] = Lgg.LggA[62]; this.m_strInfoTextSection[1] = Lgg.LggA[63]; this.m_strInfoTextSection[2] = Lgg.LggA[64];
+        this.m_strInfoTextSection[0] = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg1]; this.m_strInfoTextSection[1] = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg2]; this.m_strInfoTextSection[2] = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg3];
         // Entry 0 is left as it is; entries 1 to 29 map to strings 65 to 93.
-        m_tagUnLockData[1].strText = Lgg.LggA[65];
-        m_tagUnLockData[2].strText = Lgg.LggA[66];
-        m_tagUnLockData[3].strText = Lgg.LggA[67];
-        m_tagUnLockData[4].strText = Lgg.LggA[68];
-        m_tagUnLockData[5].strText = Lgg.LggA[69];
-        m_tagUnLockData[6].strText = Lgg.LggA[70];
-        m_tagUnLockData[7].strText = Lgg.LggA[71];
-        m_tagUnLockData[8].strText = Lgg.LggA[72];
-        m_tagUnLockData[9].strText = Lgg.LggA[73];
-        m_tagUnLockData[10].strText = Lgg.LggA[74];
-        m_tagUnLockData[11].strText = Lgg.LggA[75];
-        m_tagUnLockData[12].strText = Lgg.LggA[76];
-        m_tagUnLockData[13].strText = Lgg.LggA[77];
-        m_tagUnLockData[14].strText = Lgg.LggA[78];
-        m_tagUnLockData[15].strText = Lgg.LggA[79];
-        m_tagUnLockData[16].strText = Lgg.LggA[80];
-        m_tagUnLockData[17].strText = Lgg.LggA[81];
-        m_tagUnLockData[18].strText = Lgg.LggA[82];
-        m_tagUnLockData[19].strText = Lgg.LggA[83];
-        m_tagUnLockData[20].strText = Lgg.LggA[84];
-        m_tagUnLockData[21].strText = Lgg.LggA[85];
-        m_tagUnLockData[22].strText = Lgg.LggA[86];
-        m_tagUnLockData[23].strText = Lgg.LggA[87];
-        m_tagUnLockData[24].strText = Lgg.LggA[88];
-        m_tagUnLockData[25].strText = Lgg.LggA[89];
-        m_tagUnLockData[26].strText = Lgg.LggA[90];
-        m_tagUnLockData[27].strText = Lgg.LggA[91];
-        m_tagUnLockData[28].strText = Lgg.LggA[92];
-        m_tagUnLockData[29].strText = Lgg.LggA[93];
+        m_tagUnLockData[1].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv1];
+        m_tagUnLockData[2].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv2];
+        m_tagUnLockData[3].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv3];
+        m_tagUnLockData[4].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv4];
+        m_tagUnLockData[5].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv5];
+        m_tagUnLockData[6].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv6];
+        m_tagUnLockData[7].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv7];
+        m_tagUnLockData[8].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv8];
+        m_tagUnLockData[9].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv9];
+        m_tagUnLockData[10].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv10];
+        m_tagUnLockData[11].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv11];
+        m_tagUnLockData[12].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv12];
+        m_tagUnLockData[13].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv13];
+        m_tagUnLockData[14].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv14];
+        m_tagUnLockData[15].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv15];
+        m_tagUnLockData[16].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv16];
+        m_tagUnLockData[17].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv17];
+        m_tagUnLockData[18].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv18];
+        m_tagUnLockData[19].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv19];
+        m_tagUnLockData[20].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv20];
+        m_tagUnLockData[21].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv21];
+        m_tagUnLockData[22].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv22];
+        m_tagUnLockData[23].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv23];
+        m_tagUnLockData[24].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv24];
+        m_tagUnLockData[25].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv25];
+        m_tagUnLockData[26].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv26];
+        m_tagUnLockData[27].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv27];
+        m_tagUnLockData[28].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv28];
+        m_tagUnLockData[29].strText = Lgg.LggA[(int)Lgg.LggID.lv_lock_msg_lv29];
     }
     public void OnPlayerLevelChange(int nLevel)
     {

@@ -115,7 +115,7 @@ public class NetConectBoard : BaseMenu
             // A timeout that occurs after login or during billing does not override the state.
             if (m_eCurState != TCPClient.NET_STATE.GameLogined && m_eCurState != TCPClient.NET_STATE.BillProcess)
             {
-                string strInfo = Lgg.LggA[49] + "\n";
+                string strInfo = Lgg.LggA[(int)Lgg.LggID.net_msg_connect_fail] + "\n";
                 m_clsNetStateInfo.text = strInfo;
                 Debug.Log(TCPClient.GetNetState() + "SetNetState");
                 TCPClient.SetNetState(TCPClient.NET_STATE.CONNECT_TIME_OUT);

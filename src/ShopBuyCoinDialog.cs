@@ -32,8 +32,8 @@ public class ShopBuyCoinDialog : IntensifyDialog {
 		m_clsAppleShopAPI = GameObject.Find("BaseRoot/CameraPos/Main Camera").GetComponent<AppleShopAPI>();
 		if( m_clsAppleShopAPI == null ) Debug.LogError("m_clsAppleShopAPI == null");
 		InitAndriodAPI();
-		m_strPriceText.text = Lgg.LggA[284] + m_nBuyPrice.ToString();
-		if(m_nBuyPrice <= 0){m_strPriceText.text = Lgg.LggA[285];}
+		m_strPriceText.text = Lgg.LggA[(int)Lgg.LggID.gm_shop_coin_unit] + m_nBuyPrice.ToString();
+		if(m_nBuyPrice <= 0){m_strPriceText.text = Lgg.LggA[(int)Lgg.LggID.gm_shop_coin_free];}
 		
 	}
 	
@@ -72,7 +72,7 @@ public class ShopBuyCoinDialog : IntensifyDialog {
 			Debug.Log(GlobalClass.UpdateTotalScore (AddCoinNumber));
 			Debug.Log("IntensifyDialog::Buy");
 			m_clsRootMenuPanle.Show(true);
-			m_clsMessage.ShowMessage(Msg + Lgg.LggA[283] + "+" + AddCoinNumber);
+			m_clsMessage.ShowMessage(Msg + Lgg.LggA[(int)Lgg.LggID.gm_shop_coin] + "+" + AddCoinNumber);
 		}
 		else
 		{
@@ -95,7 +95,7 @@ public class ShopBuyCoinDialog : IntensifyDialog {
 		else
 		{
 			GlobalClass.UpdateTotalScore (AddCoinNumber);
-			m_clsMessage.ShowMessage(Lgg.LggA[283] + "+" + AddCoinNumber);
+			m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_shop_coin] + "+" + AddCoinNumber);
 		}
 	}
 	
@@ -107,11 +107,11 @@ public class ShopBuyCoinDialog : IntensifyDialog {
 	public override void OnInitLanguageUIData()
 	{
 		base.OnInitLanguageUIData();
-		m_strDlgText = Lgg.LggA[282];
-		m_strItemTitleLable.text = AddCoinNumber + Lgg.LggA[283];
+		m_strDlgText = Lgg.LggA[(int)Lgg.LggID.gm_shop_dlg_item];
+		m_strItemTitleLable.text = AddCoinNumber + Lgg.LggA[(int)Lgg.LggID.gm_shop_coin];
 		if(m_nPresentCoins > 0)
 		{
-			m_strItemInfoLable.text = Lgg.LggA[286] + m_nPresentCoins;
+			m_strItemInfoLable.text = Lgg.LggA[(int)Lgg.LggID.gm_shop_present_text] + m_nPresentCoins;
 		}
 		else
 		{

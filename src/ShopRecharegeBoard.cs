@@ -49,7 +49,7 @@ public class ShopRecharegeBoard : BaseMenu {
 	{
 		base.OnInitLanguageUIData();
 		Lgg.setImageButton(m_clsRechargeButton);
-		m_clsInfoText.text = Lgg.LggA[288];
+		m_clsInfoText.text = Lgg.LggA[(int)Lgg.LggID.gm_shop_recharge];
 	}
 	
 	void OnRechargeButtionClick( GameObject button )

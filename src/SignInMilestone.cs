@@ -85,7 +85,7 @@ public class SignInMilestone : BaseMenu
 
         // Rebuilt whenever language data is initialised, e.g. 25 coins shows "+25".
         AwardCoinText.text = "+" + m_nAwardCoins;
-        LimitDayText.text = Lgg.LggA[280] + m_nLimitDay + Lgg.LggA[281];
+        LimitDayText.text = Lgg.LggA[(int)Lgg.LggID.gm_sign_msg4] + m_nLimitDay + Lgg.LggA[(int)Lgg.LggID.gm_sign_msg5];
         //多语言处理图片  
         Lgg.setSprite(m_clsFinishSprite);
 

@@ -135,7 +135,7 @@ public class SignInPanle : BaseMenu
         }
 
 
-        m_Sign_In_Lablel.text = Lgg.LggA[273] + PlayerData.m_tagLoginUserData.m_nTotalSignInCount + Lgg.LggA[274] + m_nNetxtAwardCoins + Lgg.LggA[275];
+        m_Sign_In_Lablel.text = Lgg.LggA[(int)Lgg.LggID.gm_sign_msg1] + PlayerData.m_tagLoginUserData.m_nTotalSignInCount + Lgg.LggA[(int)Lgg.LggID.gm_sign_msg2] + m_nNetxtAwardCoins + Lgg.LggA[(int)Lgg.LggID.gm_sign_msg3];
 
     }
 
@@ -163,7 +163,7 @@ public class SignInPanle : BaseMenu
     public override void OnInitLanguageUIData()
     {
         base.OnInitLanguageUIData();
-        m_SignInIntroduce.text = Lgg.LggA[279];
+        m_SignInIntroduce.text = Lgg.LggA[(int)Lgg.LggID.gm_sign_Introduce];
 
         //签到按钮
         Lgg.setImageButton(m_clsSignInButton);//多语言处理按键
@@ -225,17 +225,17 @@ public class SignInPanle : BaseMenu
                 break;
             case -1:
                 {
-                    m_clsMessage.ShowMessage(Lgg.LggA[276]); 
+                    m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_sign_net_msg1]); 
                 }
                 break;
             case -2:
                 {
-                    m_clsMessage.ShowMessage(Lgg.LggA[277]); 
+                    m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_sign_net_msg2]); 
                 }
                 break;
             case -3:
                 {                   
-                    m_clsMessage.ShowMessage(Lgg.LggA[278]); 
+                    m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.gm_sign_net_msg3]); 
                 }
                 break;
         }

@@ -40,10 +40,10 @@ public class UserInfoData : BaseMenu {
     private void InitControl()
     {
         //text
-        GameObject.Find(m_strBasePath + "accountNumber").GetComponent<UILabel>().text = Lgg.LggA[4];
-        GameObject.Find(m_strBasePath + "nickName").GetComponent<UILabel>().text = Lgg.LggA[5];
-        GameObject.Find(m_strBasePath + "level").GetComponent<UILabel>().text = Lgg.LggA[6];
-        GameObject.Find(m_strBasePath + "goldCoin").GetComponent<UILabel>().text = Lgg.LggA[7]; 
+        GameObject.Find(m_strBasePath + "accountNumber").GetComponent<UILabel>().text = Lgg.LggA[(int)Lgg.LggID.mm_ui_account_lable];
+        GameObject.Find(m_strBasePath + "nickName").GetComponent<UILabel>().text = Lgg.LggA[(int)Lgg.LggID.mm_ui_nike_lable];
+        GameObject.Find(m_strBasePath + "level").GetComponent<UILabel>().text = Lgg.LggA[(int)Lgg.LggID.mm_ui_level_lable];
+        GameObject.Find(m_strBasePath + "goldCoin").GetComponent<UILabel>().text = Lgg.LggA[(int)Lgg.LggID.mm_ui_coin_count_lable]; 
 
         //button
         Lgg.setSprite(GameObject.Find(m_strBasePath + "m_saveBtn/Background").GetComponent<UISprite>());
@@ -72,16 +72,16 @@ public class UserInfoData : BaseMenu {
                 fillContent();
                 break;
             case -1:
-                m_clsMessage.ShowMessage(Lgg.LggA[0]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.net_msg_login_error_unkown]);
                 break;
             case -2:
-                m_clsMessage.ShowMessage(Lgg.LggA[1]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.net_msg_sever_link_error]);
                 break;
             case -3:
-                m_clsMessage.ShowMessage(Lgg.LggA[2]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.net_msg_password_error]);
                 break;
             case -4:
-                m_clsMessage.ShowMessage(Lgg.LggA[3]);
+                m_clsMessage.ShowMessage(Lgg.LggA[(int)Lgg.LggID.net_msg_login_expire]);
                 break;
         }
     }

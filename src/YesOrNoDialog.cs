@@ -68,7 +68,7 @@ public class YesOrNoDialog : BaseMenu {
     public override void OnInitLanguageUIData()
     {
         base.OnInitLanguageUIData();
-        this.m_clsTitleText.text = Lgg.LggA[287];
+        this.m_clsTitleText.text = Lgg.LggA[(int)Lgg.LggID.gm_cmm_dlg_title];
         foreach (UIImageButton it in this.m_lstUIImageButton)
         {
             Lgg.setImageButton(it);
