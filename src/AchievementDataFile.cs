@@ -221,7 +221,7 @@ public class AchievementDataFile : BaseDataFile
 	protected override void InitData()
 	{
 		m_strDefualtFileName = "AchievementData.txt";
-		SETTING_DATA_MAX_VARIABLE = 2 * (int)MAX_ACHIEVEMENT_COUNT;
+		SETTING_DATA_MAX_VARIABLE = 2 * MAX_ACHIEVEMENT_COUNT;
 	}
 	
 	protected override bool DataToString()
@@ -230,7 +230,7 @@ public class AchievementDataFile : BaseDataFile
 		{
 			int i = 0;
 
-			for (int k = 0; k < (int)MAX_ACHIEVEMENT_COUNT; ++k)
+			for (int k = 0; k < MAX_ACHIEVEMENT_COUNT; ++k)
 			{
 				m_lstFileData[i] = m_tagAchievementData[k].nCurCount.ToString();
 				i++;
@@ -250,7 +250,7 @@ public class AchievementDataFile : BaseDataFile
 			m_bIsAllFinished = true;
 			int i = 0;
 
-			for (int k = 0; k < (int)MAX_ACHIEVEMENT_COUNT; ++k)
+			for (int k = 0; k < MAX_ACHIEVEMENT_COUNT; ++k)
 			{
 				m_tagAchievementData[k].nCurCount = int.Parse(m_lstFileData[i].ToString());
 				i++;

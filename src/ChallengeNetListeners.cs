@@ -37,12 +37,12 @@ public class ChallengeNetListeners : NetReciverBase
 		// result types share m_nResult, so the last value received is the one passed on.
 		switch( m_nNetType )
 		{
-		case (int)NetComment.GAME_CHALLENGE_RESULT:
+		case NetComment.GAME_CHALLENGE_RESULT:
 		{
 			m_clsChallengeGame.OnRevChallengeResult( m_nResult );
 			break;	
 		}
-		case (int)NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
+		case NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
 		{
 			m_clsChallengeGame.OnRevChallengeAccepteResult( m_nResult );
 			break;	

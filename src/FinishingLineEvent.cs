@@ -18,7 +18,7 @@ public class FinishingLineEvent : MonoBehaviour
     {
         if (Obj.tag == "puppet")
         {
-            ((NpcPuppet)Obj.GetComponent<NpcPuppet>()).OnGetFinishingLine();
+            Obj.GetComponent<NpcPuppet>().OnGetFinishingLine();
         }
     }
 
@@ -30,7 +30,7 @@ public class FinishingLineEvent : MonoBehaviour
     {
         if (Obj.tag == "puppet")
         {
-            ((NpcPuppet)Obj.GetComponent<NpcPuppet>()).OnGetFinishingLine();
+            Obj.GetComponent<NpcPuppet>().OnGetFinishingLine();
         }
     }
 }

@@ -63,7 +63,7 @@ public class GameNetListeners : NetReciverBase
 		// overwritten before Update is never handled.
 		switch( m_nNetType )
 		{
-			case (int)NetComment.GAME_USER_CHECK_IN:
+			case NetComment.GAME_USER_CHECK_IN:
 			{
 				// Outside the Game1 scene, the check-in result is dropped because the type is
 				// cleared below anyway.
@@ -73,47 +73,47 @@ public class GameNetListeners : NetReciverBase
 				}
 				break;	
 			}
-			case (int)NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST: 
+			case NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST: 
 			{
 				m_challengePanel.OnRcvAckQueryLastWeekTop20RankList( m_tagAckQueryLastWeekTopRankList );					
 				break;
 			}
-			case (int)NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST:
+			case NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST:
 			{
 				m_challengePanel.OnRcvAckQueryThisWeekRankList( m_tagAckQueryThisWeekRankList );
 				break;	
 			}	
 			// Challenge accept and challenge results are ignored here.
-			case (int)NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
+			case NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
 			{
 				break;	
 			}	
-			case (int)NetComment.GAME_CHALLENGE_RESULT:
+			case NetComment.GAME_CHALLENGE_RESULT:
 			{			
 				break;	
 			}	
-			case (int)NetComment.GAME_ACCEPT_CHALLENGE:
+			case NetComment.GAME_ACCEPT_CHALLENGE:
 			{
 				m_challengePanel.OnRcvAckAcceptChallenge( m_tagAckAcceptChallenge );
 				break;	
 			}	
-			case (int)NetComment.GAME_CHALLENGE:
+			case NetComment.GAME_CHALLENGE:
 			{	
 				m_challengePanel.OnRcvAckChallenge( m_tagAckChallenge );
 				break;	
 			}	
-			case (int)NetComment.GAME_QUERY_USER_LAST_WEEK_RANK:
+			case NetComment.GAME_QUERY_USER_LAST_WEEK_RANK:
 			{
 				m_challengePanel.OnRcvTagAckQueryUserLastWeekRank( m_tagAckQueryUserLastWeekRank );
 				break;	
 			}	
-			case (int)NetComment.GAME_QUERY_USER_THIS_WEEK_RANK:
+			case NetComment.GAME_QUERY_USER_THIS_WEEK_RANK:
 			{
 				m_challengePanel.OnRcvAckQueryUserThisWeekRank( m_tagAckQueryUserThisWeekRank );
 				
 				break;	
 			}		
-			case (int)NetComment.GAME_USER_LOGIN: // 登陆
+			case NetComment.GAME_USER_LOGIN: // 登陆
 			{
 				// The challenge panel reads nResult from the stored login data. The sign-in panel
 				// reads m_nResult, which a check-in or recharge arriving afterwards could already
@@ -122,7 +122,7 @@ public class GameNetListeners : NetReciverBase
 				m_clsSignInPanle.OnRcvGameUserLogin( m_nResult );
 				break;	
 			}
-			case (int)NetComment.GAME_ACCEPT_RECHARGE_RESULT:
+			case NetComment.GAME_ACCEPT_RECHARGE_RESULT:
 			{				
 				// m_nErroCode keeps the code from the last recharge result. It starts at -1.
 				m_clsAppleShopAPI.OnBillServerRecodeResult( m_nResult, m_nErroCode );
@@ -164,9 +164,8 @@ public class GameNetListeners : NetReciverBase
 	{
 		base.RCV_GAME_USER_CHECK_IN(nNetData);
 		
-		// Narrowed to int before being passed to the sign-in panel.
-		m_nResult = (int)nNetData.nResult;
-		m_nAwardGoldCoin = (int)nNetData.nAwardGoldCoin;
+		m_nResult = nNetData.nResult;
+		m_nAwardGoldCoin = nNetData.nAwardGoldCoin;
 	}
 	
 	/// <summary>

@@ -10,7 +10,7 @@ public struct tagReqHeartBeat
 	{
 		// Total length = 8 + 8 = 16 bytes.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(long)),
-		                                           (ushort)NetComment.GAME_HEART_BEAT );
+		                                           NetComment.GAME_HEART_BEAT );
 		llTick                     = 0x0000000000000000;
 	}
 };
@@ -26,7 +26,7 @@ internal struct tagReqUserLogin
 	{
 		// Total length = 8 + 256 + 64 + 128 = 456 bytes.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + COMM.BM_BUFLEN_UUID*2 + 32*2 + 64*2),
-		                                           (ushort)NetComment.GAME_USER_LOGIN );
+		                                           NetComment.GAME_USER_LOGIN );
 		szUserUUID                 = new byte[COMM.BM_BUFLEN_UUID*2];
 		szPassword                 = new byte[32*2];
 		byData                     = new byte[64*2];
@@ -47,7 +47,7 @@ public struct tagAckUserLogin
        	// The 256 counts as the nickname field, although the buffer allocated below is 64
        	// characters. The total is 8 + 4 + 256 + 4 + 4 = 276.
        	header                      = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int) + 256 + sizeof(int)+ sizeof(int)),
-               					                    (ushort)NetComment.GAME_USER_LOGIN );
+               					                    NetComment.GAME_USER_LOGIN );
 		nResult                    = 0x000000;;
 		szNickname                 = new char[COMM.BM_BUFLEN_NICKNAME*2];
 		nUserID                    = 0x0000000;
@@ -65,7 +65,7 @@ internal struct tagReqChangeUserInfo
 	{
 		// Total length = 8 + 4 + 64 = 76 bytes.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int) + COMM.BM_BUFLEN_NICKNAME*2),
-		                                           (ushort)NetComment.GAME_CHANGE_USER_INFO );
+		                                           NetComment.GAME_CHANGE_USER_INFO );
 		nUserID                    = 0x0000000;
 		szNewNickName              = new byte[COMM.BM_BUFLEN_NICKNAME*2];
 	}
@@ -79,7 +79,7 @@ public struct tagAckChangeUserInfo
     public tagAckChangeUserInfo(bool bInit)
     {
        	header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)),
-               					                   (ushort)NetComment.GAME_CHANGE_USER_INFO );
+               					                   NetComment.GAME_CHANGE_USER_INFO );
 		nResult                    = 0x0000000;
 	}
 };
@@ -92,7 +92,7 @@ public struct tagReqUserCheckIn
 	public tagReqUserCheckIn(bool bInit)
 	{
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)),
-		                                           (ushort)NetComment.GAME_USER_CHECK_IN );
+		                                           NetComment.GAME_USER_CHECK_IN );
 		nUserID                    = 0x00000000;
 	}
 };
@@ -106,7 +106,7 @@ public struct tagAckUserCheckIn
 	{
 		// Total length = 8 + 8 = 16 bytes: the result code and the coin award.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)*2),
-		                                           (ushort)NetComment.GAME_USER_CHECK_IN );
+		                                           NetComment.GAME_USER_CHECK_IN );
 		nResult                    = 0x00000000;
 		nAwardGoldCoin             = 0x00000000;
 	}
@@ -140,7 +140,7 @@ public struct tagReqQueryUserThisWeekRank
 	public tagReqQueryUserThisWeekRank(bool bInit)
 	{
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)),
-		                                           (ushort)NetComment.GAME_QUERY_USER_THIS_WEEK_RANK );
+		                                           NetComment.GAME_QUERY_USER_THIS_WEEK_RANK );
 		nUserID                    = 0x00000000;
 	}
 };
@@ -157,7 +157,7 @@ public struct tagAckQueryUserThisWeekRank
 	{
 		// Total length = 8 + 16 = 24 bytes.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)*4),
-		                                           (ushort)NetComment.GAME_QUERY_USER_THIS_WEEK_RANK );
+		                                           NetComment.GAME_QUERY_USER_THIS_WEEK_RANK );
 		nResult                    = 0x00000000;
 		nRank                      = 0x00000000;
 		nKillMonsters              = 0x00000000;
@@ -176,7 +176,7 @@ public struct tagReqQueryThisWeekRankList
 	{
 		// Total length = 8 + 8 = 16 bytes. nIndex is sent with the user ID.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)*2),
-		                                           (ushort)NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST );
+		                                           NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST );
 		nUserID                    = 0x00000000;
 		nIndex                     = 0x00000000;
 	}
@@ -230,7 +230,7 @@ public struct tagAckQueryThisWeekRankList
 
 		// Total length = 8 + 4 + 96 × 20 = 1932 bytes.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)+ nLength*20 ),
-		                                           (ushort)NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST );
+		                                           NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST );
 		nResult                    = 0x00000000;
 	}
 };
@@ -243,7 +243,7 @@ public struct tagReqQueryUserLastWeekRank
 	public tagReqQueryUserLastWeekRank(bool bInit)
 	{
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)),
-		                                           (ushort)NetComment.GAME_QUERY_USER_LAST_WEEK_RANK );
+		                                           NetComment.GAME_QUERY_USER_LAST_WEEK_RANK );
 		nUserID                    = 0x00000000;
 	}
 };

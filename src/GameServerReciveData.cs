@@ -12,7 +12,7 @@ public struct tagAckQueryUserLastWeekRank
     {
         int cb_size_of_data = 0;
         rank = new tagLastWeekRankData(true,out cb_size_of_data);
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + cb_size_of_data), (UInt16)NetComment.GAME_QUERY_USER_LAST_WEEK_RANK);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + cb_size_of_data), NetComment.GAME_QUERY_USER_LAST_WEEK_RANK);
         nResult = 0;
     }
 }
@@ -24,7 +24,7 @@ public struct tagReqQueryLastWeekTopRankList
     public Int32 nUserID;
     public tagReqQueryLastWeekTopRankList(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), (UInt16)NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST);
         nUserID = 0;
     }
 }
@@ -45,7 +45,7 @@ public struct tagAckQueryLastWeekTopRankList
             RankList[i] = new tagLastWeekRankData(true,out cb_size_of_data);
         }
 
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + (cb_size_of_data * 20)), (UInt16)NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + (cb_size_of_data * 20)), NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST);
         nResult = 0;
     }
 }
@@ -57,7 +57,7 @@ public struct tagReqQueryUserChallengeProfit
     public Int32 nUserID;
     public tagReqQueryUserChallengeProfit(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), (UInt16)NetComment.GAME_QUERY_USER_CHALLENGE_PROFIT);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), NetComment.GAME_QUERY_USER_CHALLENGE_PROFIT);
         nUserID = 0;
     }
 }
@@ -70,7 +70,7 @@ public struct tagAckQueryUserChallengeProfit
     public Int32 nWinGoldCoin;
     public tagAckQueryUserChallengeProfit(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8), (UInt16)NetComment.GAME_QUERY_USER_CHALLENGE_PROFIT);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8), NetComment.GAME_QUERY_USER_CHALLENGE_PROFIT);
         nResult = 0;
         nWinGoldCoin = 0;
     }
@@ -84,7 +84,7 @@ public struct tagReqChallenge
     public Int32 nOpponentUserID;
     public tagReqChallenge(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + 4), (UInt16)NetComment.GAME_CHALLENGE);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + 4), NetComment.GAME_CHALLENGE);
         nUserID = 0;
         nOpponentUserID = 0;
     }
@@ -97,7 +97,7 @@ public struct tagAckChallenge
     public Int32 nResult;
     public tagAckChallenge(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), (UInt16)NetComment.GAME_CHALLENGE);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), NetComment.GAME_CHALLENGE);
         nResult = 0;
     }
 }
@@ -111,7 +111,7 @@ public struct tagReqChallengeResult
     public Int32 nKillMonsters;
     public tagReqChallengeResult(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 * 3), (UInt16)NetComment.GAME_CHALLENGE_RESULT);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 * 3), NetComment.GAME_CHALLENGE_RESULT);
         nUserID = 0;
         nOpponentUserID = 0;
         nKillMonsters = 0;
@@ -125,7 +125,7 @@ public struct tagAckChallengeResult
     public Int32 nResult;
     public tagAckChallengeResult(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), (UInt16)NetComment.GAME_CHALLENGE_RESULT);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), NetComment.GAME_CHALLENGE_RESULT);
         nResult = 0;
     }
 }
@@ -138,7 +138,7 @@ public struct tagReqAcceptChallenge
     public Int32 nUserID;
     public tagReqAcceptChallenge(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8 + 4), (UInt16)NetComment.GAME_ACCEPT_CHALLENGE);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8 + 4), NetComment.GAME_ACCEPT_CHALLENGE);
         llChallengeID = 0;
         nUserID = 0;
     }
@@ -151,7 +151,7 @@ public struct tagAckAcceptChallenge
     public Int32 nResult;
     public tagAckAcceptChallenge(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), (UInt16)NetComment.GAME_ACCEPT_CHALLENGE);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4), NetComment.GAME_ACCEPT_CHALLENGE);
         nResult = 0;
     }
 }
@@ -165,7 +165,7 @@ public struct tagReqAcceptChallengeResult
     public Int32 nKillMonsters;
     public tagReqAcceptChallengeResult(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8 + 8), (UInt16)NetComment.GAME_ACCEPT_CHALLENGE_RESULT);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8 + 8), NetComment.GAME_ACCEPT_CHALLENGE_RESULT);
         llChallengeID = 0;
         nUserID = 0;
         nKillMonsters = 0;
@@ -180,7 +180,7 @@ public struct tagAckAcceptChallengeResult
     public Int32 nWinGoldCoin;
     public tagAckAcceptChallengeResult(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8), (UInt16)NetComment.GAME_ACCEPT_CHALLENGE_RESULT);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8), NetComment.GAME_ACCEPT_CHALLENGE_RESULT);
         nResult = 0;
         nWinGoldCoin = 0;
     }
@@ -209,7 +209,7 @@ public struct tagAckRechargeResult
     public Int32 nCode;
     public tagAckRechargeResult(bool bInit)
     {
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8), (UInt16)NetComment.GAME_ACCEPT_RECHARGE_RESULT);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 8), NetComment.GAME_ACCEPT_RECHARGE_RESULT);
         nResult = 0;
         nCode = 0;
     }

@@ -230,7 +230,7 @@ public class GlobalStatistics : MonoBehaviour {
 
 		//检查成就项
 		AchievementDataFile.AchievementData_T tagData;
-		for(int i =0 ;i<(int)AchievementDataFile.MAX_ACHIEVEMENT_COUNT;i++)
+		for(int i =0 ;i<AchievementDataFile.MAX_ACHIEVEMENT_COUNT;i++)
 		{
 			tagData = AchievementDataFile.GetData()[i] ;
 			if(tagData.eState == AchievementDataFile.AchievementState.Unfinished)  //没完成

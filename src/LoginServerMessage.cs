@@ -10,7 +10,7 @@ internal struct tagReqLoginUserQueryGameServerPos
 	{
 		// Total length = 8 + 4 + 256 = 268 bytes. The UUID is 128 UTF-16 characters.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int) + COMM.BM_BUFLEN_UUID*2),
-		                                           (ushort)NetComment.LOGIN_USER_QUERY_GAME_SERVER_POS );
+		                                           NetComment.LOGIN_USER_QUERY_GAME_SERVER_POS );
 		nGameID                    = 0x00000000;
 		szUUID                     = new byte[COMM.BM_BUFLEN_UUID*2];
 	}
@@ -28,7 +28,7 @@ public struct tagAckLoginUserQueryGameServerPos
     {
 		// Total length = 8 + 4 + 32 + 128 = 172 bytes.
 		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)+ 16*2 + 64*2),
-               					                     (ushort)NetComment.LOGIN_USER_QUERY_GAME_SERVER_POS );
+               					                     NetComment.LOGIN_USER_QUERY_GAME_SERVER_POS );
 		nPort                      = 0x0000000;
 		szIP                       = new char[16*2];
 		btData                     = new byte[64*2];

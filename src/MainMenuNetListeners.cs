@@ -27,10 +27,10 @@ public class MainMenuNetListeners : NetReciverBase
         // sure each one is handled once.
         switch (m_nNetType)
         {
-            case (int)(NetComment.GAME_CHANGE_USER_INFO):
+            case NetComment.GAME_CHANGE_USER_INFO:
                 m_clsUserInfoData.ON_RCV_GAME_CHANGE_USER_INFO(m_nResult);
                 break;
-            case (int)(NetComment.GAME_USER_LOGIN):
+            case NetComment.GAME_USER_LOGIN:
                 m_clsUserInfoData.ON_RECV__GAME_USER_LOGIN(m_nResult);
                 break;
         }

@@ -100,12 +100,12 @@ public class NPCEventRecorder : BaseDataFile
             m_lstFileData.Add(1);
             m_lstFileData.Add("name");
             m_lstFileData.Add("tag");
-            m_lstFileData.Add((int)0);
-            m_lstFileData.Add((int)0);
-            m_lstFileData.Add((int)0);
-            m_lstFileData.Add((int)0);
-            m_lstFileData.Add((int)0);
-            m_lstFileData.Add((int)0);
+            m_lstFileData.Add(0);
+            m_lstFileData.Add(0);
+            m_lstFileData.Add(0);
+            m_lstFileData.Add(0);
+            m_lstFileData.Add(0);
+            m_lstFileData.Add(0);
         }
 
         return true;

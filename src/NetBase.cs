@@ -5,8 +5,8 @@ public class COMM
 	/// <summary>
 	/// Buffer lengths are in characters. The byte size on the wire is twice these values.
 	/// </summary>
-	public const int	BM_BUFLEN_UUID				=		(int)(0x00000080);
-	public const int	BM_BUFLEN_NICKNAME			=		(int)(0x00000020);
+	public const int	BM_BUFLEN_UUID				=		0x00000080;
+	public const int	BM_BUFLEN_NICKNAME			=		0x00000020;
 };
 
 /// <summary>

@@ -16,35 +16,35 @@ public class NetComment : UnityEngine.MonoBehaviour
 		Andriod_SM					=   3,
 	}				
 
-	public const int FALSE											=		(int)(0x00000000);
+	public const int FALSE											=		0x00000000;
 	/// <summary>
 	/// These are flag values used by the protocol. TRUE is 0x100, not 1.
 	/// </summary>
-	public const int TRUE											=		(int)(0x00000100);
+	public const int TRUE											=		0x00000100;
 	/// <summary>
 	/// 0x14 = 20 entries, matching the rank list size.
 	/// </summary>
-	public const int MAX_USER_LIST									=		(int)(0x00000014);
+	public const int MAX_USER_LIST									=		0x00000014;
 
-	public const ushort LOGIN_SERVER_BASE_MSG_ID				    =       (ushort)(0x00001000);			//MSGID_LOGINSERVER_BASE
-	public const ushort LOGIN_USER_QUERY_GAME_SERVER_POS		    =		(ushort)(0x00001001);			//MSGID_LOGINSERVER_USER_QUERY_GAMESERVERPOS
-	public const ushort GAME_SERVER_BASE_MSG_ID						=		(ushort)(0x00002000);			//MSGID_GAMESERVER_BASE
-	public const ushort GAME_HEART_BEAT                             =       (ushort)(0x00002001);			//MSGID_GAMESERVER_HEARTBEAT
-	public const ushort GAME_USER_LOGIN		                        =       (ushort)(0x00002011);			//MSGID_GAMESERVER_USER_LOGIN
-	public const ushort GAME_CHANGE_USER_INFO                       =       (ushort)(0x00002012);			//MSGID_GAMESERVER_CHANGE_USER_INFO
-	public const ushort GAME_USER_CHECK_IN                          =       (ushort)(0x00002021);			//MSGID_GAMESERVER_USER_CHECK_IN
-	public const ushort GAME_QUERY_USER_THIS_WEEK_RANK              =       (ushort)(0x00002031);			//MSGID_GAMESERVER_QUERY_USER_THIS_WEEK_RANK
-	public const ushort GAME_QUERY_THIS_WEEK_RANK_LIST              =       (ushort)(0x00002032);			//MSGID_GAMESERVER_QUERY_THIS_WEEK_RANK_LIST
-	public const ushort GAME_QUERY_USER_LAST_WEEK_RANK              =       (ushort)(0x00002033);			//MSGID_GAMESERVER_QUERY_USER_LAST_WEEK_RANK
-	public const ushort GAME_QUERY_LAST_WEEK_TOP_RANK_LIST          =       (ushort)(0x00002034);			//MSGID_GAMESERVER_QUERY_LAST_WEEK_TOP_RANK_LIST
-	public const ushort GAME_QUERY_USER_CHALLENGE_PROFIT            =       (ushort)(0x00002041);			//MSGID_GAMESERVER_ACQUIRE_CHALLENGE_PROFIT
-	public const ushort GAME_CHALLENGE                              =       (ushort)(0x00002042);			//MSGID_GAMESERVER_LAUNCH_CHALLENGE
-	public const ushort GAME_CHALLENGE_RESULT                       =       (ushort)(0x00002043);			//MSGID_GAMESERVER_RETURN_CHALLENGE_RESULT
-	public const ushort GAME_ACCEPT_CHALLENGE                       =       (ushort)(0x00002044);			//MSGID_GAMESERVER_ACCEPT_CHALLENGE
-	public const ushort GAME_ACCEPT_CHALLENGE_RESULT                =       (ushort)(0x00002045);			//MSGID_GAMESERVER_ACCEPT_CHALLENGE_RESULT
+	public const ushort LOGIN_SERVER_BASE_MSG_ID				    =       0x00001000;			//MSGID_LOGINSERVER_BASE
+	public const ushort LOGIN_USER_QUERY_GAME_SERVER_POS		    =		0x00001001;			//MSGID_LOGINSERVER_USER_QUERY_GAMESERVERPOS
+	public const ushort GAME_SERVER_BASE_MSG_ID						=		0x00002000;			//MSGID_GAMESERVER_BASE
+	public const ushort GAME_HEART_BEAT                             =       0x00002001;			//MSGID_GAMESERVER_HEARTBEAT
+	public const ushort GAME_USER_LOGIN		                        =       0x00002011;			//MSGID_GAMESERVER_USER_LOGIN
+	public const ushort GAME_CHANGE_USER_INFO                       =       0x00002012;			//MSGID_GAMESERVER_CHANGE_USER_INFO
+	public const ushort GAME_USER_CHECK_IN                          =       0x00002021;			//MSGID_GAMESERVER_USER_CHECK_IN
+	public const ushort GAME_QUERY_USER_THIS_WEEK_RANK              =       0x00002031;			//MSGID_GAMESERVER_QUERY_USER_THIS_WEEK_RANK
+	public const ushort GAME_QUERY_THIS_WEEK_RANK_LIST              =       0x00002032;			//MSGID_GAMESERVER_QUERY_THIS_WEEK_RANK_LIST
+	public const ushort GAME_QUERY_USER_LAST_WEEK_RANK              =       0x00002033;			//MSGID_GAMESERVER_QUERY_USER_LAST_WEEK_RANK
+	public const ushort GAME_QUERY_LAST_WEEK_TOP_RANK_LIST          =       0x00002034;			//MSGID_GAMESERVER_QUERY_LAST_WEEK_TOP_RANK_LIST
+	public const ushort GAME_QUERY_USER_CHALLENGE_PROFIT            =       0x00002041;			//MSGID_GAMESERVER_ACQUIRE_CHALLENGE_PROFIT
+	public const ushort GAME_CHALLENGE                              =       0x00002042;			//MSGID_GAMESERVER_LAUNCH_CHALLENGE
+	public const ushort GAME_CHALLENGE_RESULT                       =       0x00002043;			//MSGID_GAMESERVER_RETURN_CHALLENGE_RESULT
+	public const ushort GAME_ACCEPT_CHALLENGE                       =       0x00002044;			//MSGID_GAMESERVER_ACCEPT_CHALLENGE
+	public const ushort GAME_ACCEPT_CHALLENGE_RESULT                =       0x00002045;			//MSGID_GAMESERVER_ACCEPT_CHALLENGE_RESULT
 
-	public const ushort GAME_BILL_SERVER_BASE_MSG_ID				=		(ushort)(0x00003000);			//MSGID_BILLSERVER_BASE
-	public const ushort GAME_ACCEPT_RECHARGE_RESULT                 =       (ushort)(0x00003001);			//MSGID_BILLSERVER_ACCEPT_RECHARGE_RESULT
+	public const ushort GAME_BILL_SERVER_BASE_MSG_ID				=		0x00003000;			//MSGID_BILLSERVER_BASE
+	public const ushort GAME_ACCEPT_RECHARGE_RESULT                 =       0x00003001;			//MSGID_BILLSERVER_ACCEPT_RECHARGE_RESULT
 
 	private static System.IO.MemoryStream		m_Output;
 	private static System.IO.MemoryStream		m_Input;

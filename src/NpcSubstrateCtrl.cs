@@ -128,7 +128,7 @@ public class NpcSubstrateCtrl : MonoBehaviour {
 		// Fire spreads to the two neighbouring slots, wrapping around. Slot 9 hits 0 and 8, and
 		// slot 0 hits 1 and 9.
 		int nIndex = tagData.nData + 1;
-		if( nIndex >= (int)MAX_NPC_POSITION )
+		if( nIndex >= MAX_NPC_POSITION )
 		{
 			nIndex = 0;
 		}

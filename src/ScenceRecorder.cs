@@ -152,7 +152,7 @@ public class ScenceRecorder : BaseDataFile
     {
         // The type is used as an index into the template array, so every saved type needs a
         // template at that index.
-        Coin clsGameObject = (Coin)Instantiate(m_lstCoinItemTemplate[(int)eItemType], pos, Quaternion.Euler(rotation));        
+        Coin clsGameObject = (Coin)Instantiate(m_lstCoinItemTemplate[eItemType], pos, Quaternion.Euler(rotation));        
         // Only types 1 to 27 get an award texture, read from m_AwardTexture at the same index.
         if (eItemType >= 1 && eItemType <= 27)
         {

@@ -26,7 +26,7 @@ public class ShowFPS : MonoBehaviour
 		accum += Time.timeScale/Time.deltaTime;
 		frames++;
 		// Averages over about 0.5 s, so the label updates at most twice a second.
-		if ((float)timeLeft <= 0)
+		if (timeLeft <= 0)
 		{
 			fps = (accum/(float)frames).ToString("f2");
 			timeLeft = updateInterval;

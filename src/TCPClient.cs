@@ -1133,7 +1133,7 @@ public class TCPClient : MonoBehaviour
         // read shifts every later field.
         switch (s_Header.wType)
         {     
-            case (int)NetComment.LOGIN_USER_QUERY_GAME_SERVER_POS:
+            case NetComment.LOGIN_USER_QUERY_GAME_SERVER_POS:
                 // The login server reply is port, then a 32-char IP, then 128 opaque bytes. The
                 // bytes are kept in g_GameServerData and echoed back unchanged by SEND_GAME_LOGIN.
                 g_GameServerData.nPort = br.ReadInt32();
@@ -1149,7 +1149,7 @@ public class TCPClient : MonoBehaviour
                 ReadyConnectGameSever();
                 break;
           
-            case (int)NetComment.GAME_HEART_BEAT:
+            case NetComment.GAME_HEART_BEAT:
                 {
                     tagReqHeartBeat pCMD = new tagReqHeartBeat(true);
                     pCMD.llTick = br.ReadInt64();
@@ -1157,7 +1157,7 @@ public class TCPClient : MonoBehaviour
                     m_clsNetReciver.RCV_GAME_HEART_BEAT(pCMD);
                 }
                 break;
-            case (int)NetComment.GAME_USER_LOGIN:
+            case NetComment.GAME_USER_LOGIN:
                 {
                     tagAckUserLogin pCMD = new tagAckUserLogin(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1194,7 +1194,7 @@ public class TCPClient : MonoBehaviour
                 }
                
                 break;
-            case (int)NetComment.GAME_CHANGE_USER_INFO:
+            case NetComment.GAME_CHANGE_USER_INFO:
                 {
                     tagAckChangeUserInfo pCMD = new tagAckChangeUserInfo(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1203,7 +1203,7 @@ public class TCPClient : MonoBehaviour
                 }
                
                 break;
-            case (int)NetComment.GAME_USER_CHECK_IN:
+            case NetComment.GAME_USER_CHECK_IN:
                 {
                     tagAckUserCheckIn pCMD = new tagAckUserCheckIn(true);                  
 					pCMD.nResult = br.ReadInt32();
@@ -1215,7 +1215,7 @@ public class TCPClient : MonoBehaviour
 
                 }
                 break;
-            case (int)NetComment.GAME_QUERY_USER_THIS_WEEK_RANK:
+            case NetComment.GAME_QUERY_USER_THIS_WEEK_RANK:
                 {
                     tagAckQueryUserThisWeekRank pCMD = new tagAckQueryUserThisWeekRank(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1227,7 +1227,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST:
+            case NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST:
                 {
                     tagAckQueryThisWeekRankList pCMD = new tagAckQueryThisWeekRankList(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1243,7 +1243,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_QUERY_USER_LAST_WEEK_RANK:
+            case NetComment.GAME_QUERY_USER_LAST_WEEK_RANK:
                 {
                     tagAckQueryUserLastWeekRank pCMD = new tagAckQueryUserLastWeekRank(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1253,7 +1253,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST:
+            case NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST:
                 {
                     tagAckQueryLastWeekTopRankList pCMD = new tagAckQueryLastWeekTopRankList(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1267,7 +1267,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_QUERY_USER_CHALLENGE_PROFIT:
+            case NetComment.GAME_QUERY_USER_CHALLENGE_PROFIT:
                 {
                     tagAckQueryUserChallengeProfit pCMD = new tagAckQueryUserChallengeProfit(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1278,7 +1278,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_CHALLENGE:
+            case NetComment.GAME_CHALLENGE:
                 {
                     tagAckChallenge pCMD = new tagAckChallenge(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1288,7 +1288,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_CHALLENGE_RESULT:
+            case NetComment.GAME_CHALLENGE_RESULT:
                 {
                     tagAckChallengeResult pCMD = new tagAckChallengeResult(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1298,7 +1298,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_ACCEPT_CHALLENGE:
+            case NetComment.GAME_ACCEPT_CHALLENGE:
                 {
                     tagAckAcceptChallenge pCMD = new tagAckAcceptChallenge(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1308,7 +1308,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
+            case NetComment.GAME_ACCEPT_CHALLENGE_RESULT:
                 {
                     tagAckAcceptChallengeResult pCMD = new tagAckAcceptChallengeResult(true);
                     pCMD.nResult = br.ReadInt32();
@@ -1319,7 +1319,7 @@ public class TCPClient : MonoBehaviour
 					
                 }
                 break;
-            case (int)NetComment.GAME_ACCEPT_RECHARGE_RESULT:
+            case NetComment.GAME_ACCEPT_RECHARGE_RESULT:
                 {
                     tagAckRechargeResult pCMD = new tagAckRechargeResult(true);
                     pCMD.nResult = br.ReadInt32();
