@@ -90,7 +90,7 @@ public class AchievementBoardDlg : BaseMenu
     {
         // Index 11 in the achievement data is the counter bumped on every share; it is increased
         // before the share menu opens, whether or not the share completes.
-        AchievementDataFile.GetData()[11].nCurCount++;
+        AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.Share10Times].nCurCount++;
         Show(false);
         m_clsShareTalent.ShowShareMenu(m_nCurIndex);
 	}

@@ -63,9 +63,8 @@ public class AchvListManager : BaseMenu
 			int	nAchievementIndex1 = 0; //开始查找的下标
 			for (int j = 0; j < nAchvCount; ++j)
 			{
-				// 24 is the size of the achievement table that is scanned. With matches at 3 and
-				// 7, slots 0 and 1 get 3 and 7 and every later slot is blanked.
-				if (nAchievementIndex1 < 24)
+				// With matches at 3 and 7, slots 0 and 1 get 3 and 7 and every later slot is blanked.
+				if (nAchievementIndex1 < AchievementDataFile.MAX_ACHIEVEMENT_COUNT)
 				{
 					//如果没有达到成就管理的未尾，
 					if (FindAchievement(nAchievementIndex1, AchievementDataFile.AchievementState.Finished, out nCurFindIndex))
@@ -99,7 +98,7 @@ public class AchvListManager : BaseMenu
 			int	nAchievementIndex2 = 0; //开始查找的下标
 			for (int j = 0; j < nAchvCount; ++j)
 			{
-				if (nAchievementIndex2 < 24)
+				if (nAchievementIndex2 < AchievementDataFile.MAX_ACHIEVEMENT_COUNT)
 				{
 					//如果没有达到成就管理的未尾，
 					if (FindAchievement(nAchievementIndex2, AchievementDataFile.AchievementState.Unfinished, out nCurFindIndex))
@@ -140,12 +139,12 @@ public class AchvListManager : BaseMenu
 		nAchievementIndex = -1;
 		
 		//如果开始下标超过表尾，则查找失败
-		if (nBegin >= 24)
+		if (nBegin >= AchievementDataFile.MAX_ACHIEVEMENT_COUNT)
 		{
 			return false;
 		}
 		
-		for (int i = nBegin; i < 24; ++i)
+		for (int i = nBegin; i < AchievementDataFile.MAX_ACHIEVEMENT_COUNT; ++i)
 		{
 			if (AchievementDataFile.GetData()[i].eState == eType)
 			{

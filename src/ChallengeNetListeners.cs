@@ -49,7 +49,7 @@ public class ChallengeNetListeners : NetReciverBase
 		}
 		}
 		// clear net type
-		m_nNetType = -1;
+		m_nNetType = NO_MESSAGE;
 	}
 	
 	public override void RCV_GAME_CHALLENGE_RESULT(tagAckChallengeResult nNetData)

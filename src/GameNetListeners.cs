@@ -132,7 +132,7 @@ public class GameNetListeners : NetReciverBase
 		}
 		
 		// clear net type
-		m_nNetType = -1;
+		m_nNetType = NO_MESSAGE;
 		
 		// The connection state is handled apart from message types. A time-out does nothing, and a
 		// disconnect is passed to the sign-in and challenge panels.

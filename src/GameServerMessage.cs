@@ -216,20 +216,20 @@ public struct tagAckQueryThisWeekRankList
 	public BMHEADER				header;
 	public int					nResult;
 	
-	[MarshalAs(UnmanagedType.ByValArray, SizeConst=20)]
+	[MarshalAs(UnmanagedType.ByValArray, SizeConst=NetComment.MAX_USER_LIST)]
 	public tagThisWeekRankData[]	RankList;
 	
     public tagAckQueryThisWeekRankList(bool bInit)
     {
 		int                        nLength = 0;
-        RankList = new tagThisWeekRankData[20];
-		for (int i = 0; i < 20; ++i)
+        RankList = new tagThisWeekRankData[NetComment.MAX_USER_LIST];
+		for (int i = 0; i < NetComment.MAX_USER_LIST; ++i)
         {
 			RankList[i]            = new tagThisWeekRankData(true, out nLength);
         }
 
 		// Total length = 8 + 4 + 96 × 20 = 1932 bytes.
-		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)+ nLength*20 ),
+		header                     = new BMHEADER( (ushort)(BMHEADER.SizeOf() + sizeof(int)+ nLength*NetComment.MAX_USER_LIST ),
 		                                           NetComment.GAME_QUERY_THIS_WEEK_RANK_LIST );
 		nResult                    = 0x00000000;
 	}

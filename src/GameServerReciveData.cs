@@ -38,14 +38,14 @@ public struct tagAckQueryLastWeekTopRankList
     public tagAckQueryLastWeekTopRankList(bool bInit)
     {
         int cb_size_of_data = 0;
-        RankList = new tagLastWeekRankData[20];
+        RankList = new tagLastWeekRankData[NetComment.MAX_USER_LIST];
 
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < NetComment.MAX_USER_LIST; i++)
         {
             RankList[i] = new tagLastWeekRankData(true,out cb_size_of_data);
         }
 
-        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + (cb_size_of_data * 20)), NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST);
+        header = new BMHEADER((UInt16)(BMHEADER.SizeOf() + 4 + (cb_size_of_data * NetComment.MAX_USER_LIST)), NetComment.GAME_QUERY_LAST_WEEK_TOP_RANK_LIST);
         nResult = 0;
     }
 }

@@ -314,7 +314,7 @@ public class GlobalClass : MonoBehaviour
 		SaveAllFiles();
 		m_nScenceName = nScenceName;
 		// load loading
-		Application.LoadLevel(4);
+		Application.LoadLevel((int)ScenceName.Loading);
 	}
 
 	/// <summary>
@@ -418,7 +418,7 @@ public class GlobalClass : MonoBehaviour
 			// The post-increment compares the count before this hit, so the conversion board opens
 			// only from the third time a spend drops coins from 1-9 to zero or below; the first
 			// two only count.
-			if( AchievementDataFile.GetData()[0].nCurCount ++ > 1 )
+			if( AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.CoinZero].nCurCount ++ > 1 )
 			{
 				m_clsConversionBoard.OnCoinIsZero();
 			}
@@ -444,7 +444,7 @@ public class GlobalClass : MonoBehaviour
 			if( PlayerData.AddExperience( nExp ) )
 			{
 				// Achievement slot 9 mirrors the current level after each level-up.
-				AchievementDataFile.GetData()[9].nCurCount
+				AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.PlayerLevelTo30].nCurCount
 				 = PlayerData.g_tagPlayerData.nCurLevel;
 
 				g_bIsUpgrad = true;

@@ -352,7 +352,7 @@ public class GlobalStatistics : MonoBehaviour {
             GUILayout.Button("当前等级："+PlayerData.g_tagPlayerData.nCurLevel);    //当前等级
             GUILayout.Button("当前等级起始经验："+PlayerData.g_tagPlayerData.nCurLevelBaseExperience);  //当前等级起始经验
             GUILayout.Button("升级所需经验比率："+(int)(PlayerData.g_tagPlayerData.fLevePercent*100)+"%");   //升级经验比率
-			GUILayout.Button("最大等级："+30);   //最大等级
+			GUILayout.Button("最大等级："+PlayerData.MAX_LEVEL);   //最大等级
 			GUILayout.EndArea();
 
 			//显示道具奖励统计

@@ -40,7 +40,7 @@ public class LuckRounderMachine : MonoBehaviour
     /// <summary>
     /// Holds grid spawn positions in rows along -z and columns along +x from m_FirstBorinPoint.
     /// </summary>
-    private Vector3[,] m_lstCoinBorinPoints = new Vector3[6, 6];
+    private Vector3[,] m_lstCoinBorinPoints = new Vector3[MaxZ, MaxZ];
     private LuckRounderAnimState m_eLuckRounderAnimState = LuckRounderAnimState.Normal;
 
     private int m_nLuckCount;

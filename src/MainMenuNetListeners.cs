@@ -35,7 +35,7 @@ public class MainMenuNetListeners : NetReciverBase
                 break;
         }
 
-        m_nNetType = -1;
+        m_nNetType = NO_MESSAGE;
 	}
 
 	void OnGUI ()

@@ -64,8 +64,8 @@ public class MyMath : MonoBehaviour
 		m_tagAnglePercentage[8] = new AnglePercentage_T( 0,  150,	810);
 		m_tagAnglePercentage[9] = new AnglePercentage_T( 0,  120,	838);
 		m_tagAnglePercentage[10] = new AnglePercentage_T(0,  90,	988);
-		m_tagAnglePercentage[MushRoomPercentageLuckRound] = new AnglePercentage_T(0, 60, 996);
-		m_tagAnglePercentage[12] = new AnglePercentage_T(0, m_fDeltaUnit, 1000);
+		m_tagAnglePercentage[11] = new AnglePercentage_T(0, 60, 996);
+		m_tagAnglePercentage[ItemPercentageLuckRound] = new AnglePercentage_T(0, m_fDeltaUnit, 1000);
 		
 		
 		m_tagChallengAnglePercentage[0] = new AnglePercentage_T(-1, -1,	-1);
@@ -81,8 +81,8 @@ public class MyMath : MonoBehaviour
 		// Slots 11 and 12 repeat the threshold 1000 of slot 10. A slot equal to the one before it
 		// covers no draws, so slot 10 takes 851..999.
 		m_tagChallengAnglePercentage[10] = new AnglePercentage_T(0,  90,	1000);
-		m_tagChallengAnglePercentage[MushRoomPercentageLuckRound] = new AnglePercentage_T(0, 60, 1000);
-		m_tagChallengAnglePercentage[12] = new AnglePercentage_T(0, m_fDeltaUnit, 1000);
+		m_tagChallengAnglePercentage[11] = new AnglePercentage_T(0, 60, 1000);
+		m_tagChallengAnglePercentage[ChallengPercentageLuckRound] = new AnglePercentage_T(0, m_fDeltaUnit, 1000);
 		
 		m_tagMushRoomPercentage[0] = new AnglePercentage_T(	-1,  -1, 	-1);
 		// Draws run from 0 to 99. Slot 11 covers 93..99.
@@ -107,7 +107,7 @@ public class MyMath : MonoBehaviour
 		m_tagEventPercentage[3] = new EventPercentage_T( 2, 60);
 		m_tagEventPercentage[4] = new EventPercentage_T( 3, 80);
 		m_tagEventPercentage[5] = new EventPercentage_T( 4, 90);
-		m_tagEventPercentage[6] = new EventPercentage_T( 5, 100);
+		m_tagEventPercentage[RandomEventMaxCount] = new EventPercentage_T( 5, 100);
 		
 	}
 	

@@ -58,7 +58,7 @@ public class OpenFire : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Out-of-range indices are clamped rather than rejected; 9 is MAX_BULLET_TYPE - 1. Repeated
+	/// Out-of-range indices are clamped rather than rejected. Repeated
 	/// presses of key 0 stop at 9.
 	/// </summary>
 	public void SetActiveBullet(int nIndex)
@@ -72,7 +72,7 @@ public class OpenFire : MonoBehaviour
 		else if (nIndex >= MAX_BULLET_TYPE)
 		{
 			//边界 MAX_BULLET_TYPE - 1
-			m_NActiveBullet = 9;
+			m_NActiveBullet = MAX_BULLET_TYPE - 1;
 		}
 		else
 		{

@@ -153,8 +153,8 @@ public class ScenceRecorder : BaseDataFile
         // The type is used as an index into the template array, so every saved type needs a
         // template at that index.
         Coin clsGameObject = (Coin)Instantiate(m_lstCoinItemTemplate[eItemType], pos, Quaternion.Euler(rotation));        
-        // Only types 1 to 27 get an award texture, read from m_AwardTexture at the same index.
-        if (eItemType >= 1 && eItemType <= 27)
+        // Only the award items, Jewel_Green to Cactus_Red, get an award texture, read from m_AwardTexture at the same index.
+        if (eItemType >= (int)Coin.ItemType.Jewel_Green && eItemType <= (int)Coin.ItemType.Cactus_Red)
         {
             clsGameObject.SetMainTexture(m_AwardTexture[eItemType]);
         }

@@ -87,7 +87,7 @@ public class ShopBuyCoinDialog : IntensifyDialog {
 		{
 			m_clsAppleShopAPI.Buy(m_strAppleShopItemName, this,m_nBuyPrice);
 		}
-		else if( (int)ShopManager.s_ActiveType >= 1 &&
+		else if( (int)ShopManager.s_ActiveType >= (int)ShopManager.PlatformType.Andriod_MM &&
 				(int)ShopManager.s_ActiveType <= (int)ShopManager.PlatformType.Andriod_Google )
 		{
 			m_clsAndriodShopAPI.Buy(m_strAppleShopItemName, m_nBuyPrice, this);

@@ -121,7 +121,7 @@ public class SignInPanle : BaseMenu
         m_nNetxtAwardCoins = -1;
         // Stops at row 4 because row i+1 is read; 31 or more is handled after the loop by the last
         // row.
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < MAX_LEVEL - 1; i++)
         {
             if (nTotalSignInCount >= s_AwardList[i, 0] && nTotalSignInCount < s_AwardList[i + 1, 0])
             {
@@ -129,9 +129,9 @@ public class SignInPanle : BaseMenu
                 break;
             }
         }
-        if (m_nNetxtAwardCoins < 0 && nTotalSignInCount >= s_AwardList[5, 0])
+        if (m_nNetxtAwardCoins < 0 && nTotalSignInCount >= s_AwardList[MAX_LEVEL - 1, 0])
         {
-            m_nNetxtAwardCoins = s_AwardList[5, 1];
+            m_nNetxtAwardCoins = s_AwardList[MAX_LEVEL - 1, 1];
         }
 
 
@@ -180,7 +180,7 @@ public class SignInPanle : BaseMenu
         // not reopen it.
         if (m_bReadyShow)
         {
-            if (nResult == 1)
+            if (nResult == (int)NET_HERBCODE.HCODE_USER_LOGIN_SUCC)
             {
                 NGUITools.SetActive(gameObject, true);
                 UpdateDate();

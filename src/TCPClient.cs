@@ -934,7 +934,7 @@ public class TCPClient : MonoBehaviour
         {
             tagReqRechargeResult pCMD = new tagReqRechargeResult();
             pCMD.nMessageID = 100;
-            pCMD.nPlatformID = 1;
+            pCMD.nPlatformID = (int)NetComment.PlatformID.IOS;
             pCMD.nGameid = 101;
             // The amount is sent in hundredths. For example, 6 becomes 600.
             pCMD.nMoney = nMoney * 100;
@@ -1161,7 +1161,7 @@ public class TCPClient : MonoBehaviour
                 {
                     tagAckUserLogin pCMD = new tagAckUserLogin(true);
                     pCMD.nResult = br.ReadInt32();
-                    pCMD.szNickname = NetComment.ReadChars(br, 64);
+                    pCMD.szNickname = NetComment.ReadChars(br, COMM.BM_BUFLEN_NICKNAME * 2);
                     pCMD.nUserID = br.ReadInt32();
                     pCMD.nLevel = br.ReadInt32();
                     
@@ -1233,7 +1233,7 @@ public class TCPClient : MonoBehaviour
                     pCMD.nResult = br.ReadInt32();
                     // Rank lists always carry exactly 20 entries. Fewer bytes from the server
                     // would make the reader throw.
-                    for (int i = 0; i < 20; ++i)
+                    for (int i = 0; i < NetComment.MAX_USER_LIST; ++i)
                     {
                         pCMD.RankList[i] = NetComment.ReadThisWeekRankInfo(br);
                     }
@@ -1257,7 +1257,7 @@ public class TCPClient : MonoBehaviour
                 {
                     tagAckQueryLastWeekTopRankList pCMD = new tagAckQueryLastWeekTopRankList(true);
                     pCMD.nResult = br.ReadInt32();
-                    for (int i = 0; i < 20; ++i)
+                    for (int i = 0; i < NetComment.MAX_USER_LIST; ++i)
                     {
                         pCMD.RankList[i] = NetComment.ReadLastWeekRankInfo(br);
                     }

@@ -226,11 +226,11 @@ public class UIAnimation : MonoBehaviour
                         gameObject.transform.position = new Vector3(transform.position.x -  m_fMoveSpeed *  Time.deltaTime,
                             transform.position.y, transform.position.z);
 
-					  // LeftIn exits left and stops at -700, RightIn exits right and stops at
+					  // LeftIn exits left and stops at -MOVE_MAX_X, RightIn exits right and stops at
 					  // MOVE_MAX_X. At 2000 units per second that takes about 0.35 s from centre.
-					  if (transform.position.x < -700) {		
+					  if (transform.position.x < -MOVE_MAX_X) {		
 								
-							gameObject.transform.position = new Vector3( -700, transform.position.y, transform.position.z );
+							gameObject.transform.position = new Vector3( -MOVE_MAX_X, transform.position.y, transform.position.z );
 							
                             SetCurState(AnimState.SLEEP);
 							

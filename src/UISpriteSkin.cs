@@ -108,11 +108,11 @@ public class UISpriteSkin : BaseMenu
                 // any rightward one a right swipe.
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
-                    if (Input.GetTouch(0).deltaPosition.x < -0.000000000000000000000000000000000000000000001f)
+                    if (Input.GetTouch(0).deltaPosition.x < -float.Epsilon)
                     {
                         m_touchDir = Dir.Left;
                     }
-                    else if (Input.GetTouch(0).deltaPosition.x > 0.000000000000000000000000000000000000000000001f)
+                    else if (Input.GetTouch(0).deltaPosition.x > float.Epsilon)
                     {
                         m_touchDir = Dir.Right;
                     }

@@ -65,9 +65,9 @@ public class UserInfoData : BaseMenu {
     {
         switch (nResult)
         {
-            // 1 means login succeeded and refreshes the fields; -1 to -4 show the matching
+            // A login success refreshes the fields; -1 to -4 show the matching
             // localized text.
-            case 1:
+            case (int)NET_HERBCODE.HCODE_USER_LOGIN_SUCC:
                 Debug.Log("登录成功！");
                 fillContent();
                 break;
