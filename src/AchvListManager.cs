@@ -134,7 +134,7 @@ public class AchvListManager : BaseMenu
 	/// <summary>
 	/// 寻找满足条件的成就
 	/// </summary>
-	public bool FindAchievement(int nBegin, AchievementDataFile.AchievementState eType,out int nAchievementIndex)
+	public bool FindAchievement(int nBegin, AchievementDataFile.AchievementState eState,out int nAchievementIndex)
 	{
 		nAchievementIndex = -1;
 		
@@ -146,7 +146,7 @@ public class AchvListManager : BaseMenu
 		
 		for (int i = nBegin; i < AchievementDataFile.MAX_ACHIEVEMENT_COUNT; ++i)
 		{
-			if (AchievementDataFile.GetData()[i].eState == eType)
+			if (AchievementDataFile.GetData()[i].eState == eState)
 			{
 				//更新找到的下标
 				nAchievementIndex = i;

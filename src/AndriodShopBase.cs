@@ -100,10 +100,10 @@ public class AndriodShopBase : MonoBehaviour {
     {
     }
 
-    void SendBuyResultToBillSever(string nBillCode)
+    void SendBuyResultToBillSever(string strBillCode)
     {
         m_bBuySuccesed = true;
-        m_strBillNumber = nBillCode;
+        m_strBillNumber = strBillCode;
         TCPClient.NET_AUTO_LOGIN_BILL_SEVER();
     }
 

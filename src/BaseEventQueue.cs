@@ -34,8 +34,8 @@ public class BaseEventQueue : BaseMenu
     {
         m_UIRoot.Show( false );
         m_clsGameEventBoard = (GameObject.Find( "UI Root (2D)/UIRoot/UIPanel/EventBoard" )).GetComponent<GameEventBoard>();
-        Transform m_RandomEvent = (GameObject.Find( "CollisionModles/RandomEvent" )).GetComponent<Transform>();
-        m_lstBaseControlerManager = m_RandomEvent.GetComponentsInChildren<BaseControlerManager> ( );
+        Transform clsRandomEventRoot = (GameObject.Find( "CollisionModles/RandomEvent" )).GetComponent<Transform>();
+        m_lstBaseControlerManager = clsRandomEventRoot.GetComponentsInChildren<BaseControlerManager> ( );
     }
 	
 	// Update is called once per frame

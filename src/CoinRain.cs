@@ -13,13 +13,13 @@ public class CoinRain : MonoBehaviour
     private float m_fDeltaTime;
     private GameObject m_objItemsRoot;
 
-    private AudioSource n_clsCoinRainSound;
+    private AudioSource m_clsCoinRainSound;
 
     void Start () 
     {
         m_objItemsRoot = GameObject.Find("ItemsRoot");
-        n_clsCoinRainSound = GameObject.Find("3DSound/Machine/CoinRain").GetComponent<AudioSource>();
-        GlobalClass.UpdateSoundVolume(n_clsCoinRainSound);
+        m_clsCoinRainSound = GameObject.Find("3DSound/Machine/CoinRain").GetComponent<AudioSource>();
+        GlobalClass.UpdateSoundVolume(m_clsCoinRainSound);
     }
 	
 	void Update () 
@@ -34,16 +34,16 @@ public class CoinRain : MonoBehaviour
                     // Coins in a row are spaced 0.3 units apart along x, so a full row spans 1.5
                     // units.
                     Vector3 vPointSecond = new Vector3(gameObject.transform.position.x + 0.3f * nIndex, gameObject.transform.position.y, gameObject.transform.position.z);
-                    Coin clsRigidbody = (Coin)Instantiate(m_objCoin, vPointSecond, gameObject.transform.rotation);
-                    clsRigidbody.transform.parent = m_objItemsRoot.transform;
-                    clsRigidbody.transform.Rotate(Vector3.left, 90);
+                    Coin clsCoin = (Coin)Instantiate(m_objCoin, vPointSecond, gameObject.transform.rotation);
+                    clsCoin.transform.parent = m_objItemsRoot.transform;
+                    clsCoin.transform.Rotate(Vector3.left, 90);
 
                     m_nCurCoinNumber --;
                     if (m_nCurCoinNumber <= 0)
                     {
                         // The rain sound stops as soon as the last queued coin is spawned, even in
                         // the middle of a row.
-                        n_clsCoinRainSound.Stop();
+                        m_clsCoinRainSound.Stop();
                         break;
                     }
                 }
@@ -57,9 +57,9 @@ public class CoinRain : MonoBehaviour
         m_nCurCoinNumber += nCoinCount;
         // Each call restarts the interval, so the first row of a new batch appears 0.1 s later.
         m_fDeltaTime = MAX_DELTA_TIME;
-        if (!n_clsCoinRainSound.isPlaying)
+        if (!m_clsCoinRainSound.isPlaying)
         {
-            n_clsCoinRainSound.Play();
+            m_clsCoinRainSound.Play();
         }
     }
 }

@@ -187,14 +187,14 @@ public class EmergencyEventControler : BaseMenu
     /// </summary>
     private bool InitDetailDialogInfo(NPC_ICON_TYPE eType)
     {
-        int nIndex = GetDataByIndex(eType);
+        int nIndex = GetIndexByType(eType);
         
         if (nIndex >= 0)
         {
             // The UK layout puts the time after the name ("... in 60 seconds"). Other languages
             // put the number first and rely on m_strMissionText for the wording. [FFFF00]...[-] is
             // NGUI markup that shows the name in yellow.
-            if (Lgg.ui_uffix=="UK_")
+            if (Lgg.ui_prefix=="UK_")
             {
                 m_clsEmergencyDialog.SetInformation(string.Empty + m_strMissionText + "[FFFF00]" + m_lstEventDetailInfo[nIndex].strNPCPuppetName + "[-]" + " in " + m_lstEventDetailInfo[nIndex].nMaxLimiteTime + " seconds",
                     m_strAwardText1 + m_lstEventDetailInfo[nIndex].nAwardCoin + m_strAwardText2);
@@ -211,10 +211,10 @@ public class EmergencyEventControler : BaseMenu
     }
 
     /// <summary>
-    /// Despite the name, this maps a type to its row index. It returns -1 when no row matches, and
+    /// Maps a type to its row index. It returns -1 when no row matches, and
     /// callers that index the table with the result must handle that case.
     /// </summary>
-    public static int GetDataByIndex(NPC_ICON_TYPE eType)
+    public static int GetIndexByType(NPC_ICON_TYPE eType)
     {
         for (int i = 0; i < m_lstEventDetailInfo.Length; ++i)
         {

@@ -48,7 +48,7 @@ public class GameEventBoard : MonoBehaviour {
         m_aniDetails.SetAnimationNameCount(1);
         // The language prefix goes after the folder, so every localized variant has to sit inside
         // the Emergency folder.
-        m_aniDetails.SetAnimationName(0, "Emergency/" + Lgg.ui_uffix + "UI_JinjiShijian");
+        m_aniDetails.SetAnimationName(0, "Emergency/" + Lgg.ui_prefix + "UI_JinjiShijian");
         m_aniDetailsText.spriteName = "Lihua/lihua0000";
         m_aniBoard.PlayAnim();
 
@@ -60,7 +60,7 @@ public class GameEventBoard : MonoBehaviour {
     /// ends; types with no case here still play the board frames with whatever detail animation was
     /// set before.
     /// </summary>
-    public bool EnableItemtEffect(Coin.ItemType m_nType)
+    public bool EnableItemtEffect(Coin.ItemType eType)
     {
         if (m_aniBoard.GetCurState() != UIAnimation.AnimState.SLEEP)
             return false;
@@ -77,10 +77,10 @@ public class GameEventBoard : MonoBehaviour {
         m_aniDetailsText.spriteName = "Lihua/lihua0000";
 
         // Stored before the switch so it is set even for types the switch does not handle.
-        m_eItemType = m_nType;
+        m_eItemType = eType;
 
 
-        switch (m_nType)
+        switch (eType)
         {
             case Coin.ItemType.Jewel_Green:
                 m_aniDetails.SetAnimationName(0, "UI_Liwu_Baoshi_G");
@@ -154,27 +154,27 @@ public class GameEventBoard : MonoBehaviour {
             // the sprite to the new image, since titles differ in size between languages.
             case Coin.ItemType.Lightning_Coin:
                 m_aniDetails.SetAnimationName(0, "UI_Tishi_Shandian");
-                m_aniDetailsText.spriteName = Lgg.ui_uffix + "UI_Tishi_Shandian_Title";
+                m_aniDetailsText.spriteName = Lgg.ui_prefix + "UI_Tishi_Shandian_Title";
                 m_aniDetailsText.MakePixelPerfect();
                 break;
             case Coin.ItemType.Venom_Coin:
                 m_aniDetails.SetAnimationName(0, "UI_Tishi_Duye");
-                m_aniDetailsText.spriteName = Lgg.ui_uffix + "UI_Tishi_Duye_Title";
+                m_aniDetailsText.spriteName = Lgg.ui_prefix + "UI_Tishi_Duye_Title";
                 m_aniDetailsText.MakePixelPerfect();
                 break;
             case Coin.ItemType.Fire_Coin:
                 m_aniDetails.SetAnimationName(0, "UI_Tishi_Huoyan");
-                m_aniDetailsText.spriteName = Lgg.ui_uffix + "UI_Tishi_Huoyan_Title";
+                m_aniDetailsText.spriteName = Lgg.ui_prefix + "UI_Tishi_Huoyan_Title";
                 m_aniDetailsText.MakePixelPerfect();
                 break;
             case Coin.ItemType.Death_Coin:
                 m_aniDetails.SetAnimationName(0, "UI_Tishi_Siwangzhili");
-                m_aniDetailsText.spriteName = Lgg.ui_uffix + "UI_Tishi_Siwangzhili_Title";
+                m_aniDetailsText.spriteName = Lgg.ui_prefix + "UI_Tishi_Siwangzhili_Title";
                 m_aniDetailsText.MakePixelPerfect();
                 break;
             case Coin.ItemType.Double_Coin:
                 m_aniDetails.SetAnimationName(0, "UI_Tishi_Shuangbei");
-                m_aniDetailsText.spriteName = Lgg.ui_uffix + "UI_Tishi_Shuangbei_Title";
+                m_aniDetailsText.spriteName = Lgg.ui_prefix + "UI_Tishi_Shuangbei_Title";
                 m_aniDetailsText.MakePixelPerfect();
                 break;
             case Coin.ItemType.Bonus:
@@ -196,7 +196,7 @@ public class GameEventBoard : MonoBehaviour {
     /// Same busy check as the other banners; the log text on rejection states the opposite of the
     /// condition it follows.
     /// </summary>
-    public bool EnableRandomEvent(RandomEventBase.EventType m_nType)
+    public bool EnableRandomEvent(RandomEventBase.EventType eType)
     {
         if (m_aniBoard.GetCurState() != UIAnimation.AnimState.SLEEP)
         {
@@ -204,7 +204,7 @@ public class GameEventBoard : MonoBehaviour {
             return false;
         }
 
-        Debug.Log("m_aniBoard.GetCurState() == " + m_nType);
+        Debug.Log("m_aniBoard.GetCurState() == " + eType);
         m_aniBoard.SetAnimationNameCount(2);
         m_aniBoard.SetMaxRoundCount(5);
         // Both the board and the details play the same name twice, so each has two slots for the
@@ -214,12 +214,12 @@ public class GameEventBoard : MonoBehaviour {
 
         // Kept until OnMoveOut so that the random event queue is told only after this banner
         // finishes.
-        m_eRandomEventType = m_nType;
+        m_eRandomEventType = eType;
 
         // Localized detail names live under RandomEvent followed by the language prefix, while the
         // backing boards are shared across languages.
-        string strDetailsPath = "RandomEvent/" + Lgg.ui_uffix;
-        switch (m_nType)
+        string strDetailsPath = "RandomEvent/" + Lgg.ui_prefix;
+        switch (eType)
         {
             case RandomEventBase.EventType.Lightning:
                 m_aniBoard.SetAnimationName(0, "RandomEvent/UI_Tishi_DaShandian_Beiban");

@@ -9,7 +9,7 @@ public class GameSettingPanel : BaseMenu
     private AudioSource m_AudioClipSpare;
     private UISwitcher m_BlackSoundSwitcher;
     private UISwitcher m_AudioSoundSwitcher;
-    private UIPanel n_clsPanel;
+    private UIPanel m_clsPanel;
     private UISlider m_clsMusicUISlider;
     private UISlider m_clsSoundUISlider;
     private AudioEffectManager m_clsAudioEffectManager;
@@ -24,7 +24,7 @@ public class GameSettingPanel : BaseMenu
             m_AudioClipSpare = GameObject.Find("UI Root (2D)/Camera/MenuBlackSound").GetComponent<AudioSource>();
         }
 
-        n_clsPanel = this.GetComponent<UIPanel>();
+        m_clsPanel = this.GetComponent<UIPanel>();
         m_clsMusicUISlider = GameObject.Find("S_SettingPanel/BlackSoundSlider").GetComponent<UISlider>();
         m_clsSoundUISlider = GameObject.Find("S_SettingPanel/AudioSlider").GetComponent<UISlider>();
 

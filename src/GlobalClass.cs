@@ -63,7 +63,7 @@ public class GlobalClass : MonoBehaviour
 		Handheld.Vibrate();
 	}
 
-	public static int GetLoadSceneName()
+	public static int GetLoadSceneIndex()
 	{
 		return (int)m_nScenceName;
 	}
@@ -307,7 +307,7 @@ public class GlobalClass : MonoBehaviour
 
 	/// <summary>
 	/// Saves before switching, then always loads the loading scene (index 4), which reads the
-	/// target through GetLoadSceneName.
+	/// target through GetLoadSceneIndex.
 	/// </summary>
 	public static void NextScence( ScenceName nScenceName )
 	{

@@ -461,10 +461,10 @@ public class GlobalStatistics : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Temp is passed by ref so the increment reaches the static struct; without ref only a copy
-	/// would change.
+	/// tagAwardItemData is passed by ref so the increment reaches the static struct; without ref
+	/// only a copy would change.
 	/// </summary>
-	private static void AddAwardItem(Coin.ItemType eAwardType,ref  AwardItemData Temp,bool bIsBornItem)   //累加道具物件时对成就的更新
+	private static void AddAwardItem(Coin.ItemType eAwardType,ref  AwardItemData tagAwardItemData,bool bIsBornItem)   //累加道具物件时对成就的更新
 	{
 		if(bIsBornItem == false)    //当前获得的金币道具
 		{
@@ -528,137 +528,137 @@ public class GlobalStatistics : MonoBehaviour {
 		switch(eAwardType)
 		{
 		case Coin.ItemType.Base_Coin:  //单个金币
-			Temp.nBase_Coin++;
+			tagAwardItemData.nBase_Coin++;
 			break;
 		case Coin.ItemType.Jewel_Green:   //绿宝石
-			Temp.nJewel_Green++;
+			tagAwardItemData.nJewel_Green++;
 			break;
 		case Coin.ItemType.Jewel_Bule:    //蓝宝石
-			Temp.nJewel_Bule++;
+			tagAwardItemData.nJewel_Bule++;
 			break;
 		case Coin.ItemType.Jewel_Red:     //红宝石
-			Temp.nJewel_Red++;
+			tagAwardItemData.nJewel_Red++;
 			break;
 		case Coin.ItemType.Rabbit_Ear_Green:   //绿兔耳
-			Temp.nRabbit_Ear_Green++;
+			tagAwardItemData.nRabbit_Ear_Green++;
 			break;
 		case Coin.ItemType.Rabbit_Ear_Bule:   //蓝兔耳
-			Temp.nRabbit_Ear_Bule++;
+			tagAwardItemData.nRabbit_Ear_Bule++;
 			break;
 		case Coin.ItemType.Rabbit_Ear_Red:     //红兔耳
-			Temp.nRabbit_Ear_Red++;
+			tagAwardItemData.nRabbit_Ear_Red++;
 			break;
 		case Coin.ItemType.Glasses_Green:
-			Temp.nGlasses_Green++;
+			tagAwardItemData.nGlasses_Green++;
 			break;
 		case Coin.ItemType.Glasses_Bule:
-			Temp.nGlasses_Bule++;
+			tagAwardItemData.nGlasses_Bule++;
 			break;
 		case Coin.ItemType.Glasses_Red:
-			Temp.nGlasses_Red++;
+			tagAwardItemData.nGlasses_Red++;
 			break;
 		case Coin.ItemType.Tortoise_Shell_Green:   //白萝卜绿
-			Temp.nTortoise_Shell_Green++;
+			tagAwardItemData.nTortoise_Shell_Green++;
 			break;
 		case Coin.ItemType.Tortoise_Shell_Bule:   //白萝卜蓝
-			Temp.nTortoise_Shell_Bule++;
+			tagAwardItemData.nTortoise_Shell_Bule++;
 			break;
 		case Coin.ItemType.Tortoise_Shell_Red:  //白萝卜红
-			Temp.nTortoise_Shell_Red++;
+			tagAwardItemData.nTortoise_Shell_Red++;
 			break;
 		case Coin.ItemType.Peach_Green:    //桃子绿
-			Temp.nPeach_Green++;
+			tagAwardItemData.nPeach_Green++;
 			break;
 		case Coin.ItemType.Peach_Blue:    //桃子蓝
-			Temp.nPeach_Blue++;
+			tagAwardItemData.nPeach_Blue++;
 			break;
 		case Coin.ItemType.Peach_Red:     //桃子红
-			Temp.nPeach_Red++;
+			tagAwardItemData.nPeach_Red++;
 			break;
 		case Coin.ItemType.Crown_Green:   //皇冠绿
-			Temp.nCrown_Green++;
+			tagAwardItemData.nCrown_Green++;
 			break;
 		case Coin.ItemType.Crown_Blue:    //皇冠蓝
-			Temp.nCrown_Blue++;
+			tagAwardItemData.nCrown_Blue++;
 			break;
 		case Coin.ItemType.Crown_Red:     //皇冠红
-			Temp.nCrown_Red++;
+			tagAwardItemData.nCrown_Red++;
 			break;
 		case Coin.ItemType.Ananas_Green:   //菠萝绿
-			Temp.nAnanas_Green++;
+			tagAwardItemData.nAnanas_Green++;
 			break;
 		case Coin.ItemType.Ananas_Blue:   //菠萝蓝
-			Temp.nAnanas_Blue++;
+			tagAwardItemData.nAnanas_Blue++;
 			break;
 		case Coin.ItemType.Ananas_Red:    //菠萝红
-			Temp.nAnanas_Red++;
+			tagAwardItemData.nAnanas_Red++;
 			break;
 		case Coin.ItemType.Jasmine_Green:   //茉莉绿
-			Temp.nJasmine_Green++;
+			tagAwardItemData.nJasmine_Green++;
 			break;
 		case Coin.ItemType.Jasmine_Blue:    //茉莉蓝
-			Temp.nJasmine_Blue++;
+			tagAwardItemData.nJasmine_Blue++;
 			break;
 		case Coin.ItemType.Jasmine_Red:    //茉莉红
-			Temp.nJasmine_Red++;
+			tagAwardItemData.nJasmine_Red++;
 			break;
 		case Coin.ItemType.Cactus_Green:    //仙人掌绿
-			Temp.nCactus_Green++;
+			tagAwardItemData.nCactus_Green++;
 			break;
 		case Coin.ItemType.Cactus_Blue:    //仙人掌蓝
-			Temp.nCactus_Blue++;
+			tagAwardItemData.nCactus_Blue++;
 			break;
 		case Coin.ItemType.Cactus_Red:   //仙人掌红
-			Temp.nCactus_Red++;
+			tagAwardItemData.nCactus_Red++;
 			break;
 		case Coin.ItemType.Lightning_Coin:  //闪电币
-			Temp.nLightning_Coin++;
+			tagAwardItemData.nLightning_Coin++;
 			// The five special coins count toward their achievements only when collected, never
 			// when spawned.
 			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetLinghtingCoin1Time].nCurCount++ ;   //成就的更新：获取闪电币并过关
 			break;
 		case Coin.ItemType.Venom_Coin:  //毒液币
-			Temp.nVenom_Coin++;
+			tagAwardItemData.nVenom_Coin++;
 			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetVenomCoin10Times].nCurCount++ ;   //成就的更新：获取毒液币并过关
 			break;
 		case Coin.ItemType.Fire_Coin:  //火焰币
-			Temp.nFire_Coin++;
+			tagAwardItemData.nFire_Coin++;
 			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetFireCoin20Times].nCurCount++ ;   //成就的更新：获取火焰币并过关
 			break;
 		case Coin.ItemType.Death_Coin:  //守护币
-			Temp.nDeath_Coin++;
+			tagAwardItemData.nDeath_Coin++;
 			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetDeathCoin30Times].nCurCount++ ;   //成就的更新：获取守护币并过关
 			break;
 		case Coin.ItemType.Double_Coin:  //双倍币
-			Temp.nDouble_Coin++;
+			tagAwardItemData.nDouble_Coin++;
 			if(bIsBornItem == false)  AchievementDataFile.GetData()[(int)AchievementDataFile.AchievementType.GetDoubleCoin40Times].nCurCount++ ;   //成就的更新：获取双倍币并过关
 			break;
 		case Coin.ItemType.Two_Coin:  //加两个币
-			Temp.nTwo_Coin++;
+			tagAwardItemData.nTwo_Coin++;
 			break;
 		case Coin.ItemType.Four_Coin:  //加四个币
-			Temp.nFour_Coin++;
+			tagAwardItemData.nFour_Coin++;
 			break;
 		case Coin.ItemType.Six_Coin:  //加六个币
-			Temp.nSix_Coin++;
+			tagAwardItemData.nSix_Coin++;
 			break;
 		case Coin.ItemType.Twelve_Coin:  //加十二个币
-			Temp.nTwelve_Coin++;
+			tagAwardItemData.nTwelve_Coin++;
 			break;
 		case Coin.ItemType.Twenty_Coin_Box:  //加20个币的盒子
-			Temp.nTwenty_Coin_Box++;
+			tagAwardItemData.nTwenty_Coin_Box++;
 			break;
 		case Coin.ItemType.Thirty_Coin_Box:  //加30个币的盒子
-			Temp.nThirty_Coin_Box++;
+			tagAwardItemData.nThirty_Coin_Box++;
 			break;
 		case Coin.ItemType.Bonus:  //加Bonus
-			Temp.nBonus++;
+			tagAwardItemData.nBonus++;
 			break;
 		case Coin.ItemType.LuckPool_50:  //加50点奖池数
-			Temp.nBonus50++;
+			tagAwardItemData.nBonus50++;
 			break;
 		case Coin.ItemType.LuckPool_100:  //加100点奖池数
-			Temp.nBonus100++;
+			tagAwardItemData.nBonus100++;
 			break;
 		}
 	}
@@ -729,182 +729,182 @@ public class GlobalStatistics : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Routes one item type to its counter in Temp through DisposeData. Types with no case here
+	/// Routes one item type to its counter in tagAwardItemData through DisposeData. Types with no case here
 	/// return false with nCurNum -1.
 	/// </summary>
-	private static bool AddAwardItemEx(Coin.ItemType eAwardType,ref  AwardItemData Temp,int nAddNum, bool bIsRead,out int nCurNum)
+	private static bool AddAwardItemEx(Coin.ItemType eAwardType,ref  AwardItemData tagAwardItemData,int nAddNum, bool bIsRead,out int nCurNum)
 	{
 		bool bRes = false ;
 		nCurNum = -1 ;
 		switch(eAwardType)
 		{
 		case Coin.ItemType.Base_Coin:  //单个金币
-			bRes = DisposeData(ref Temp.nBase_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nBase_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nBase_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nBase_Coin ;
 			break;
 		case Coin.ItemType.Jewel_Green:   //绿宝石
-			bRes = DisposeData(ref Temp.nJewel_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nJewel_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nJewel_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nJewel_Green ;
 			break;
 		case Coin.ItemType.Jewel_Bule:    //蓝宝石
-			bRes = DisposeData(ref Temp.nJewel_Bule,nAddNum,bIsRead);
-			nCurNum = Temp.nJewel_Bule ;
+			bRes = DisposeData(ref tagAwardItemData.nJewel_Bule,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nJewel_Bule ;
 			break;
 		case Coin.ItemType.Jewel_Red:     //红宝石
-			bRes = DisposeData(ref Temp.nJewel_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nJewel_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nJewel_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nJewel_Red ;
 			break;
 		case Coin.ItemType.Rabbit_Ear_Green:   //绿兔耳
-			bRes = DisposeData(ref Temp.nRabbit_Ear_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nRabbit_Ear_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nRabbit_Ear_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nRabbit_Ear_Green ;
 			break;
 		case Coin.ItemType.Rabbit_Ear_Bule:   //蓝兔耳
-			bRes = DisposeData(ref Temp.nRabbit_Ear_Bule,nAddNum,bIsRead);
-			nCurNum = Temp.nRabbit_Ear_Bule ;
+			bRes = DisposeData(ref tagAwardItemData.nRabbit_Ear_Bule,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nRabbit_Ear_Bule ;
 			break;
 		case Coin.ItemType.Rabbit_Ear_Red:     //红兔耳
-			bRes = DisposeData(ref Temp.nRabbit_Ear_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nRabbit_Ear_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nRabbit_Ear_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nRabbit_Ear_Red ;
 			break;
 		case Coin.ItemType.Glasses_Green:
-			bRes = DisposeData(ref Temp.nGlasses_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nGlasses_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nGlasses_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nGlasses_Green ;
 			break;
 		case Coin.ItemType.Glasses_Bule:
-			bRes = DisposeData(ref Temp.nGlasses_Bule,nAddNum,bIsRead);
-			nCurNum = Temp.nGlasses_Bule ;
+			bRes = DisposeData(ref tagAwardItemData.nGlasses_Bule,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nGlasses_Bule ;
 			break;
 		case Coin.ItemType.Glasses_Red:
-			bRes = DisposeData(ref Temp.nGlasses_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nGlasses_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nGlasses_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nGlasses_Red ;
 			break;
 		case Coin.ItemType.Tortoise_Shell_Green:   //白萝卜绿
-			bRes = DisposeData(ref Temp.nTortoise_Shell_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nTortoise_Shell_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nTortoise_Shell_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nTortoise_Shell_Green ;
 			break;
 		case Coin.ItemType.Tortoise_Shell_Bule:   //白萝卜蓝
-			bRes = DisposeData(ref Temp.nTortoise_Shell_Bule,nAddNum,bIsRead);
-			nCurNum = Temp.nTortoise_Shell_Bule ;
+			bRes = DisposeData(ref tagAwardItemData.nTortoise_Shell_Bule,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nTortoise_Shell_Bule ;
 			break;
 		case Coin.ItemType.Tortoise_Shell_Red:  //白萝卜红
-			bRes = DisposeData(ref Temp.nTortoise_Shell_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nTortoise_Shell_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nTortoise_Shell_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nTortoise_Shell_Red ;
 			break;
 		case Coin.ItemType.Peach_Green:    //桃子绿
-			bRes = DisposeData(ref Temp.nPeach_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nPeach_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nPeach_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nPeach_Green ;
 			break;
 		case Coin.ItemType.Peach_Blue:    //桃子蓝
-			bRes = DisposeData(ref Temp.nPeach_Blue,nAddNum,bIsRead);
-			nCurNum = Temp.nPeach_Blue ;
+			bRes = DisposeData(ref tagAwardItemData.nPeach_Blue,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nPeach_Blue ;
 			break;
 		case Coin.ItemType.Peach_Red:     //桃子红
-			bRes = DisposeData(ref Temp.nPeach_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nPeach_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nPeach_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nPeach_Red ;
 			break;
 		case Coin.ItemType.Crown_Green:   //皇冠绿
-			bRes = DisposeData(ref Temp.nCrown_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nCrown_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nCrown_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nCrown_Green ;
 			break;
 		case Coin.ItemType.Crown_Blue:    //皇冠蓝
-			bRes = DisposeData(ref Temp.nCrown_Blue,nAddNum,bIsRead);
-			nCurNum = Temp.nCrown_Blue ;
+			bRes = DisposeData(ref tagAwardItemData.nCrown_Blue,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nCrown_Blue ;
 			break;
 		case Coin.ItemType.Crown_Red:     //皇冠红
-			bRes = DisposeData(ref Temp.nCrown_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nCrown_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nCrown_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nCrown_Red ;
 			break;
 		case Coin.ItemType.Ananas_Green:
-			bRes = DisposeData(ref Temp.nAnanas_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nAnanas_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nAnanas_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nAnanas_Green ;
 			break;
 		case Coin.ItemType.Ananas_Blue:
-			bRes = DisposeData(ref Temp.nAnanas_Blue,nAddNum,bIsRead);
-			nCurNum = Temp.nAnanas_Blue ;
+			bRes = DisposeData(ref tagAwardItemData.nAnanas_Blue,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nAnanas_Blue ;
 			break;
 		case Coin.ItemType.Ananas_Red:
-			bRes = DisposeData(ref Temp.nAnanas_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nAnanas_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nAnanas_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nAnanas_Red ;
 			break;
 		case Coin.ItemType.Jasmine_Green:
-			bRes = DisposeData(ref Temp.nJasmine_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nJasmine_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nJasmine_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nJasmine_Green ;
 			break;
 		case Coin.ItemType.Jasmine_Blue:
-			bRes = DisposeData(ref Temp.nJasmine_Blue,nAddNum,bIsRead);
-			nCurNum = Temp.nJasmine_Blue ;
+			bRes = DisposeData(ref tagAwardItemData.nJasmine_Blue,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nJasmine_Blue ;
 			break;
 		case Coin.ItemType.Jasmine_Red:
-			bRes = DisposeData(ref Temp.nJasmine_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nJasmine_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nJasmine_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nJasmine_Red ;
 			break;
 		case Coin.ItemType.Cactus_Green:
-			bRes = DisposeData(ref Temp.nCactus_Green,nAddNum,bIsRead);
-			nCurNum = Temp.nCactus_Green ;
+			bRes = DisposeData(ref tagAwardItemData.nCactus_Green,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nCactus_Green ;
 			break;
 		case Coin.ItemType.Cactus_Blue:
-			bRes = DisposeData(ref Temp.nCactus_Blue,nAddNum,bIsRead);
-			nCurNum = Temp.nCactus_Blue ;
+			bRes = DisposeData(ref tagAwardItemData.nCactus_Blue,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nCactus_Blue ;
 			break;
 		case Coin.ItemType.Cactus_Red:
-			bRes = DisposeData(ref Temp.nCactus_Red,nAddNum,bIsRead);
-			nCurNum = Temp.nCactus_Red ;
+			bRes = DisposeData(ref tagAwardItemData.nCactus_Red,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nCactus_Red ;
 			break;
 		case Coin.ItemType.Lightning_Coin:  //闪电币
-			bRes = DisposeData(ref Temp.nLightning_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nLightning_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nLightning_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nLightning_Coin ;
 			break;
 		case Coin.ItemType.Venom_Coin:  //毒液币
-			bRes = DisposeData(ref Temp.nVenom_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nVenom_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nVenom_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nVenom_Coin ;
 			break;
 		case Coin.ItemType.Fire_Coin:  //火焰币
-			bRes = DisposeData(ref Temp.nFire_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nFire_Coin ; 
+			bRes = DisposeData(ref tagAwardItemData.nFire_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nFire_Coin ; 
 			break;
 		case Coin.ItemType.Death_Coin:  //守护币
-			bRes = DisposeData(ref Temp.nDeath_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nDeath_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nDeath_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nDeath_Coin ;
 			break;
 		case Coin.ItemType.Double_Coin:  //双倍币
-			bRes = DisposeData(ref Temp.nDouble_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nDouble_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nDouble_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nDouble_Coin ;
 			break;
 		case Coin.ItemType.Two_Coin:  //加两个币
-			bRes = DisposeData(ref Temp.nTwo_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nTwo_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nTwo_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nTwo_Coin ;
 			break;
 		case Coin.ItemType.Four_Coin:  //加四个币
-			bRes = DisposeData(ref Temp.nFour_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nFour_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nFour_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nFour_Coin ;
 			break;
 		case Coin.ItemType.Six_Coin:  //加六个币
-			bRes = DisposeData(ref Temp.nSix_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nSix_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nSix_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nSix_Coin ;
 			break;
 		case Coin.ItemType.Twelve_Coin:  //加十二个币
-			bRes = DisposeData(ref Temp.nTwelve_Coin,nAddNum,bIsRead);
-			nCurNum = Temp.nTwelve_Coin ;
+			bRes = DisposeData(ref tagAwardItemData.nTwelve_Coin,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nTwelve_Coin ;
 			break;
 		case Coin.ItemType.Twenty_Coin_Box:  //加20个币的盒子
-			bRes = DisposeData(ref Temp.nTwenty_Coin_Box,nAddNum,bIsRead);
-			nCurNum = Temp.nTwenty_Coin_Box ;
+			bRes = DisposeData(ref tagAwardItemData.nTwenty_Coin_Box,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nTwenty_Coin_Box ;
 			break;
 		case Coin.ItemType.Thirty_Coin_Box:  //加30个币的盒子
-			bRes = DisposeData(ref Temp.nThirty_Coin_Box,nAddNum,bIsRead);
-			nCurNum = Temp.nThirty_Coin_Box ;
+			bRes = DisposeData(ref tagAwardItemData.nThirty_Coin_Box,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nThirty_Coin_Box ;
 			break;
 		case Coin.ItemType.Bonus:  //加Bonus
-			bRes = DisposeData(ref Temp.nBonus,nAddNum,bIsRead);
-			nCurNum = Temp.nBonus ;
+			bRes = DisposeData(ref tagAwardItemData.nBonus,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nBonus ;
 			break;
 		case Coin.ItemType.LuckPool_50:  //加50点奖池数
-			bRes = DisposeData(ref Temp.nBonus50,nAddNum,bIsRead);
-			nCurNum = Temp.nBonus50 ;
+			bRes = DisposeData(ref tagAwardItemData.nBonus50,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nBonus50 ;
 			break;
 		case Coin.ItemType.LuckPool_100:  //加100点奖池数
-			bRes = DisposeData(ref Temp.nBonus100,nAddNum,bIsRead);
-			nCurNum = Temp.nBonus100 ;
+			bRes = DisposeData(ref tagAwardItemData.nBonus100,nAddNum,bIsRead);
+			nCurNum = tagAwardItemData.nBonus100 ;
 			break;
 		}
 		return bRes ;

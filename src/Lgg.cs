@@ -21,7 +21,7 @@ public class Lgg : MonoBehaviour {
 
 	private TextAsset languageData;
 	private static bool s_bInit = false;
-	public static string ui_uffix;
+	public static string ui_prefix;
 
 	/// <summary>
 	/// The order is the contract with the language files. Reordering, inserting or removing members
@@ -659,30 +659,30 @@ public class Lgg : MonoBehaviour {
 		// The asset needs at least two lines, or indexing [1] throws. The comparisons below are
 		// exact, so the line must hold only "CN_", "UK_" or "JP_", with no trailing spaces or
 		// carriage return.
-		ui_uffix = languageType.text.Split ('\n')[1];
-		UnityEngine.Debug.Log(ui_uffix);
-		if (ui_uffix == "CN_")
+		ui_prefix = languageType.text.Split ('\n')[1];
+		UnityEngine.Debug.Log(ui_prefix);
+		if (ui_prefix == "CN_")
 		{
 			s_LanguageType = LanguageType.CN;
 			languageData = ch;
 			// Chinese artwork uses the unprefixed sprite names. Null is used as the prefix because
 			// string concatenation treats null as empty, so "btn_ok" stays "btn_ok", while under
 			// UK it becomes "UK_btn_ok".
-			ui_uffix = null;
+			ui_prefix = null;
 		}
-		else if(ui_uffix == "UK_")
+		else if(ui_prefix == "UK_")
 		{
 			s_LanguageType = LanguageType.UK;
 			languageData = uk;
 		}
-		else if(ui_uffix == "JP_")
+		else if(ui_prefix == "JP_")
 		{
 			s_LanguageType = LanguageType.JP;
 			languageData = jp;
 		}
 
 		// If the code matched none of the three cases, languageData is still null and Read fails,
-		// so the Chinese defaults are used. ui_uffix keeps the unmatched code, though, so sprites
+		// so the Chinese defaults are used. ui_prefix keeps the unmatched code, though, so sprites
 		// are still prefixed with it.
 		if(Read() == false)
 		{
@@ -697,7 +697,7 @@ public class Lgg : MonoBehaviour {
 	/// </summary>
 	public static void setSprite(UISprite s)
 	{
-		s.spriteName = ui_uffix + s.spriteName;
+		s.spriteName = ui_prefix + s.spriteName;
 		s.MakePixelPerfect ();
 	}
 
@@ -707,9 +707,9 @@ public class Lgg : MonoBehaviour {
 	/// </summary>
 	public static void setImageButton(UIImageButton btn)
 	{
-		btn.hoverSprite = ui_uffix + btn.hoverSprite;
-		btn.normalSprite = ui_uffix + btn.normalSprite;
-		btn.pressedSprite = ui_uffix + btn.pressedSprite;
+		btn.hoverSprite = ui_prefix + btn.hoverSprite;
+		btn.normalSprite = ui_prefix + btn.normalSprite;
+		btn.pressedSprite = ui_prefix + btn.pressedSprite;
 		// Without this line the widget keeps showing the old, unprefixed normal sprite until the
 		// button changes state.
 		btn.target.spriteName = btn.normalSprite;

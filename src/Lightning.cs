@@ -74,8 +74,8 @@ public class Lightning : MonoBehaviour
                     m_fDeltaTime += Time.deltaTime;
                     // Scale runs from almost 0 up to 1 on X and Z. Halfway through the 0.2 s, at
                     // 0.1 s, the scale is 0.5.
-                    float ffScale = m_fDeltaTime / m_fScaleBigTime ;
-                    gameObject.transform.localScale = new Vector3(ffScale,1.0f, ffScale);
+                    float fScale = m_fDeltaTime / m_fScaleBigTime ;
+                    gameObject.transform.localScale = new Vector3(fScale,1.0f, fScale);
                 }
                 break;
             case LightState.Destroy:

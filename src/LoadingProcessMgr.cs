@@ -31,7 +31,7 @@ public class LoadingProcessMgr : MonoBehaviour {
 
     IEnumerator loadScene()
     {
-        async = Application.LoadLevelAsync(GlobalClass.GetLoadSceneName());
+        async = Application.LoadLevelAsync(GlobalClass.GetLoadSceneIndex());
         yield return async;
     }
 

@@ -516,11 +516,11 @@ public class LuckRounderMachine : MonoBehaviour
         GlobalStatistics.m_tagStatisticsData.nAwardCoins += nCoinCount;
     }
 
-    int CashPoolAward(float fPPB)
+    int CashPoolAward(float fPoolRate)
     {
         // The payout is this fraction of the pool, truncated; an empty pool (0 or less) pays a
         // flat 300 instead.
-        int nAward =  (int)(PlayerData.g_tagPlayerData.m_nPoolCoins * fPPB);
+        int nAward =  (int)(PlayerData.g_tagPlayerData.m_nPoolCoins * fPoolRate);
         if(nAward > 0)
         {
 

@@ -68,8 +68,8 @@ public class Mushroom : MonoBehaviour
                 {
                     m_eState = State.Burst;
 					
-                    ParticleContrl cp = (ParticleContrl)GameObject.Instantiate(m_lstBurstParticle, g_clsBurstEffectBornPoint.position, g_clsBurstEffectBornPoint.rotation);
-                    cp.Play();
+                    ParticleContrl clsBurstParticle = (ParticleContrl)GameObject.Instantiate(m_lstBurstParticle, g_clsBurstEffectBornPoint.position, g_clsBurstEffectBornPoint.rotation);
+                    clsBurstParticle.Play();
 					
                     int nLuckIndex = 0;
                     MyMath.RandomMushRooPercent(out nLuckIndex);

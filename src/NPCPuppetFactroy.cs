@@ -126,7 +126,7 @@ public class NPCPuppetFactroy : MonoBehaviour
 
         // Uses the prefab's own m_eNpcType. A type missing from the table would give -1 and throw
         // here.
-        int nDataIndex = EmergencyEventControler.GetDataByIndex(m_clsNpcPuppet.m_eNpcType);
+        int nDataIndex = EmergencyEventControler.GetIndexByType(m_clsNpcPuppet.m_eNpcType);
 
         m_nAwarkCoin = EmergencyEventControler.m_lstEventDetailInfo[nDataIndex].nAwardCoin;
         m_clsNpcPuppet.SetCurLimiteTime(EmergencyEventControler.m_lstEventDetailInfo[nDataIndex].nMaxLimiteTime);
@@ -153,7 +153,7 @@ public class NPCPuppetFactroy : MonoBehaviour
         m_clsNpcPuppet.name = strName;
         m_clsNpcPuppet.gameObject.tag = strTag;
 
-        int nDataIndex = EmergencyEventControler.GetDataByIndex(m_clsNpcPuppet.m_eNpcType);
+        int nDataIndex = EmergencyEventControler.GetIndexByType(m_clsNpcPuppet.m_eNpcType);
 
         m_nAwarkCoin = EmergencyEventControler.m_lstEventDetailInfo[nDataIndex].nAwardCoin;
         m_clsNpcPuppet.SetCurLimiteTime(nLimiteTime);
@@ -189,8 +189,8 @@ public class NPCPuppetFactroy : MonoBehaviour
     public void CreateOneNpcByRandom()
     {
         // The max is exclusive, so every prefab index can be chosen.
-        int nCount = UnityEngine.Random.Range(0, m_lstNpcPuppet.Length);
-        CreatePuppet(nCount);
+        int nIndex = UnityEngine.Random.Range(0, m_lstNpcPuppet.Length);
+        CreatePuppet(nIndex);
     }
 
     /// <summary>

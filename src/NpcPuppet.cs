@@ -97,9 +97,9 @@ public class NpcPuppet : MonoBehaviour
 
                 m_clsEmergencyEventControler.Enable(false);
                 Destroy(m_clsNpcEventTimer.gameObject);
-                ParticleContrl clsAdd = (ParticleContrl)Instantiate(m_clsParticleDestory, m_EntCenterPoint.position, m_EntCenterPoint.rotation);
-                clsAdd.transform.parent = m_cslEntiyParent;
-                clsAdd.Play();
+                ParticleContrl clsDestroyParticle = (ParticleContrl)Instantiate(m_clsParticleDestory, m_EntCenterPoint.position, m_EntCenterPoint.rotation);
+                clsDestroyParticle.transform.parent = m_cslEntiyParent;
+                clsDestroyParticle.Play();
                 Destroy(gameObject);
                 break;
             case PROCEES_STATE.Death:

@@ -51,11 +51,11 @@ public class ScenceRecorder : BaseDataFile
         SETTING_DATA_MAX_VARIABLE = 0;
         // With the maximum set to 0 the head count is 0 and the loop below adds nothing.
         m_clsHead.nAllItemCount = SETTING_DATA_MAX_VARIABLE;
-        ItemData define = new ItemData(1);
+        ItemData tagItemData = new ItemData(1);
         for (int i = 0; i < SETTING_DATA_MAX_VARIABLE; i++)
         {
-            define.strItemName = "AICoin" + i;
-            m_lstItemData.Add(define);
+            tagItemData.strItemName = "AICoin" + i;
+            m_lstItemData.Add(tagItemData);
         }
     }
     //===============================================================//
@@ -129,12 +129,12 @@ public class ScenceRecorder : BaseDataFile
                 rotation.z = float.Parse(m_lstFileData[idex].ToString()); idex += 1;
 
                 //Create
-                Coin c = CreateItemWithType((int)type, pos, rotation);
-                c.SetType( type);
-                c.tag = TagName;
-                c.gameObject.name = name;
+                Coin clsCoin = CreateItemWithType((int)type, pos, rotation);
+                clsCoin.SetType( type);
+                clsCoin.tag = TagName;
+                clsCoin.gameObject.name = name;
                 // The coin is made a child again so the next save, which scans children, finds it.
-                c.transform.parent = gameObject.transform;
+                clsCoin.transform.parent = gameObject.transform;
             }
         }
     }
@@ -148,17 +148,18 @@ public class ScenceRecorder : BaseDataFile
     }
 
 
-    Coin CreateItemWithType(int eItemType, Vector3 pos, Vector3 rotation)
+    Coin CreateItemWithType(int nItemType, Vector3 pos, Vector3 rotation)
     {
         // The type is used as an index into the template array, so every saved type needs a
         // template at that index.
-        Coin clsGameObject = (Coin)Instantiate(m_lstCoinItemTemplate[eItemType], pos, Quaternion.Euler(rotation));        
-        // Only the award items, Jewel_Green to Cactus_Red, get an award texture, read from m_AwardTexture at the same index.
-        if (eItemType >= (int)Coin.ItemType.Jewel_Green && eItemType <= (int)Coin.ItemType.Cactus_Red)
+        Coin clsCoin = (Coin)Instantiate(m_lstCoinItemTemplate[nItemType], pos, Quaternion.Euler(rotation));        
+        // Only the award items, Jewel_Green to Cactus_Red, get an award texture, read from
+        // m_AwardTexture at the same index.
+        if (nItemType >= (int)Coin.ItemType.Jewel_Green && nItemType <= (int)Coin.ItemType.Cactus_Red)
         {
-            clsGameObject.SetMainTexture(m_AwardTexture[eItemType]);
+            clsCoin.SetMainTexture(m_AwardTexture[nItemType]);
         }
-        return clsGameObject;
+        return clsCoin;
     }
     //===============================================================//
     static bool s_bExitScenceFile = false;

@@ -12,12 +12,12 @@ public class ShopManager : BaseMenu {
 		ALL
     }
 
-	ShopPanle m_lstShopPanle = null;
+	ShopPanle m_clsShopPanle = null;
 	
 	public static PlatformType s_ActiveType = PlatformType.Andriod_SM;
 	void Start () {
 		m_strBasePath = "UI Root (2D)/UIRoot/UIPanel/ShoptPanel/";
-		m_lstShopPanle = GameObject.Find(m_strBasePath + "ShoptPanelForIOS").GetComponent<ShopPanle>();
+		m_clsShopPanle = GameObject.Find(m_strBasePath + "ShoptPanelForIOS").GetComponent<ShopPanle>();
 	}
 	
 	void Update () {
@@ -52,6 +52,6 @@ public class ShopManager : BaseMenu {
 	
 	void ShowDialog( PlatformType eType, bool bShow )
 	{
-		m_lstShopPanle.Show(bShow);
+		m_clsShopPanle.Show(bShow);
 	}
 }

@@ -14,7 +14,7 @@ public class SignInPanle : BaseMenu
 
     private const int MAX_LEVEL = 6; //最大的登陆奖励阶段时间变量就是几天
 
-    private SignInMilestone[] m_clsSignInPanleList; //签到进度列表
+    private SignInMilestone[] m_lstSignInMilestone; //签到进度列表
     
     //显示提示的
     protected ShowMessageText m_clsMessage;
@@ -40,7 +40,7 @@ public class SignInPanle : BaseMenu
         UIEventListener.Get(Close_Button).onClick = this.OnCloseButton;
 
         //获取签到进度列表
-        m_clsSignInPanleList = gameObject.GetComponentsInChildren<SignInMilestone>();
+        m_lstSignInMilestone = gameObject.GetComponentsInChildren<SignInMilestone>();
 
 
 
@@ -93,25 +93,25 @@ public class SignInPanle : BaseMenu
         // -1 means no milestone reached yet, so the increment below makes index 0 the next one.
         // Keeping the last finished index assumes child order matches ascending m_nLimitDay.
         int nFinishCount = -1;
-        for (int i = 0; i < m_clsSignInPanleList.Length; i++)
+        for (int i = 0; i < m_lstSignInMilestone.Length; i++)
         {
-            if (PlayerData.m_tagLoginUserData.m_nTotalSignInCount >= m_clsSignInPanleList[i].m_nLimitDay)
+            if (PlayerData.m_tagLoginUserData.m_nTotalSignInCount >= m_lstSignInMilestone[i].m_nLimitDay)
             {
 
-                m_clsSignInPanleList[i].SetState(SignInMilestone.MILESTONE_STATE.FINISH);
+                m_lstSignInMilestone[i].SetState(SignInMilestone.MILESTONE_STATE.FINISH);
                 nFinishCount = i;
             }
             else
             {
-                m_clsSignInPanleList[i].SetState(SignInMilestone.MILESTONE_STATE.UNFINISH);
+                m_lstSignInMilestone[i].SetState(SignInMilestone.MILESTONE_STATE.UNFINISH);
             }
         }
 
         // When every milestone is finished, none is marked as next.
-        if (nFinishCount < m_clsSignInPanleList.Length - 1)
+        if (nFinishCount < m_lstSignInMilestone.Length - 1)
         {
             nFinishCount++;
-            m_clsSignInPanleList[nFinishCount].SetState(SignInMilestone.MILESTONE_STATE.NEX_MILESTONE);
+            m_lstSignInMilestone[nFinishCount].SetState(SignInMilestone.MILESTONE_STATE.NEX_MILESTONE);
         }
 
 

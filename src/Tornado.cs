@@ -8,7 +8,7 @@ public class Tornado : RandomEventBase
 {
 
     float m_fOldTime = 0;
-    float m_bInCenterTime = 3.0f; //在小中心区域内的时间
+    float m_fInCenterTime = 3.0f; //在小中心区域内的时间
     float m_fCenterRadius = 0.3f;//中心区域的半径
 	
     Vector3 m_CatapultDirection = new Vector3(0, 1, 0);

@@ -26,9 +26,9 @@ public class TornadoControler : BaseNpcEventControl {
         if (!m_EntityIn)
         {
             m_EntityIn = GameObject.Find("3DSound/RandomEventSound/Tornado").GetComponent<AudioEffect>();
-            AudioEffect clsMushroomIn = (AudioEffect)GameObject.Instantiate(m_EntityIn, this.gameObject.transform.position, this.gameObject.transform.rotation);
-            clsMushroomIn.transform.parent = this.gameObject.transform;
-            clsMushroomIn.PlaySound();
+            AudioEffect clsTornadoSound = (AudioEffect)GameObject.Instantiate(m_EntityIn, this.gameObject.transform.position, this.gameObject.transform.rotation);
+            clsTornadoSound.transform.parent = this.gameObject.transform;
+            clsTornadoSound.PlaySound();
         }
     } 
     

@@ -190,26 +190,26 @@ public class UI3DScore : MonoBehaviour
     {
         int t = 0, i = 0;
 
-        int Number = nNumber, m_bNumber = nNumber; 
-        int AnimCount = 1;
+        int Number = nNumber, nNumberTemp = nNumber; 
+        int nBase = 1;
 
-        int m_AwardEffectScore_Mid =nNumber ; 
+        int nCheck =nNumber ; 
 
         //需要显示的数字总数
-        if (m_bUseIcon && m_AwardEffectScore_Mid>0)
+        if (m_bUseIcon && nCheck>0)
             m_nMaxScoreCount  = m_nMaxScoreCount -1;
   
         //需要显示的数字总数
         int nMaxCount = 0;
-        // The loop runs once past the last digit and AnimCount ends as 10^digits. For 345:
-        // nMaxCount 4, AnimCount 1000, then 100 after the division.
+        // The loop runs once past the last digit and nBase ends as 10^digits. For 345:
+        // nMaxCount 4, nBase 1000, then 100 after the division.
         for (int i2 = 0; i2 <=m_nMaxScoreCount; i2++)
         {
             nMaxCount = nMaxCount + 1;
             if(Number>0)
             {
                 Number = Number/10;
-                AnimCount = AnimCount*10;
+                nBase = nBase*10;
             }
             else
             {
@@ -217,7 +217,7 @@ public class UI3DScore : MonoBehaviour
             }
         }  
 
-        AnimCount = AnimCount/10; 
+        nBase = nBase/10; 
      
                 
         // Without an icon this leaves the digit count; with one, digits plus the icon slot.
@@ -238,18 +238,18 @@ public class UI3DScore : MonoBehaviour
         // the last digit are hidden.
         for (; t < m_nMaxScoreCount;t++)
         {
-            if (AnimCount > 0)
+            if (nBase > 0)
             {
-                if (AnimCount >= 10)
+                if (nBase >= 10)
                 {
-                    i = m_bNumber / AnimCount;
-                    m_bNumber %= AnimCount;
-                    AnimCount = AnimCount / 10;
+                    i = nNumberTemp / nBase;
+                    nNumberTemp %= nBase;
+                    nBase = nBase / 10;
                 }
                 else
                 {
-                    i = m_bNumber;
-                    AnimCount = 0;
+                    i = nNumberTemp;
+                    nBase = 0;
                 }
 
                 m_lstScoreSprite[m_nMaxScoreCount-1-t].enabled = true;
@@ -263,15 +263,15 @@ public class UI3DScore : MonoBehaviour
         }
 
         ////如果没有显示图标，而当前要显示的图标
-        if (m_AwardEffectScore_Mid <= 0)
+        if (nCheck <= 0)
         {
             //强制显示									
             m_lstScoreSprite[m_nMaxScoreCount-1].enabled = true;
-            if (m_AwardEffectScore_Mid == 0)
+            if (nCheck == 0)
             {             
                 m_lstScoreSprite[m_nMaxScoreCount-1].spriteName = m_strScoreSPritName+0;
             }
-            else if (m_AwardEffectScore_Mid<0)
+            else if (nCheck<0)
             {
                 m_lstScoreSprite[m_nMaxScoreCount-1].spriteName = m_strMissName;
             }
@@ -302,8 +302,8 @@ public class UI3DScore : MonoBehaviour
 
         int Number = nNumber;
 
-        int m_bNumber = nNumber;
-        int AnimCount = 1;
+        int nNumberTemp = nNumber;
+        int nBase = 1;
  
         //需要显示的数字总数
         int nMaxCount = 0;
@@ -313,7 +313,7 @@ public class UI3DScore : MonoBehaviour
             if (Number > 0)
             {
                 Number = Number / 10;
-                AnimCount = AnimCount * 10;
+                nBase = nBase * 10;
                 nMaxCount = nMaxCount + 1;
             }
             else
@@ -322,13 +322,13 @@ public class UI3DScore : MonoBehaviour
             }
         }
  
-        AnimCount = 10; 
+        nBase = 10; 
 
         //需要显示的数字的长度
         for (; t < m_nMaxScoreCount; t++)
         {
-            i = m_bNumber % AnimCount;
-            m_bNumber /= AnimCount;
+            i = nNumberTemp % nBase;
+            nNumberTemp /= nBase;
             if (t <= nMaxCount || ShowZero == true)
             {
                 m_lstScoreSprite[t].enabled = true;

@@ -100,29 +100,29 @@ public class UIScore : MonoBehaviour
         if (!m_bAnimScore) return;
         // The step is the largest power of ten at or below the gap, capped at 10000, so a gap of
         // 345 moves by 100 per frame, then 10, then 1.
-        int nNumber = m_nTargetScore - m_nCurScore;
-        int nf = 1;
-        if (nNumber / 10000 > 0)
+        int nDelta = m_nTargetScore - m_nCurScore;
+        int nStep = 1;
+        if (nDelta / 10000 > 0)
         {
-            nf = 10000;
+            nStep = 10000;
         }
-        else if (nNumber / 1000 > 0)
+        else if (nDelta / 1000 > 0)
         {
-            nf = 1000;
+            nStep = 1000;
         }
-        else if (nNumber / 100 > 0)
+        else if (nDelta / 100 > 0)
         {
-            nf = 100;
+            nStep = 100;
         }
-        else if (nNumber / 10 > 0)
+        else if (nDelta / 10 > 0)
         {
-            nf = 10;
+            nStep = 10;
         }
         
-        if (nNumber != 0)
+        if (nDelta != 0)
         {
-            if (nNumber > 0) m_nCurScore += nf;
-            else m_nCurScore -= nf;
+            if (nDelta > 0) m_nCurScore += nStep;
+            else m_nCurScore -= nStep;
 
             SetScore(m_nCurScore);
         }

@@ -57,17 +57,17 @@ public class UISpriteSkin : BaseMenu
     private void InitControl()
     {
 		changjianwentiSpriteName = new string[4];
-		changjianwentiSpriteName[0] = Lgg.ui_uffix+"UI_Shezhi_Changjianwenti_PIC_1";
-		changjianwentiSpriteName[1] = Lgg.ui_uffix+"UI_Shezhi_Changjianwenti_PIC_2";
-		changjianwentiSpriteName[2] = Lgg.ui_uffix+"UI_Shezhi_Changjianwenti_PIC_3";
-		changjianwentiSpriteName[3] = Lgg.ui_uffix+"UI_Shezhi_Changjianwenti_PIC_4";
+		changjianwentiSpriteName[0] = Lgg.ui_prefix+"UI_Shezhi_Changjianwenti_PIC_1";
+		changjianwentiSpriteName[1] = Lgg.ui_prefix+"UI_Shezhi_Changjianwenti_PIC_2";
+		changjianwentiSpriteName[2] = Lgg.ui_prefix+"UI_Shezhi_Changjianwenti_PIC_3";
+		changjianwentiSpriteName[3] = Lgg.ui_prefix+"UI_Shezhi_Changjianwenti_PIC_4";
 
 		daojuSpriteName = new string[2];
-		daojuSpriteName[0] = Lgg.ui_uffix+"UI_Shezhi_Daoju_PIC_1";
-		daojuSpriteName[1] = Lgg.ui_uffix+"UI_Shezhi_Daoju_PIC_2";
+		daojuSpriteName[0] = Lgg.ui_prefix+"UI_Shezhi_Daoju_PIC_1";
+		daojuSpriteName[1] = Lgg.ui_prefix+"UI_Shezhi_Daoju_PIC_2";
 
 		guaiwuSpriteName = new string[1];
-		guaiwuSpriteName[0] = Lgg.ui_uffix+"UI_Shezhi_Guaiwu_PIC_1";
+		guaiwuSpriteName[0] = Lgg.ui_prefix+"UI_Shezhi_Guaiwu_PIC_1";
     }
 
     // Use this for initialization

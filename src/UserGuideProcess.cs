@@ -141,9 +141,9 @@ public class UserGuideProcess : MonoBehaviour
 
 
         // 返回按钮
-        UISprite label = GameObject.Find(panlePath + "Panel1/skipBtn/Background").GetComponent<UISprite>();
+        UISprite skipBackground = GameObject.Find(panlePath + "Panel1/skipBtn/Background").GetComponent<UISprite>();
         // Swaps the skip button graphics for the current language.
-        Lgg.setSprite(label);
+        Lgg.setSprite(skipBackground);
 
         UIImageButton uiImageButton = GameObject.Find(panlePath + "Panel1/skipBtn").GetComponent<UIImageButton>();
         Lgg.setImageButton(uiImageButton);

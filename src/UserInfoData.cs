@@ -30,7 +30,7 @@ public class UserInfoData : BaseMenu {
         UIEventListener.Get(m_saveBtn).onClick = this.save;
 
         // Japanese builds limit the nickname to 10 characters.
-        if (Lgg.ui_uffix == "JP_")
+        if (Lgg.ui_prefix == "JP_")
         {
             m_nickName.maxChars = 10;
             Debug.Log("kk");
