@@ -35,7 +35,6 @@ public struct BMHEADER
 	
     public static ushort SizeOf()
     {
-        ushort usSize = 0x08;
-        return usSize;
+        return 0x08;
     }
 };

@@ -124,10 +124,8 @@ public class NetComment : UnityEngine.MonoBehaviour
 		// Text on the wire is UTF-16 little-endian, so nSize is a byte count, twice the number of
 		// characters.
 		byte[] value       = reader.ReadBytes(nSize);
-		var encoding       = Encoding.Unicode;
-		var chars          = encoding.GetString(value).ToCharArray();
 
-		return chars;
+		return Encoding.Unicode.GetString(value).ToCharArray();
 	}
 
 	public static string NetCharToString( char[] strName )
@@ -148,9 +146,7 @@ public class NetComment : UnityEngine.MonoBehaviour
 			chars[j]       = strName[j];
 		}
 
-		string strPath     = new string( chars);
-
-		return strPath;
+		return new string( chars);
 	}
 
 	public static tagThisWeekRankData ReadThisWeekRankInfo( System.IO.BinaryReader reader )

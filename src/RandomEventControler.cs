@@ -34,11 +34,9 @@ public class RandomEventControler : MonoBehaviour {
 
     float RandomNextEventTime()
     {
-        int nDe = nDelta * m_nRadomCount;
+        int nExtraMinutes = nDelta * m_nRadomCount;
         // The integer Range excludes its max, hence the +1. With count 0 this gives 3, 4 or 5
         // minutes (180 to 300 s). With count 1 it gives 8 to 10 minutes.
-        float fTime = UnityEngine.Random.Range(m_nMinNum + nDe, m_nMaxNum + 1 +nDe) * 60f;
-
-        return fTime;
+        return UnityEngine.Random.Range(m_nMinNum + nExtraMinutes, m_nMaxNum + 1 +nExtraMinutes) * 60f;
     }
 }
